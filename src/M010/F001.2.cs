@@ -1,6 +1,6 @@
 namespace P040.M010
 {
-	using MIVETRO.PublicModule;
+	using HX.PublicModule;
 	using P001.M010;
 	using System;
 	using System.Windows.Forms;

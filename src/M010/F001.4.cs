@@ -3,7 +3,7 @@ using System.Collections;
 using System.Data;
 using System.Windows.Forms;
 using DBUtil;
-using MIVETRO.PublicModule;
+using HX.PublicModule;
 using ClientUtility;
 using ClientSys;
 using DevExpress.XtraGrid.Columns;

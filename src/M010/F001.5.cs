@@ -5,7 +5,7 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
-using MIVETRO.PublicModule;
+using HX.PublicModule;
 using P001.M010;
 using P001.M030;
 using P001.M080;

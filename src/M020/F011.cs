@@ -4,11 +4,11 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Data;
-using MIVETRO.PublicModule;
+using HX.PublicModule;
 using DevExpress.XtraEditors;
 namespace P040.M020
 {
-    public class F011 : MIVETRO.PublicModule.FormBillEdit
+    public class F011 : HX.PublicModule.FormBillEdit
     {
         #region 属性、变量定义
 
@@ -67,7 +67,7 @@ namespace P040.M020
         private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn colPrice;
         private DevExpress.XtraGrid.Views.BandedGrid.GridBand gridBand21;
         private DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn colRemark;
-        private MIVETRO.PublicModule.TextEditEx txt_StoName;
+        private HX.PublicModule.TextEditEx txt_StoName;
         private DevExpress.XtraEditors.DateEdit de_PeriodDate;
         private DevExpress.XtraEditors.LabelControl labelControl17;
         private DevExpress.XtraEditors.TextEdit txt_Remark;
@@ -86,7 +86,7 @@ namespace P040.M020
         private DevExpress.XtraEditors.SimpleButton btn_PrintPriceColor;
         private DevExpress.XtraEditors.SimpleButton btn_PrintPrice;
         private DevExpress.XtraEditors.SimpleButton btn_PrintBarCode;
-        private MIVETRO.PublicModule.TextEditEx txt_SaleTypeName;
+        private HX.PublicModule.TextEditEx txt_SaleTypeName;
         private DevExpress.XtraEditors.LabelControl labelControl7;
         private DevExpress.XtraEditors.PopupContainerEdit btn_Send;
 
@@ -435,8 +435,8 @@ namespace P040.M020
             this.colPrice = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn();
             this.gridBand21 = new DevExpress.XtraGrid.Views.BandedGrid.GridBand();
             this.colRemark = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn();
-            this.txt_StoName = new MIVETRO.PublicModule.TextEditEx();
-            this.txt_SaleTypeName = new MIVETRO.PublicModule.TextEditEx();
+            this.txt_StoName = new HX.PublicModule.TextEditEx();
+            this.txt_SaleTypeName = new HX.PublicModule.TextEditEx();
             this.txt_Remark = new DevExpress.XtraEditors.TextEdit();
             this.de_PeriodDate = new DevExpress.XtraEditors.DateEdit();
             this.labelControl17 = new DevExpress.XtraEditors.LabelControl();

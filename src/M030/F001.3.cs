@@ -12,7 +12,7 @@ using P001.M130;
 
 namespace P040.M030
 {
-    public partial class F001 : MIVETRO.PublicModule.FormBase
+    public partial class F001 : HX.PublicModule.FormBase
     {
         #region 复制
         private void CopySheet(DataSet dsTemp)

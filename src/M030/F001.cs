@@ -13,7 +13,7 @@ using P001.M030;
 using P001.M080;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
-using MIVETRO.PublicModule;
+using HX.PublicModule;
 using DevExpress.Utils;
 using Fields = P001.M010.Fields;
 

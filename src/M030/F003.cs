@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace P040.M030
 {
-    public partial class F003 : MIVETRO.PublicModule.FormCopy
+    public partial class F003 : HX.PublicModule.FormCopy
     {
         public F003()
         {
@@ -120,6 +120,16 @@ left join FGT_Goods on FGT_Goods.GoodsID = FGT_GoodsCode.GoodsID where SYSAFEN_B
             // the detail grid by SheetID. Lines of sheets visited earlier stay in the table, so
             // reselecting a sheet merges its lines again by primary key and does not clear them.
             this.ds.Merge(this.da.DataSetLoad(ClientSys.User.HostName, "SYSAFEN_BuyReceiveDetail", strSql));
+        }
+
+        /// <summary>
+        /// 挂上复制按钮与勾选事件(返回按钮在设计器中已挂上)
+        /// </summary>
+        public override void LoadForm()
+        {
+            this.btn_Copy.Click += new System.EventHandler(this.btn_Copy_Click);
+            this.rick_IsSelect.QueryValueByCheckState += new DevExpress.XtraEditors.Controls.QueryValueByCheckStateEventHandler(this.rick_IsSelect_QueryValueByCheckState);
+            this.rick_IsSelect2.QueryValueByCheckState += new DevExpress.XtraEditors.Controls.QueryValueByCheckStateEventHandler(this.rick_IsSelect2_QueryValueByCheckState);
         }
 
 

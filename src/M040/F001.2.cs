@@ -17,7 +17,7 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors.Drawing;
 using RemotingUtility.DA;
 using DevExpress.XtraEditors.Repository;
-using MIVETRO.PublicModule;
+using HX.PublicModule;
 using P001.M010;
 
 namespace P040.M040

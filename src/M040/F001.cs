@@ -8,7 +8,7 @@ using ClientSys;
 using ClientUtility;
 using DBUtility;
 using DevReport;
-using MIVETRO.PublicModule;
+using HX.PublicModule;
 using P001.M010;
 using P001.M020;
 using P001.M030;

@@ -51,7 +51,7 @@ namespace P040.M040
         private P001.M030.RepositoryItemButtonEditBase popbtn_GCodeCode;
         private P001.M080.RepositoryItemTextEditDecimal rite_Quantity;
         private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit1;
-        private MIVETRO.PublicModule.TextEditEx txt_StoName;
+        private HX.PublicModule.TextEditEx txt_StoName;
         private DevExpress.XtraEditors.LabelControl labelControl17;
         private DevExpress.XtraEditors.TextEdit txt_Remark;
         private DevExpress.XtraEditors.TextEdit txt_AuditorName;
@@ -68,7 +68,7 @@ namespace P040.M040
         private DevExpress.XtraEditors.LabelControl labelControl1;
         private DevExpress.XtraEditors.ButtonEdit txt_SheetCode;
         private DevExpress.XtraEditors.PopupContainerEdit btn_Send;
-        private MIVETRO.PublicModule.TextEditEx txt_SaleTypeName;
+        private HX.PublicModule.TextEditEx txt_SaleTypeName;
         private DevExpress.XtraEditors.LabelControl labelControl7;
         private System.ComponentModel.IContainer components = null;
 
@@ -127,8 +127,8 @@ namespace P040.M040
             this.pceb_Storage = new P001.M010.RepositoryItemPopupContainerEditBase();
             this.popbtn_GCodeCode = new P001.M030.RepositoryItemButtonEditBase();
             this.repositoryItemTextEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
-            this.txt_StoName = new MIVETRO.PublicModule.TextEditEx();
-            this.txt_SaleTypeName = new MIVETRO.PublicModule.TextEditEx();
+            this.txt_StoName = new HX.PublicModule.TextEditEx();
+            this.txt_SaleTypeName = new HX.PublicModule.TextEditEx();
             this.txt_Remark = new DevExpress.XtraEditors.TextEdit();
             this.de_PeriodDate = new DevExpress.XtraEditors.DateEdit();
             this.labelControl17 = new DevExpress.XtraEditors.LabelControl();

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using System.Runtime.Remoting;
-using MIVETRO.PublicModule;
+using HX.PublicModule;
 using P040;
 using P001.M030;
 

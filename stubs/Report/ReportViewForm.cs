@@ -1,0 +1,46 @@
+// Stand-in for the report renderer's preview/designer window: shows the text a report was
+// rendered to (see TextReport.cs), read-only, in a fixed-width font.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace ReportStub
+{
+    /// <summary>
+    /// 报表预览窗口:显示排好的报表文字
+    /// </summary>
+    public class ReportViewForm : Form
+    {
+        ///<summary>显示报表文字的文本框</summary>
+        public TextBox ReportText { get; private set; }
+
+        ///<summary>报表文件路径(未写文件时为空)</summary>
+        public string FilePath { get; private set; }
+
+        ///<summary>以标题 caption 显示报表文字 text(filePath 为报表文件,可为空)</summary>
+        public ReportViewForm(string caption, string text, string filePath)
+        {
+            FilePath = filePath;
+            Text = caption;
+            Size = new Size(900, 600);
+            StartPosition = FormStartPosition.CenterScreen;
+            ReportText = new TextBox();
+            ReportText.Multiline = true;
+            ReportText.ReadOnly = true;
+            ReportText.WordWrap = false;
+            ReportText.ScrollBars = ScrollBars.Both;
+            ReportText.Dock = DockStyle.Fill;
+            ReportText.Font = new Font(FontFamily.GenericMonospace, 10f);
+            ReportText.Text = (text ?? "").Replace("\r\n", "\n").Replace("\n", Environment.NewLine);
+            Controls.Add(ReportText);
+            if (!string.IsNullOrEmpty(filePath))
+            {
+                Label lbl = new Label();
+                lbl.Dock = DockStyle.Bottom;
+                lbl.Height = 22;
+                lbl.Text = "文件: " + filePath;
+                Controls.Add(lbl);
+            }
+        }
+    }
+}
