@@ -2,7 +2,7 @@
 -- The plainest data every job needs: one location, one user holding every right the forms check,
 -- storages, suppliers with contacts and addresses, sale types, contract months, sheet properties,
 -- goods (styles, colours, sizes, goods codes) with some stock, system options, import captions,
--- report templates and the sheet types.
+-- report templates. (The sheet types are in schema.sql: posting depends on them.)
 
 -- location, user, rights
 INSERT INTO FOT_Location (LocID, LocCode, LocName) VALUES (1, '001', '总店');
@@ -28,19 +28,6 @@ INSERT INTO SYS_Option (OptionCode, OptionName, OptionValue) VALUES
     ('1026', '显示货位', 'y'),
     ('1027', '显示库位', 'n');
 
--- sheet types (menu of the start) and the tables behind them
-INSERT INTO SYS_SheetType (SheetTypeID, SheetTypeName, MainTableName, DetailTableName, LineKind, StockSign) VALUES
-    (40010, '采购订单', 'SYSAFEN_BuyOrderSheet', 'SYSAFEN_BuyOrderDetail', 1, 0),
-    (40110, '采购订单(尺码)', 'SYSAFEN_BuyOrderSizeSheet', 'SYSAFEN_BuyOrderSizeDetail', 2, 0),
-    (40020, '采购入库单', 'SYSAFEN_BuyReceiveSheet', 'SYSAFEN_BuyReceiveDetail', 1, 1),
-    (40120, '采购入库单(尺码)', 'SYSAFEN_BuyReceiveSizeSheet', 'SYSAFEN_BuyReceiveSizeDetail', 2, 1),
-    (40122, '批量入库单', 'SYSAFEN_BuyReceiveBatchSheet', 'SYSAFEN_BuyReceiveBatchDetail', 2, 1),
-    (40030, '采购退货申请单', 'SYSAFEN_BuyApplySheet', 'SYSAFEN_BuyApplyDetail', 1, 0),
-    (40040, '采购退货单', 'SYSAFEN_BuyReturnSheet', 'SYSAFEN_BuyReturnDetail', 1, -1),
-    (40140, '采购退货单(尺码)', 'SYSAFEN_BuyReturnSizeSheet', 'SYSAFEN_BuyReturnSizeDetail', 2, -1),
-    (40142, '批量退货单', 'SYSAFEN_BuyReturnBatchSheet', 'SYSAFEN_BuyReturnBatchDetail', 2, -1),
-    (40145, '采购入库差价单', 'SYSAFEN_EntryPriceDiffAllSheet', 'SYSAFEN_EntryPriceDiffAllDetail', 3, 0);
-
 -- report templates
 INSERT INTO SYS_ReportTemplate (ReportName, ReportNumber, SheetTypeID, CHName) VALUES
     ('R040.R40010', '40010', '40010', '采购订单'),
@@ -63,8 +50,8 @@ INSERT INTO SYS_ImportField (ID, ENName, CHName, ShowOrder) VALUES
     ('40040', 'GoodsCode', '款号', 1), ('40040', 'SizeName', '尺码', 2), ('40040', 'Quantity', '数量', 3),
     ('40040', 'Discount', '折扣', 4), ('40040', 'DiscPrice', '净价格', 5), ('40040', 'StoName', '仓库', 6);
 
--- this branch as known at head office
-INSERT INTO Version (TopSelfRelID) VALUES (1);
+-- this branch as known at head office (related unit 4, 分店一)
+INSERT INTO Version (TopSelfRelID) VALUES (4);
 
 -- storages, warehouse and goods locations
 INSERT INTO FOT_Storage (StoID, StoCode, StoName, LocID, is3pl) VALUES
@@ -85,17 +72,20 @@ INSERT INTO FOT_Domain (ID, Code, Name) VALUES
 INSERT INTO FOT_RelatedUnit (RelID, RelCode, RelName, HelpCode, IsSupplier, IsCustomer) VALUES
     (1, 'G001', '广州华服制衣厂', 'GZHF', true, false),
     (2, 'G002', '深圳美织服饰有限公司', 'SZMZ', true, false),
-    (3, 'HQ', '总部', 'ZB', true, true);
+    (3, 'HQ', '总部', 'ZB', true, true),
+    (4, 'FD01', '分店一', 'FDY', false, true);
 
 INSERT INTO FOT_RelatedUnitContact (RelID, ContactCode, ContactName, Tel, PhoneNumber, IsDefault) VALUES
     (1, 'C01', '张伟', '020-86001234', '13800000001', true),
     (2, 'C01', '李娜', '0755-28001234', '', true),
-    (3, 'C01', '王强', '020-86009999', '13800000003', true);
+    (3, 'C01', '王强', '020-86009999', '13800000003', true),
+    (4, 'C01', '赵敏', '020-86005555', '13800000004', true);
 
 INSERT INTO FOT_RelatedUnitAddress (RelID, AddressCode, AddressName, IsDefault) VALUES
     (1, 'A01', '广州市白云区工业大道100号', true),
     (2, 'A01', '深圳市龙岗区布吉街道200号', true),
-    (3, 'A01', '广州市天河区总部大厦', true);
+    (3, 'A01', '广州市天河区总部大厦', true),
+    (4, 'A01', '广州市越秀区北京路1号', true);
 
 -- partner types and settlement types of the size-matrix sheets
 INSERT INTO FOD_UnitType (ID, Code, Name, CSTypeID, UnitTypeID) VALUES

@@ -1,8 +1,9 @@
 #!/bin/bash
 # Starts PostgreSQL 15 on 127.0.0.1:5432 (the stand-in for the SQL Server behind the application server),
-# makes role p040 (password p040), then drops and recreates the databases p040 (local) and p040top
-# (head office) and loads db/schema.sql, then db/data.sql (if present) into each, and db/data-top.sql
-# (if present) into p040top only. Idempotent; run as root (or as postgres). Installs postgresql-15 if missing.
+# makes role p040 (password p040), then creates the databases p040 (local) and p040top (head office) when
+# they are missing (with --reset: drops and recreates them) and loads db/schema.sql, then db/data.sql
+# (if present) into each, and db/data-top.sql (if present) into p040top only. Data typed in stays without
+# --reset. Idempotent; run as root (or as postgres). Installs postgresql-15 if missing.
 set -euo pipefail
 PGVER=15; CLUSTER=main; PORT=5432
 DBUSER=p040; DBPASS=p040
@@ -33,6 +34,13 @@ DO \$\$ BEGIN
     ALTER ROLE $DBUSER LOGIN PASSWORD '$DBPASS';
   END IF;
 END \$\$;
+SQL
+if [ "${1:-}" != "--reset" ] && as_postgres -Atc "\"select 1 from pg_database where datname='p040top'\"" | grep -q 1; then
+  echo "PostgreSQL $PGVER ready on 127.0.0.1:$PORT (databases p040, p040top kept)"
+  exit 0
+fi
+as_postgres <<SQL
+SET client_min_messages = warning;
 DROP DATABASE IF EXISTS p040 WITH (FORCE);
 DROP DATABASE IF EXISTS p040top WITH (FORCE);
 CREATE DATABASE p040 OWNER $DBUSER ENCODING 'UTF8' TEMPLATE template0;

@@ -81,6 +81,19 @@ CREATE TABLE SYS_SheetType (
     StockSign integer NOT NULL DEFAULT 0        -- posting adds (1) or removes (-1) stock, or leaves it (0)
 );
 
+-- the sheet types: the menu of the start, and the tables posting and tracking work on
+INSERT INTO SYS_SheetType (SheetTypeID, SheetTypeName, MainTableName, DetailTableName, LineKind, StockSign) VALUES
+    (40010, '采购订单', 'SYSAFEN_BuyOrderSheet', 'SYSAFEN_BuyOrderDetail', 1, 0),
+    (40110, '采购订单(尺码)', 'SYSAFEN_BuyOrderSizeSheet', 'SYSAFEN_BuyOrderSizeDetail', 2, 0),
+    (40020, '采购入库单', 'SYSAFEN_BuyReceiveSheet', 'SYSAFEN_BuyReceiveDetail', 1, 1),
+    (40120, '采购入库单(尺码)', 'SYSAFEN_BuyReceiveSizeSheet', 'SYSAFEN_BuyReceiveSizeDetail', 2, 1),
+    (40122, '批量入库单', 'SYSAFEN_BuyReceiveBatchSheet', 'SYSAFEN_BuyReceiveBatchDetail', 2, 1),
+    (40030, '采购退货申请单', 'SYSAFEN_BuyApplySheet', 'SYSAFEN_BuyApplyDetail', 1, 0),
+    (40040, '采购退货单', 'SYSAFEN_BuyReturnSheet', 'SYSAFEN_BuyReturnDetail', 1, -1),
+    (40140, '采购退货单(尺码)', 'SYSAFEN_BuyReturnSizeSheet', 'SYSAFEN_BuyReturnSizeDetail', 2, -1),
+    (40142, '批量退货单', 'SYSAFEN_BuyReturnBatchSheet', 'SYSAFEN_BuyReturnBatchDetail', 2, -1),
+    (40145, '采购入库差价单', 'SYSAFEN_EntryPriceDiffAllSheet', 'SYSAFEN_EntryPriceDiffAllDetail', 3, 0);
+
 -- sheet numbering: row (table, -1) = last SheetID of the table, row (table, LocID) = last code number
 CREATE TABLE SYS_SerialNumber (
     TableName varchar(64) NOT NULL,
@@ -709,9 +722,9 @@ CREATE TABLE SYSAFEN_BuyReceiveSizeDetail (
     F6 numeric(18,2), F7 numeric(18,2), F8 numeric(18,2), F9 numeric(18,2), F10 numeric(18,2),
     F11 numeric(18,2), F12 numeric(18,2), F13 numeric(18,2), F14 numeric(18,2), F15 numeric(18,2),
     F16 numeric(18,2), F17 numeric(18,2), F18 numeric(18,2), F19 numeric(18,2), F20 numeric(18,2),
-    Quantity numeric(18,2) DEFAULT 0,
-    BuyPrice numeric(18,2) DEFAULT 0,
-    BuyDiscount numeric(18,2) DEFAULT 100,
+    Quantity numeric(18,2) NOT NULL DEFAULT 0,
+    BuyPrice numeric(18,2) NOT NULL DEFAULT 0,
+    BuyDiscount numeric(18,2) NOT NULL DEFAULT 100,
     Price numeric(18,2) DEFAULT 0,
     CostPrice numeric(18,2) DEFAULT 0,
     OldPrice numeric(18,2),
@@ -738,29 +751,29 @@ CREATE TABLE SYSAFEN_BuyReceiveSizeDetail (
 -- 40122 batch receipt
 CREATE TABLE SYSAFEN_BuyReceiveBatchSheet (
     SheetID integer PRIMARY KEY,
-    SheetCode varchar(64),
+    SheetCode varchar(64) NOT NULL,
     SAPSheetCode varchar(64),
-    SheetDate timestamp,
+    SheetDate timestamp NOT NULL,
     AccDate timestamp,
-    PeriodDate timestamp,
-    MakerID integer,
+    PeriodDate timestamp NOT NULL,
+    MakerID integer NOT NULL,
     AuditorID integer,
-    SheetLocID integer,
-    StatusID integer DEFAULT 0,
-    LogisticsStatusID integer DEFAULT 0,
-    SaleTypeID integer DEFAULT 0,
+    SheetLocID integer NOT NULL,
+    StatusID integer NOT NULL DEFAULT 0,
+    LogisticsStatusID integer NOT NULL DEFAULT 0,
+    SaleTypeID integer NOT NULL DEFAULT 0,
     MonthID integer DEFAULT -1,
     SheetPropertyID integer DEFAULT -1,
-    IsConfirm boolean DEFAULT false,
-    IsComplete boolean DEFAULT false,
-    RelID integer DEFAULT 0,
+    IsConfirm boolean NOT NULL DEFAULT false,
+    IsComplete boolean NOT NULL DEFAULT false,
+    RelID integer NOT NULL DEFAULT 0,
     StoID integer DEFAULT 0,
     RelTypeID integer DEFAULT 4,
     RelAccTypeID integer,
     RelContactName varchar(64),
     RelAddressName varchar(255),
-    Quantity numeric(18,2) DEFAULT 0,
-    Amount numeric(18,2) DEFAULT 0,
+    Quantity numeric(18,2) NOT NULL DEFAULT 0,
+    Amount numeric(18,2) NOT NULL DEFAULT 0,
     Description varchar(255),
     Remark varchar(255),
     YourRef varchar(255),
@@ -785,9 +798,9 @@ CREATE TABLE SYSAFEN_BuyReceiveBatchDetail (
     F6 numeric(18,2), F7 numeric(18,2), F8 numeric(18,2), F9 numeric(18,2), F10 numeric(18,2),
     F11 numeric(18,2), F12 numeric(18,2), F13 numeric(18,2), F14 numeric(18,2), F15 numeric(18,2),
     F16 numeric(18,2), F17 numeric(18,2), F18 numeric(18,2), F19 numeric(18,2), F20 numeric(18,2),
-    Quantity numeric(18,2) DEFAULT 0,
-    BuyPrice numeric(18,2) DEFAULT 0,
-    BuyDiscount numeric(18,2) DEFAULT 100,
+    Quantity numeric(18,2) NOT NULL DEFAULT 0,
+    BuyPrice numeric(18,2) NOT NULL DEFAULT 0,
+    BuyDiscount numeric(18,2) NOT NULL DEFAULT 100,
     Price numeric(18,2) DEFAULT 0,
     CostPrice numeric(18,2) DEFAULT 0,
     ShowOrder smallint,
@@ -1307,8 +1320,9 @@ CREATE TRIGGER SYSAFEN_BuyReturnBatchDetail_Quantity BEFORE INSERT OR UPDATE ON 
 -- 12. Posting
 -- =====================================================================================================
 
--- The lines of a sheet as goods codes: one row per line (goods-code sheets) or per size with a quantity
--- (size sheets; the storage is the header's). GCodeID is null where no goods code exists for a size.
+-- The lines of a sheet as goods codes: one row per line (goods-code sheets; blank lines without goods and
+-- quantity are left out) or per size with a quantity (size sheets; the storage is the header's).
+-- GCodeID is null where a line has no goods code or no goods code exists for a size.
 CREATE FUNCTION SYS_SheetGoodsLines(p_SheetTypeID integer, p_SheetID integer)
     RETURNS TABLE (DetailID integer, StoID integer, GCodeID integer, Quantity numeric) AS $$
 DECLARE
@@ -1319,7 +1333,8 @@ BEGIN
     SELECT * INTO t FROM SYS_SheetType WHERE SYS_SheetType.SheetTypeID = p_SheetTypeID;
     IF t.LineKind = 1 THEN
         RETURN QUERY EXECUTE format(
-            'SELECT d.DetailID, d.StoID, d.GCodeID, coalesce(d.Quantity, 0)::numeric FROM %s d WHERE d.SheetID = $1',
+            'SELECT d.DetailID, d.StoID, CASE WHEN d.GCodeID > 0 THEN d.GCodeID END, coalesce(d.Quantity, 0)::numeric'
+            || ' FROM %s d WHERE d.SheetID = $1 AND (d.GCodeID > 0 OR coalesce(d.Quantity, 0) <> 0)',
             t.DetailTableName) USING p_SheetID;
     ELSIF t.LineKind = 2 THEN
         FOR i IN 1..20 LOOP
@@ -1404,7 +1419,7 @@ BEGIN
                 IF r.StoID IS NULL OR r.StoID <= 0 THEN
                     RAISE EXCEPTION '明细 % 没有仓库,不能过账!', r.DetailID;
                 END IF;
-                RAISE EXCEPTION '明细 % 的尺码没有对应的商品编码,不能过账!', r.DetailID;
+                RAISE EXCEPTION '明细 % 没有对应的商品编码,不能过账!', r.DetailID;
             END IF;
         END IF;
         INSERT INTO BST_GoodsStock (StoID, GCodeID, BalQuantity)
@@ -1542,7 +1557,6 @@ CREATE FUNCTION SYS_DetailQuery(p_SheetTypeID integer) RETURNS text AS $$
                       WHEN 40010 THEN ', d.RefSheetCode AS RefSheetTypeCode'
                       WHEN 40020 THEN ', c.BarCode, g.OnLineDate'
                       WHEN 40030 THEN ', d.RefSheetCode AS SheetCode'
-                      WHEN 40040 THEN ', round(d.BalCostPrice * d.Quantity, 2) AS BalAmount'
                       ELSE '' END,
                   DetailTableName)
       FROM SYS_SheetType WHERE SheetTypeID = p_SheetTypeID
@@ -1979,3 +1993,28 @@ $$ LANGUAGE sql;
 CREATE FUNCTION SYSAFEN_BuyReturnDetail_TxtImport(p_SheetLocID integer, p_MakerID integer) RETURNS SETOF refcursor AS $$
     SELECT SYS_OpenSheetCursors(40040, SYS_ImportSheets(40040, NULL, NULL, p_MakerID, p_SheetLocID, NULL, false))
 $$ LANGUAGE sql;
+
+-- =====================================================================================================
+-- 16. Head office: a branch's return notice opens a sale-return sheet
+-- =====================================================================================================
+
+-- When a branch posts a purchase return it started itself, it writes a '退货通知' message into the head-office
+-- database; head office then has an active (StatusID 0) sale-return sheet for it, linked by FromPartSheetID
+-- (the branch's SheetID) and FromPartTriggerMsgID (the message). The branch may undo its posting only while
+-- that sheet is still active and not posted.
+CREATE FUNCTION SYS_ReturnNoticeTrigger() RETURNS trigger AS $$
+DECLARE
+    v_Number varchar;
+BEGIN
+    IF NEW.MessageType = '退货通知' THEN
+        v_Number := SYS_NewSheetNumber(coalesce((SELECT min(LocID) FROM FOT_Location), 1), 'BDT_SaleReturnSizeSheet');
+        INSERT INTO BDT_SaleReturnSizeSheet (SheetID, SheetCode, SheetDate, StatusID, RelID, Remark, FromPartSheetID, FromPartTriggerMsgID)
+        VALUES (split_part(v_Number, ',', 1)::integer, split_part(v_Number, ',', 2), coalesce(NEW.CreateTime, localtimestamp(0)), 0,
+                NEW.FromRelID, NEW.Remark, NEW.FromSheetId, NEW.ID);
+    END IF;
+    RETURN NULL;
+END
+$$ LANGUAGE plpgsql;
+
+CREATE TRIGGER BDT_MessageBox_ReturnNotice AFTER INSERT ON BDT_MessageBox
+    FOR EACH ROW EXECUTE FUNCTION SYS_ReturnNoticeTrigger();

@@ -22,32 +22,8 @@ namespace HX.PublicModule
     {
         #region 数据成员
 
-        ///<summary>单据数据集(子类在InitData中设为类型化的DataSet;设定时挂上各表的行加入事件,见TableRowChanged)</summary>
-        protected DataSet ds
-        {
-            get
-            {
-                return dataSet;
-            }
-            set
-            {
-                if (dataSet != null)
-                {
-                    foreach (DataTable table in dataSet.Tables)
-                    {
-                        table.RowChanged -= TableRowChanged;
-                    }
-                }
-                dataSet = value;
-                if (dataSet != null)
-                {
-                    foreach (DataTable table in dataSet.Tables)
-                    {
-                        table.RowChanged += TableRowChanged;
-                    }
-                }
-            }
-        }
+        ///<summary>单据数据集(子类在InitData中设为类型化的DataSet)</summary>
+        protected DataSet ds;
         ///<summary>数据访问代理</summary>
         protected IRDataAccess da;
         ///<summary>导入暂存数据集,含ImportMainTableName与ImportDetailTableName两张表</summary>
@@ -105,8 +81,6 @@ namespace HX.PublicModule
 
         #endregion
 
-        ///<summary>单据数据集</summary>
-        private DataSet dataSet;
         ///<summary>窗体中的BindingSource</summary>
         private object[] bindingSourceObjs = new object[0];
         ///<summary>BindingSource刷新中</summary>
@@ -271,26 +245,6 @@ namespace HX.PublicModule
                 return;
             }
             ResetBindingSource(bs);
-        }
-
-        ///<summary>
-        /// 数据集的表加入行(含Merge):Mono在Merge时不通知BindingSource,已有行而位置仍为-1的BindingSource
-        /// (Current会出错)在此刷新并移到第一行。
-        ///</summary>
-        private void TableRowChanged(object sender, DataRowChangeEventArgs e)
-        {
-            if (resettingBindings || e.Action != DataRowAction.Add)
-            {
-                return;
-            }
-            foreach (object obj in bindingSourceObjs)
-            {
-                BindingSource bs = obj as BindingSource;
-                if (bs != null && bs.Position < 0 && bs.Count > 0)
-                {
-                    ResetBindingSource(bs);
-                }
-            }
         }
 
         ///<summary>刷新BindingSource,位置为-1而有行时移到第一行</summary>

@@ -367,6 +367,11 @@ namespace HX.PublicModule
         ///<summary>表头移动:读表身并按状态设定控件</summary>
         private void bsMain_PositionChanged(object sender, EventArgs e)
         {
+            // 清空时(位置-1)不处理:Mono在此时读取Current会使BindingSource之后停在-1
+            if (bsMain.Position < 0 || bsMain.Count == 0)
+            {
+                return;
+            }
             ReadDetail();
             SetControlStatus();
         }
@@ -644,6 +649,10 @@ namespace HX.PublicModule
         ///<summary>当前单据状态,没有单据为-1</summary>
         private int CurrentStatus()
         {
+            if (bsMain.Position < 0 || bsMain.Count == 0)
+            {
+                return -1;
+            }
             DataRowView drv = bsMain.Current as DataRowView;
             if (drv == null || drv["StatusID"] == DBNull.Value)
             {

@@ -411,12 +411,6 @@ namespace DevExpress.XtraEditors
             base.OnRightToLeftChanged(e);
             textBox.RightToLeft = RightToLeft;
         }
-
-        ///<summary>全选</summary>
-        public void SelectAll()
-        {
-            textBox.SelectAll();
-        }
     }
 
     ///<summary>带按钮的文本编辑器</summary>
@@ -490,7 +484,9 @@ namespace DevExpress.XtraEditors
             {
                 buttons.Add(CreateDefaultButton());
             }
-            bool hideText = Properties.TextEditStyle == TextEditStyles.HideTextEditor;
+            // 无边框且文本区不可输入的（如“其他功能”菜单按钮）只显示按钮
+            bool hideText = Properties.TextEditStyle == TextEditStyles.HideTextEditor
+                || (Properties.TextEditStyle == TextEditStyles.DisableTextEditor && Properties.BorderStyle == BorderStyles.NoBorder);
             MaskBox.Visible = !hideText;
             for (int i = buttons.Count - 1; i >= 0; i--)
             {
@@ -601,7 +597,8 @@ namespace DevExpress.XtraEditors
     public class PopupBaseEdit : ButtonEdit
     {
         private ToolStripDropDown dropDown;
-        private Panel dropDownPanel;
+        private Control openContent;
+        private Control contentHome;
 
         ///<summary>弹出前（可取消）</summary>
         public event CancelEventHandler QueryPopUp;
@@ -665,31 +662,29 @@ namespace DevExpress.XtraEditors
             {
                 return;
             }
-            if (dropDown == null)
-            {
-                // 内容放在本编辑器自己的面板里：释放时可先取出共用的内容（表格列的 PopupControl）
-                dropDownPanel = new Panel();
-                dropDownPanel.Margin = Padding.Empty;
-                dropDownPanel.Padding = Padding.Empty;
-                ToolStripControlHost host = new ToolStripControlHost(dropDownPanel);
-                host.AutoSize = false;
-                host.Margin = Padding.Empty;
-                host.Padding = Padding.Empty;
-                dropDown = new ToolStripDropDown();
-                dropDown.Padding = Padding.Empty;
-                dropDown.Items.Add(host);
-                dropDown.Closed += DropDown_Closed;
-            }
-            if (content.Parent != dropDownPanel)
-            {
-                dropDownPanel.Controls.Clear();
-                content.Location = Point.Empty;
-                dropDownPanel.Controls.Add(content);
-            }
-            dropDownPanel.Size = content.Size;
-            dropDown.Items[0].Size = content.Size;
             OnPopupShowing(content);
+            // 每次弹出新建下拉窗：内容先放进面板并定好大小，再交给 ToolStripControlHost（Mono 要求此顺序）。
+            // 关闭后内容放回原处（如窗体），下拉窗释放，内容不随之释放。
+            contentHome = content.Parent;
+            openContent = content;
+            Panel panel = new Panel();
+            panel.Margin = Padding.Empty;
+            panel.Padding = Padding.Empty;
+            panel.Size = content.Size;
+            content.Location = Point.Empty;
+            panel.Controls.Add(content);
             content.Visible = true;
+            ToolStripControlHost host = new ToolStripControlHost(panel);
+            host.AutoSize = false;
+            host.Margin = Padding.Empty;
+            host.Padding = Padding.Empty;
+            host.Size = content.Size;
+            dropDown = new ToolStripDropDown();
+            dropDown.Padding = Padding.Empty;
+            dropDown.AutoSize = false;
+            dropDown.Items.Add(host);
+            dropDown.Size = new Size(content.Width + 2, content.Height + 4);
+            dropDown.Closed += DropDown_Closed;
             dropDown.Show(this, new Point(0, Height));
             if (Popup != null)
             {
@@ -713,6 +708,21 @@ namespace DevExpress.XtraEditors
 
         private void DropDown_Closed(object sender, ToolStripDropDownClosedEventArgs e)
         {
+            ToolStripDropDown closed = (ToolStripDropDown)sender;
+            closed.Closed -= DropDown_Closed;
+            ReleaseContent();
+            if (dropDown == closed)
+            {
+                dropDown = null;
+            }
+            if (IsHandleCreated && !IsDisposed)
+            {
+                BeginInvoke((MethodInvoker)closed.Dispose);
+            }
+            else
+            {
+                closed.Dispose();
+            }
             OnPopupClosed();
             if (Closed != null)
             {
@@ -720,13 +730,29 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        ///<summary>弹出已关闭</summary>
-        protected virtual void OnPopupClosed()
+        // 把内容从下拉窗取出，放回它原来的容器（隐藏）
+        private void ReleaseContent()
         {
+            Control content = openContent;
+            openContent = null;
+            if (content == null || content.IsDisposed)
+            {
+                return;
+            }
+            content.Visible = false;
+            if (content.Parent != null)
+            {
+                content.Parent.Controls.Remove(content);
+            }
+            if (contentHome != null && !contentHome.IsDisposed)
+            {
+                contentHome.Controls.Add(content);
+            }
+            contentHome = null;
         }
 
-        ///<summary>释放前处理弹出面板中的内容：默认随面板一起释放</summary>
-        protected virtual void ReleasePopupContent(Panel panel)
+        ///<summary>弹出已关闭</summary>
+        protected virtual void OnPopupClosed()
         {
         }
 
@@ -779,17 +805,17 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        ///<summary>释放时关闭弹出</summary>
+        ///<summary>释放时关闭弹出（内容放回原处）</summary>
         protected override void Dispose(bool disposing)
         {
             if (disposing && dropDown != null)
             {
-                dropDown.Closed -= DropDown_Closed;
-                dropDown.Close();
-                ReleasePopupContent(dropDownPanel);
-                dropDown.Dispose();
+                ToolStripDropDown open = dropDown;
                 dropDown = null;
-                dropDownPanel = null;
+                open.Closed -= DropDown_Closed;
+                open.Close();
+                ReleaseContent();
+                open.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -830,18 +856,6 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        ///<summary>表格单元格编辑器共用列设置的 PopupControl：释放时取出，不随编辑器释放</summary>
-        protected override void ReleasePopupContent(Panel panel)
-        {
-            base.ReleasePopupContent(panel);
-            PopupContainerControl content = Properties.PopupControl;
-            if (InplaceEditor && content != null && content.Parent == panel)
-            {
-                content.Visible = false;
-                panel.Controls.Remove(content);
-            }
-        }
-
         ///<summary>清除 OwnerEdit</summary>
         protected override void OnPopupClosed()
         {
@@ -864,14 +878,6 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemDateEdit Properties
         {
             get { return (RepositoryItemDateEdit)base.Properties; }
-        }
-
-        ///<summary>日期值</summary>
-        [Browsable(false)]
-        public DateTime DateTime
-        {
-            get { return EditValue is DateTime ? (DateTime)EditValue : DateTime.MinValue; }
-            set { EditValue = value; }
         }
 
         ///<summary>创建设置对象</summary>
@@ -949,12 +955,24 @@ namespace DevExpress.XtraEditors
             if (calendar == null)
             {
                 calendar = new MonthCalendar();
+                calendar.Font = Font;
                 calendar.MaxSelectionCount = 1;
                 calendar.DateSelected += Calendar_DateSelected;
             }
             DateTime current = EditValue is DateTime ? (DateTime)EditValue : DateTime.Today;
             calendar.SetDate(current);
             return calendar;
+        }
+
+        ///<summary>释放月历</summary>
+        protected override void Dispose(bool disposing)
+        {
+            base.Dispose(disposing);
+            if (disposing && calendar != null)
+            {
+                calendar.Dispose();
+                calendar = null;
+            }
         }
 
         private void Calendar_DateSelected(object sender, DateRangeEventArgs e)
@@ -1101,6 +1119,17 @@ namespace DevExpress.XtraEditors
             return listBox;
         }
 
+        ///<summary>释放项列表</summary>
+        protected override void Dispose(bool disposing)
+        {
+            base.Dispose(disposing);
+            if (disposing && listBox != null)
+            {
+                listBox.Dispose();
+                listBox = null;
+            }
+        }
+
         private void ListBox_Pick(object sender, EventArgs e)
         {
             int index = listBox.SelectedIndex;
@@ -1194,12 +1223,6 @@ namespace DevExpress.XtraEditors
         {
             base.OnGotFocus(e);
             checkBox.Focus();
-        }
-
-        ///<summary>标题跟随 Properties.Caption</summary>
-        protected override void OnTextChanged(EventArgs e)
-        {
-            base.OnTextChanged(e);
         }
     }
 }

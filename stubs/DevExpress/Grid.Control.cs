@@ -83,7 +83,7 @@ namespace DevExpress.XtraGrid
             grid.CellClick += Grid_CellClick;
             grid.CellDoubleClick += Grid_CellClick;
             grid.CellMouseClick += Grid_CellMouseClick;
-            grid.CurrentCellChanged += delegate { CloseEditorCore(true); };
+            grid.CurrentCellChanged += Grid_CurrentCellChanged;
             grid.Scroll += delegate
             {
                 CloseEditorCore(true);
@@ -190,6 +190,13 @@ namespace DevExpress.XtraGrid
             initializing = false;
             columnsDirty = true;
             EnsureColumns();
+        }
+
+        ///<summary>右键菜单交给内部表格</summary>
+        protected override void OnContextMenuStripChanged(EventArgs e)
+        {
+            base.OnContextMenuStripChanged(e);
+            grid.ContextMenuStrip = ContextMenuStrip;
         }
 
         ///<summary>句柄创建后建列</summary>
@@ -570,8 +577,9 @@ namespace DevExpress.XtraGrid
                 grid.CurrentCell = grid[columnIndex, rowIndex];
                 return true;
             }
-            catch (InvalidOperationException)
+            catch (Exception)
             {
+                // 表格尚未显示或正在改变数据源时不能设当前格
                 return false;
             }
         }
@@ -671,6 +679,11 @@ namespace DevExpress.XtraGrid
                     e.CellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                 }
             }
+            if (e.RowIndex == grid.CurrentCellAddress.Y && e.ColumnIndex == grid.CurrentCellAddress.X)
+            {
+                e.CellStyle.SelectionBackColor = Color.FromArgb(204, 224, 255);
+                e.CellStyle.SelectionForeColor = SystemColors.ControlText;
+            }
             GridView view = View;
             if (view != null && view.HasCustomDrawCell)
             {
@@ -727,6 +740,23 @@ namespace DevExpress.XtraGrid
             }
             PropertyDescriptor property = GetProperty(column.FieldName);
             return property != null && !property.IsReadOnly;
+        }
+
+        private int paintedCurrentRow = -1;
+
+        private void Grid_CurrentCellChanged(object sender, EventArgs e)
+        {
+            CloseEditorCore(true);
+            // 焦点单元格与焦点行的其余单元格颜色不同，换格时重画
+            if (paintedCurrentRow >= 0 && paintedCurrentRow < grid.Rows.Count)
+            {
+                grid.InvalidateRow(paintedCurrentRow);
+            }
+            paintedCurrentRow = grid.CurrentCellAddress.Y;
+            if (paintedCurrentRow >= 0 && paintedCurrentRow < grid.Rows.Count)
+            {
+                grid.InvalidateRow(paintedCurrentRow);
+            }
         }
 
         private void Grid_CellClick(object sender, DataGridViewCellEventArgs e)

@@ -17,6 +17,16 @@ namespace ReportStub
         ///<summary>报表文件路径(未写文件时为空)</summary>
         public string FilePath { get; private set; }
 
+        ///<summary>等宽字体:有"文泉驿等宽微米黑"(中文占两个半角宽)时用它,否则用系统的等宽字体</summary>
+        public static Font MonoFont()
+        {
+            Font font = new Font("WenQuanYi Micro Hei Mono", 10f);
+            if (font.Name == "WenQuanYi Micro Hei Mono")
+                return font;
+            font.Dispose();
+            return new Font(FontFamily.GenericMonospace, 10f);
+        }
+
         ///<summary>以标题 caption 显示报表文字 text(filePath 为报表文件,可为空)</summary>
         public ReportViewForm(string caption, string text, string filePath)
         {
@@ -30,7 +40,7 @@ namespace ReportStub
             ReportText.WordWrap = false;
             ReportText.ScrollBars = ScrollBars.Both;
             ReportText.Dock = DockStyle.Fill;
-            ReportText.Font = new Font(FontFamily.GenericMonospace, 10f);
+            ReportText.Font = MonoFont();
             ReportText.Text = (text ?? "").Replace("\r\n", "\n").Replace("\n", Environment.NewLine);
             Controls.Add(ReportText);
             if (!string.IsNullOrEmpty(filePath))

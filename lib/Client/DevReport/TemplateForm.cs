@@ -25,7 +25,7 @@ namespace DevReport
             ReportText.WordWrap = false;
             ReportText.ScrollBars = ScrollBars.Both;
             ReportText.Dock = DockStyle.Fill;
-            ReportText.Font = new Font(FontFamily.GenericMonospace, 10f);
+            ReportText.Font = ReportStub.ReportViewForm.MonoFont();
             ReportText.Text = DevPrint.RenderTemplate(reportNumber, defaultTemplateName, data).Replace("\r\n", "\n").Replace("\n", Environment.NewLine);
             Controls.Add(ReportText);
         }

@@ -56,14 +56,6 @@ namespace P001.M050
         }
 
         /// <summary>
-        /// 重新读取事件
-        /// </summary>
-        private void btn_Refresh_Click(object sender, EventArgs e)
-        {
-            LoadEvents();
-        }
-
-        /// <summary>
         /// 关闭窗口
         /// </summary>
         private void btn_Close_Click(object sender, EventArgs e)

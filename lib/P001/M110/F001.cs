@@ -68,6 +68,10 @@ namespace P001.M110
             });
             foreach (FieldItem item in items)
                 clb_Fields.Items.Add(item);
+
+            // 默认按全部栏位排序(依明细表中的顺序),用户可取消或改变勾选的先后
+            for (int i = 0; i < clb_Fields.Items.Count; i++)
+                clb_Fields.SetItemChecked(i, true);
         }
 
         /// <summary>

@@ -22,7 +22,6 @@ namespace P001.M150
         {
             this.pnl_Top = new System.Windows.Forms.Panel();
             this.lbl_Sheet = new System.Windows.Forms.Label();
-            this.btn_Refresh = new System.Windows.Forms.Button();
             this.btn_Close = new System.Windows.Forms.Button();
             this.gv_Track = new System.Windows.Forms.DataGridView();
             this.pnl_Top.SuspendLayout();
@@ -32,7 +31,6 @@ namespace P001.M150
             // pnl_Top
             //
             this.pnl_Top.Controls.Add(this.lbl_Sheet);
-            this.pnl_Top.Controls.Add(this.btn_Refresh);
             this.pnl_Top.Controls.Add(this.btn_Close);
             this.pnl_Top.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnl_Top.Location = new System.Drawing.Point(0, 0);
@@ -48,16 +46,6 @@ namespace P001.M150
             this.lbl_Sheet.Name = "lbl_Sheet";
             this.lbl_Sheet.Size = new System.Drawing.Size(500, 16);
             this.lbl_Sheet.TabIndex = 0;
-            //
-            // btn_Refresh
-            //
-            this.btn_Refresh.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btn_Refresh.Location = new System.Drawing.Point(520, 7);
-            this.btn_Refresh.Name = "btn_Refresh";
-            this.btn_Refresh.Size = new System.Drawing.Size(75, 23);
-            this.btn_Refresh.TabIndex = 1;
-            this.btn_Refresh.Text = "刷新";
-            this.btn_Refresh.Click += new System.EventHandler(this.btn_Refresh_Click);
             //
             // btn_Close
             //
@@ -101,7 +89,6 @@ namespace P001.M150
 
         private System.Windows.Forms.Panel pnl_Top;
         private System.Windows.Forms.Label lbl_Sheet;
-        private System.Windows.Forms.Button btn_Refresh;
         private System.Windows.Forms.Button btn_Close;
         private System.Windows.Forms.DataGridView gv_Track;
     }

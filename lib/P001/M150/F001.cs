@@ -55,14 +55,6 @@ namespace P001.M150
         }
 
         /// <summary>
-        /// 重新读取
-        /// </summary>
-        private void btn_Refresh_Click(object sender, EventArgs e)
-        {
-            LoadTrack();
-        }
-
-        /// <summary>
         /// 关闭窗口
         /// </summary>
         private void btn_Close_Click(object sender, EventArgs e)
