@@ -173,6 +173,20 @@ namespace Tests
             Form f;
             int id = NewReturn(out f, "A100-01-XL", 1);
             X("update SYSAFEN_BuyReturnSheet set Remark='别处修改' where SheetID=" + id);
+            BindingSource bb = Get<BindingSource>(f, "bsMain");
+            bb.ListChanged += (s2, e2) => o.WriteLine("LC " + e2.ListChangedType + " " + e2.NewIndex + " count " + bb.Count + " pos " + bb.Position);
+            bb.PositionChanged += (s2, e2) => o.WriteLine("PC " + bb.Position);
+            Get<DataSet>(f, "ds").Tables[0].RowChanged += (s2, e2) => o.WriteLine("RC " + e2.Action + " count " + bb.Count + " pos " + bb.Position + " " + ((DataView)bb.List).Table.TableName);
+            Get<DataSet>(f, "ds").Tables[0].TableNewRow += (s2, e2) => o.WriteLine("NR ");
+            try
+            {
+                DataSet c = Get<DataSet>(f, "ds");
+                c.Clear();
+                o.WriteLine("cleared " + c.Tables[0].Rows.Count + " " + c.Tables[1].Rows.Count + " haschanges " + c.HasChanges() + " enforce " + c.EnforceConstraints);
+                c.Merge(User.RemotingFactory.CreatePDataAccess().DataSetLoad(User.HostName, "SYSAFEN_BuyReturnSheet", "Select SYSAFEN_BuyReturnSheet.*,Maker.UserName AS MakerName from SYSAFEN_BuyReturnSheet left join FOT_User AS Maker on SYSAFEN_BuyReturnSheet.MakerID = Maker.UserID where SheetID = '" + id + "'"));
+                o.WriteLine("merged ok " + c.Tables[0].Rows.Count);
+            }
+            catch (Exception ex) { o.WriteLine("merge fails " + ex); }
             Tool(f, "Search");
             foreach (DataTable tt in Get<DataSet>(f, "ds").Tables) o.WriteLine(tt.TableName + ": " + string.Join(",", tt.Columns.Cast<DataColumn>().Skip(40).Select(c => c.ColumnName)));
             Assert.Equal("别处修改", Head(f)["Remark"]);
@@ -511,6 +525,60 @@ namespace Tests
             Assert.True(gv.Columns["GoodsName"].Visible);
             TypeLine(f, "A100-01-S", 2);
             Modal(() => Call(f, "导出ExcelToolStripMenuItem_Click", null, EventArgs.Empty), s => { o.WriteLine("export " + s.GetType().FullName + " " + MessageText(s)); return Press(DialogResult.Cancel)(s); });
+            Modal(() => f.Close(), Press(DialogResult.No));
+        }
+
+
+        [Fact]
+        public void Probe()
+        {
+            Form f = OpenFromMenu(fx, "40040");
+            DataSet c = Get<DataSet>(f, "ds");
+            c.Tables[0].RowChanged += (s2, e2) => o.WriteLine("RC " + e2.Action);
+            Action m = () =>
+            {
+                try
+                {
+                    c.Clear();
+                    c.Merge(User.RemotingFactory.CreatePDataAccess().DataSetLoad(User.HostName, "SYSAFEN_BuyReturnSheet", "Select SYSAFEN_BuyReturnSheet.* from SYSAFEN_BuyReturnSheet where SheetID = 1"));
+                    o.WriteLine("merged " + c.Tables[0].Rows.Count);
+                }
+                catch (Exception ex) { o.WriteLine("merge fails " + ex.Message); }
+            };
+            m();
+            DataSet fresh = new P040.M040.DSF001();
+            fresh.Tables[0].RowChanged += (s2, e2) => o.WriteLine("fresh RC " + e2.Action);
+            DataSet remote = User.RemotingFactory.CreatePDataAccess().DataSetLoad(User.HostName, "SYSAFEN_BuyReturnSheet", "Select SYSAFEN_BuyReturnSheet.* from SYSAFEN_BuyReturnSheet where SheetID = 1");
+            o.WriteLine("remote type " + remote.GetType() + " tables " + remote.Tables.Count + " rows " + remote.Tables[0].Rows.Count + " state " + remote.Tables[0].Rows[0].RowState + " pk " + remote.Tables[0].PrimaryKey.Length + " remfmt " + remote.RemotingFormat);
+            fresh.Merge(remote);
+            DataSet local = new DataSet();
+            DataTable u = local.Tables.Add("SYSAFEN_BuyReturnSheet"); u.Columns.Add("SheetID", typeof(int)); u.Rows.Add(7);
+            c.Clear();
+            EventHandler<System.Runtime.ExceptionServices.FirstChanceExceptionEventArgs> fc = (s3, e3) => o.WriteLine("FC " + e3.Exception.GetType().Name + " " + e3.Exception.Message + "\n" + new System.Diagnostics.StackTrace(1, false).ToString().Split('\n').Take(40).Aggregate((a, b) => a + "\n" + b));
+            AppDomain.CurrentDomain.FirstChanceException += fc;
+            c.Merge(local);
+            AppDomain.CurrentDomain.FirstChanceException -= fc;
+            o.WriteLine("local merged " + c.Tables[0].Rows.Count);
+            fresh.Clear();
+            fresh.Merge(local);
+            Delegate rcd = (Delegate)typeof(DataTable).GetField("_onRowChangedDelegate", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c.Tables[0]);
+            o.WriteLine("rc handlers: " + (rcd == null ? "none" : string.Join(",", rcd.GetInvocationList().Select(d => d.Method.DeclaringType.Name + "." + d.Method.Name))));
+            c.Tables[0].Rows.Add(c.Tables[0].NewRow().ItemArray.Select((x, i) => i == 0 ? (object)99 : x).ToArray());
+            o.WriteLine("added " + c.Tables[0].Rows.Count);
+            foreach (FieldInfo fi in typeof(DataTable).GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
+            {
+                object a = fi.GetValue(c.Tables[0]), b = fi.GetValue(fresh.Tables[0]);
+                string sa = a == null ? "null" : (a is System.Collections.ICollection ? "n=" + ((System.Collections.ICollection)a).Count : a.ToString());
+                string sb = b == null ? "null" : (b is System.Collections.ICollection ? "n=" + ((System.Collections.ICollection)b).Count : b.ToString());
+                if (sa != sb) o.WriteLine("DIFF " + fi.Name + " form=" + sa + " fresh=" + sb);
+            }
+            DataRowView h = Head(f);
+            h["RelID"] = 1;
+            TypeLine(f, "A100-01-S", 1);
+            m();
+            o.WriteLine("suspend " + typeof(DataTable).GetField("_suspendIndexEvents", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(c.Tables[0]));
+            foreach (FieldInfo fi in typeof(DataTable).GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(x => x.FieldType == typeof(bool) || x.FieldType == typeof(int)))
+                o.WriteLine(fi.Name + "=" + fi.GetValue(c.Tables[0]));
             Modal(() => f.Close(), Press(DialogResult.No));
         }
 

@@ -85,6 +85,8 @@ namespace HX.PublicModule
         private object[] bindingSourceObjs = new object[0];
         ///<summary>BindingSource刷新中</summary>
         private bool resettingBindings = false;
+        ///<summary>已排定把停在-1的BindingSource移到第一行</summary>
+        private bool positionsPending = false;
 
         ///<summary>单据事件表名</summary>
         private const string EventTableName = "BP_SheetEvent";
@@ -216,6 +218,7 @@ namespace HX.PublicModule
                     Text = SheetName;
                 }
                 LoadForm();
+                WatchTables();
                 SaveColumnStyles();
                 SetBarTool();
             }
@@ -245,6 +248,47 @@ namespace HX.PublicModule
                 return;
             }
             ResetBindingSource(bs);
+        }
+
+        ///<summary>监视数据集各表的行加入(见TableRowChanged)</summary>
+        private void WatchTables()
+        {
+            if (ds == null)
+            {
+                return;
+            }
+            foreach (DataTable table in ds.Tables)
+            {
+                table.RowChanged += TableRowChanged;
+            }
+        }
+
+        ///<summary>
+        /// Mono的DataSet.Merge加入行时DataView不发ListChanged,清空后合并进来的表头使BindingSource停在-1
+        /// (Current抛出异常,表身也不读取)。行加入后在消息处理时把这样的BindingSource移到第一行。
+        ///</summary>
+        private void TableRowChanged(object sender, DataRowChangeEventArgs e)
+        {
+            if (e.Action != DataRowAction.Add || positionsPending || !IsHandleCreated)
+            {
+                return;
+            }
+            positionsPending = true;
+            BeginInvoke(new MethodInvoker(ResetEmptyPositions));
+        }
+
+        ///<summary>有行而位置为-1的BindingSource移到第一行</summary>
+        private void ResetEmptyPositions()
+        {
+            positionsPending = false;
+            foreach (object obj in bindingSourceObjs)
+            {
+                BindingSource bs = obj as BindingSource;
+                if (bs != null && bs.Position < 0 && bs.Count > 0)
+                {
+                    ResetBindingSource(bs);
+                }
+            }
         }
 
         ///<summary>刷新BindingSource,位置为-1而有行时移到第一行</summary>
@@ -438,11 +482,63 @@ namespace HX.PublicModule
         }
 
         ///<summary>
+        /// 值未改变的"已修改"行恢复为未修改(Mono的绑定在换行时把相同的值写回,行状态会变成Modified)
+        ///</summary>
+        private void AcceptUnchangedRows()
+        {
+            if (ds == null)
+            {
+                return;
+            }
+            List<DataRow> rows = new List<DataRow>();
+            foreach (DataTable table in ds.Tables)
+            {
+                foreach (DataRow row in table.Rows)
+                {
+                    if (row.RowState != DataRowState.Modified)
+                    {
+                        continue;
+                    }
+                    bool same = true;
+                    foreach (DataColumn col in table.Columns)
+                    {
+                        if (col.Expression == "" && !object.Equals(row[col, DataRowVersion.Original], row[col, DataRowVersion.Current]))
+                        {
+                            same = false;
+                            break;
+                        }
+                    }
+                    if (same)
+                    {
+                        rows.Add(row);
+                    }
+                }
+            }
+            if (rows.Count == 0)
+            {
+                return;
+            }
+            RemoveAllTableRowEvents();
+            try
+            {
+                foreach (DataRow row in rows)
+                {
+                    row.AcceptChanges();
+                }
+            }
+            finally
+            {
+                AddAllTableRowEvents();
+            }
+        }
+
+        ///<summary>
         /// 检查未保存的数据。0:没有修改或已保存;1:不保存(修改保留);2:取消或保存失败,调用者应放弃操作。
         ///</summary>
         protected int DataSetChange()
         {
             EndEdits();
+            AcceptUnchangedRows();
             if (ds == null || !ds.HasChanges())
             {
                 return 0;
@@ -476,6 +572,7 @@ namespace HX.PublicModule
         protected int Save(bool check)
         {
             EndEdits();
+            AcceptUnchangedRows();
             if (ds == null || !ds.HasChanges())
             {
                 return 0;

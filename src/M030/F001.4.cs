@@ -501,7 +501,7 @@ namespace P040.M030
             // colSheetCode
             // 
             colSheetCode.Caption = "引用单据编号";
-            colSheetCode.FieldName = "SheetCode";
+            colSheetCode.FieldName = "RefSheetCode";
             colSheetCode.Name = "colSheetCode";
             // 
             // colRefQuantity

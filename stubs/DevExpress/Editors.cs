@@ -955,7 +955,8 @@ namespace DevExpress.XtraEditors
             if (calendar == null)
             {
                 calendar = new MonthCalendar();
-                calendar.Font = Font;
+                // Mono 的月历在部分字号（如 8.25、9）下不画日期，固定用 8.5
+                calendar.Font = new Font(Font.FontFamily, 8.5f);
                 calendar.MaxSelectionCount = 1;
                 calendar.DateSelected += Calendar_DateSelected;
             }

@@ -378,6 +378,7 @@ namespace DevExpress.XtraGrid
                 grid.ColumnHeadersVisible = gridView.OptionsView.ShowColumnHeaders;
                 footer.Visible = gridView.OptionsView.ShowFooter;
                 grid.AutoSizeColumnsMode = gridView.OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+                grid.StandardTab = !gridView.OptionsNavigation.UseTabKey;
             }
             bool same = columns.Count == grid.Columns.Count;
             for (int i = 0; same && i < columns.Count; i++)
@@ -765,9 +766,15 @@ namespace DevExpress.XtraGrid
             {
                 return;
             }
-            if (!(grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn))
+            if (!(grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn) && activeEditor == null && ShowEditor(null))
             {
-                ShowEditor(null);
+                // 点在编辑器按钮的位置上时，同时按下该按钮
+                Control child = activeEditor.GetChildAtPoint(activeEditor.PointToClient(Cursor.Position));
+                Button button = child as Button;
+                if (button != null)
+                {
+                    button.PerformClick();
+                }
             }
         }
 
@@ -1188,6 +1195,14 @@ namespace DevExpress.XtraGrid
                 if (keyData == Keys.Enter)
                 {
                     HandleEnter();
+                    return true;
+                }
+                GridView view = View;
+                if (keyData == Keys.Tab && activeEditor != null && view != null && view.OptionsNavigation.UseTabKey)
+                {
+                    CloseEditorCore(true);
+                    grid.Focus();
+                    MoveNextColumn();
                     return true;
                 }
                 if (keyData == Keys.Escape && activeEditor != null && !(activeEditor is PopupBaseEdit && ((PopupBaseEdit)activeEditor).IsPopupOpen))
