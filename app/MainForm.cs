@@ -17,7 +17,7 @@ namespace App
         public MainForm()
         {
             IsMdiContainer = true;
-            WindowState = FormWindowState.Maximized;
+            Bounds = Screen.PrimaryScreen.WorkingArea;
             MenuStrip menu = new MenuStrip();
             SheetMenu = new ToolStripMenuItem("采购管理");
             menu.Items.Add(SheetMenu);

@@ -706,6 +706,9 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        ///<summary>Mono 的 Application.KeyboardCapture(非公开),其他运行时为 null</summary>
+        private static readonly System.Reflection.PropertyInfo KeyboardCapture = typeof(Application).GetProperty("KeyboardCapture", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+
         private void DropDown_Closed(object sender, ToolStripDropDownClosedEventArgs e)
         {
             ToolStripDropDown closed = (ToolStripDropDown)sender;
@@ -714,6 +717,11 @@ namespace DevExpress.XtraEditors
             if (dropDown == closed)
             {
                 dropDown = null;
+            }
+            // Mono 关闭下拉窗时不一定交回键盘捕获，释放前先交回，否则之后的按键会访问已释放的下拉窗
+            if (KeyboardCapture != null && KeyboardCapture.GetValue(null, null) == closed)
+            {
+                KeyboardCapture.SetValue(null, null, null);
             }
             if (IsHandleCreated && !IsDisposed)
             {
