@@ -19,8 +19,7 @@ namespace Tests
         {
             Form[] before = fx.Main.MdiChildren;
             ToolStripItem item = fx.Main.SheetMenu.DropDownItems.Cast<ToolStripItem>().First(i => (string)i.Tag == code);
-            item.PerformClick();
-            Pump();
+            Modal(item.PerformClick);
             return fx.Main.MdiChildren.Except(before).Single();
         }
 

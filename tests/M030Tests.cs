@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Data;
 using System.Drawing;
 using System.IO;
@@ -329,7 +328,7 @@ namespace Tests
             int id;
             Form f = Create(out id, "a100-01-s", 1);
             Click(f, "btn_SendFromCase");
-            Form imp = fx.Main.MdiChildren.OfType<P001.M070.F001>().Single();
+            Form imp = fx.Main.MdiChildren.OfType<P001.M070.F001>().Last();
             DataTable t = new DataTable();
             foreach (string c in new[] { "GoodsCode", "SizeName", "Quantity", "StoName" })
                 t.Columns.Add(c);
@@ -352,7 +351,7 @@ namespace Tests
             int id;
             Form f = Create(out id, "a100-01-s", 1);
             Click(f, "btn_Batch");
-            Form imp = fx.Main.MdiChildren.OfType<P001.M130.F001>().Single();
+            Form imp = fx.Main.MdiChildren.OfType<P001.M130.F001>().Last();
             DataTable t = new DataTable();
             foreach (string c in new[] { "款号", "尺码", "数量", "折扣", "合同月", "供应商编码", "备注", "你方参考", "我方参考", "净价格", "类型" })
                 t.Columns.Add(c);
@@ -377,7 +376,7 @@ namespace Tests
         public void Job14_CopyPostedReceiptThroughF003()
         {
             string code;
-            int rid = Receipt(out code, 13, 2, 5, 80, 14, 2, 3, 80);
+            int rid = Receipt(out code, 13, 3, 5, 80, 14, 3, 3, 80);
             Form f = Open();
             P040.M030.F003 f3 = OpenCopy(f);
             FindAndTick(f3, code);
@@ -400,7 +399,6 @@ namespace Tests
                 Assert.Equal(90m, Convert.ToDecimal(r["Discount"]));
             });
             // 引用单据编号栏显示来源入库单的编号
-            GridView gv = Get<GridView>(f, "gv_Detail");
             DataRow copied = Get<DataSet>(f, "ds").Tables["SYSAFEN_BuyApplyDetail"].Select("SheetID=" + id)[0];
             Assert.Equal(code, copied[Get<GridColumn>(f, "colSheetCode").FieldName]);
             Shut(f);
@@ -546,7 +544,7 @@ namespace Tests
         public void Job24_TrackingShowsTheReceiptCopiedFrom()
         {
             string code;
-            int rid = Receipt(out code, 15, 1, 2, 80);
+            int rid = Receipt(out code, 15, 3, 2, 80);
             Form f = Open();
             P040.M030.F003 f3 = OpenCopy(f);
             FindAndTick(f3, code);
@@ -603,6 +601,27 @@ namespace Tests
             Click(f, "btn_ClearStyle");
             Assert.True(col.Visible);
             Assert.Equal(width, col.Width);
+            Shut(f);
+        }
+
+        [Fact]
+        public void Job28_ExportLinesToExcel()
+        {
+            int id;
+            Form f = Create(out id, "a100-01-s", 2, "b200-01-m", 3);
+            string file = Path.Combine(Path.GetTempPath(), "m030_export_" + id + ".csv");
+            Modal(() => Get<ToolStripMenuItem>(f, "导出ExcelToolStripMenuItem").PerformClick(), d =>
+            {
+                Control[] all = d.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.Cast<Control>())).ToArray();
+                all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                all.OfType<Button>().First(b => b.Visible && !b.Text.Contains("Cancel") && !b.Text.Contains("取消") && !b.Text.Contains("Help") && !b.Text.Contains("帮助")).PerformClick();
+                return true;
+            });
+            string[] text = File.ReadAllLines(file);
+            Assert.StartsWith("序号,条码,款号", text[0]);
+            Assert.Equal(3, text.Length);
+            Assert.Contains("A100-01-S", text[1]);
+            File.Delete(file);
             Shut(f);
         }
 
@@ -663,15 +682,19 @@ namespace Tests
         public void Rule_TypedGoodsTakeTheLastReceiptPriceOfItsStorage()
         {
             string code;
-            Receipt(out code, 16, 2, 1, 77);
+            Receipt(out code, 16, 3, 1, 77);
             Da.ExecuteSQL(User.HostName, "update SYSAFEN_BuyReceiveSheet set AccDate='2099-01-01' where SheetCode='" + code + "'");
             Form f = Open();
-            DataRowView l = Line(f, "b200-02-xl", 1);
-            Assert.Equal(75m, Convert.ToDecimal(l["Price"]));
-            Assert.Equal(100m, Convert.ToDecimal(l["Discount"]));
+            DataRowView l = (DataRowView)Detail(f).Current;
             l["StoID"] = 2;
             l["StoName"] = "门店仓";
             l["StoCode"] = "S02";
+            l["GCodeCode"] = "b200-02-xl";
+            Assert.Equal(75m, Convert.ToDecimal(l["Price"]));
+            Assert.Equal(100m, Convert.ToDecimal(l["Discount"]));
+            l["StoID"] = 3;
+            l["StoName"] = "物流仓";
+            l["StoCode"] = "S03";
             Assert.Equal(77m, Convert.ToDecimal(l["Price"]));
             Assert.Equal(90m, Convert.ToDecimal(l["Discount"]));
             Shut(f);
@@ -702,7 +725,7 @@ namespace Tests
         public void Rule_CopyingAReferencedReceiptAsksAgain()
         {
             string code;
-            int rid = Receipt(out code, 12, 1, 4, 50);
+            int rid = Receipt(out code, 12, 3, 4, 50);
             Da.ExecuteSQL(User.HostName, "update SYSAFEN_BuyReceiveDetail set RefCount=1, RefQuantity=4 where SheetID=" + rid);
             Form f = Open();
             P040.M030.F003 f3 = OpenCopy(f);
@@ -711,7 +734,29 @@ namespace Tests
             Assert.Equal(new[] { "您确定复制单据吗?", "该单据已经复制过,要再次复制吗?" }, Messages);
             Assert.False(f3.IsDisposed);
             Assert.Equal(0, Convert.ToInt32(One("select count(*) from SYSAFEN_BuyApplyDetail where RefSheetID=" + rid)));
-            f3.Close();
+            Click(f3, "btn_Cancel");
+            Assert.True(f3.IsDisposed);
+            Shut(f);
+        }
+
+        [Fact]
+        public void Rule_CopyTakesOnlyTheTickedLine()
+        {
+            string code;
+            int rid = Receipt(out code, 9, 3, 1, 60, 10, 3, 2, 60);
+            Form f = Open();
+            P040.M030.F003 f3 = OpenCopy(f);
+            Get<Control>(f3, "txtSheetID").Text = code;
+            Tool(f3, "Search");
+            GridView lines = Get<GridView>(f3, "gv_Detail");
+            Assert.Equal(2, lines.RowCount);
+            lines.FocusedRowHandle = 1;
+            Call(Get<Control>(f3, "gc_Detail"), "ToggleCheck", 1, Get<GridColumn>(f3, "colIsSelect"));
+            Click(f3, "btn_Copy");
+            Assert.Contains("单据复制成功", Messages);
+            DataTable copied = Q("select RefDetailID, Quantity from SYSAFEN_BuyApplyDetail where RefSheetID=" + rid);
+            Assert.Equal(1, copied.Rows.Count);
+            Assert.Equal(2, Convert.ToInt32(copied.Rows[0]["RefDetailID"]));
             Shut(f);
         }
 

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -8,7 +7,6 @@ using System.Windows.Forms;
 using ClientSys;
 using DevReport;
 using Xunit;
-using Xunit.Abstractions;
 using static Tests.FormDriver;
 
 namespace Tests
@@ -18,12 +16,10 @@ namespace Tests
     public class M040Tests
     {
         readonly ServerFixture fx;
-        readonly ITestOutputHelper o;
 
-        public M040Tests(ServerFixture fx, ITestOutputHelper o)
+        public M040Tests(ServerFixture fx)
         {
             this.fx = fx;
-            this.o = o;
         }
 
         #region 辅助
@@ -41,6 +37,13 @@ namespace Tests
         static void X(string sql)
         {
             User.RemotingFactory.CreatePDataAccess().ExecuteSQL(User.HostName, sql);
+        }
+
+        ///<summary>给仓库的商品加库存(退货过帐要有足够库存)</summary>
+        static void AddStock(int stoID, int gcodeID, decimal qty)
+        {
+            X("insert into BST_GoodsStock (StoID, GCodeID, BalQuantity) select " + stoID + ", " + gcodeID + ", 0 where not exists (select 1 from BST_GoodsStock where StoID=" + stoID + " and GCodeID=" + gcodeID + ")");
+            X("update BST_GoodsStock set BalQuantity=BalQuantity+" + qty + " where StoID=" + stoID + " and GCodeID=" + gcodeID);
         }
 
         static int N(string sql)
@@ -95,6 +98,83 @@ namespace Tests
             return Convert.ToInt32(Head(f)["SheetID"]);
         }
 
+        static void SetField(object obj, string name, object value)
+        {
+            for (Type t = obj.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo fi = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (fi != null)
+                {
+                    fi.SetValue(obj, value);
+                    return;
+                }
+            }
+            throw new MissingFieldException(name);
+        }
+
+        ///<summary>应答:在文件对话框中填入文件名并确定</summary>
+        static Func<Form, bool> FileAnswer(string path)
+        {
+            int ticks = 0;
+            return d =>
+            {
+                // Mono的文件对话框先在另一线程读取目录,太早关闭时该线程出错;等一会儿再关
+                if (++ticks < 20)
+                    return false;
+                FileDialog owner = null;
+                for (Type t = d.GetType(); owner == null && t != null; t = t.BaseType)
+                    owner = t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly).Select(x => x.GetValue(d)).OfType<FileDialog>().FirstOrDefault();
+                const BindingFlags fl = BindingFlags.Instance | BindingFlags.NonPublic;
+                ((Control)typeof(FileDialog).GetField("fileNameComboBox", fl).GetValue(owner)).Text = path;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", fl).GetValue(owner)).PerformClick();
+                return true;
+            };
+        }
+
+        ///<summary>建立一张今天已过帐的退货申请单(供应商G002),各行(GCodeID,数量);返回ID与编号</summary>
+        static int PostedApply(out string code, params int[] lines)
+        {
+            string[] no = User.RemotingFactory.CreatePDataAccess().GetSerialNumber(User.HostName, Convert.ToInt32(User.LocationID), "SYSAFEN_BuyApplySheet").ToString().Split(',');
+            code = no[1];
+            X("insert into SYSAFEN_BuyApplySheet (SheetID, SheetCode, SheetDate, AccDate, PeriodDate, MakerID, AuditorID, SheetLocID, StatusID, SaleTypeID, MonthID, RelID, SheetPropertyID, Remark, Quantity, Amount)"
+                + " values (" + no[0] + ", '" + code + "', current_date, localtimestamp, current_date, 1, 1, " + User.LocationID + ", 1, 2, -1, 2, 1, 'M040', 0, 0)");
+            for (int i = 0; i < lines.Length; i += 2)
+                X("insert into SYSAFEN_BuyApplyDetail (SheetID, DetailID, GCodeID, StoID, Quantity, Price, CostPrice, Discount, ShowOrder, RefCount, RefQuantity) values ("
+                    + no[0] + ", " + (i / 2 + 1) + ", " + lines[i] + ", 1, " + lines[i + 1] + ", 60, 45, 90, " + (i / 2 + 1) + ", 0, 0)");
+            return Convert.ToInt32(no[0]);
+        }
+
+        static BindingSource Detail(Form f)
+        {
+            return Get<BindingSource>(f, "bsDetail");
+        }
+
+        ///<summary>在表头查询控件中输入编码并离开(如仓库编码)</summary>
+        static void Pick(Form f, string editor, string code)
+        {
+            Control c = Get<Control>(f, editor);
+            c.Text = code;
+            Call(c, "OnLeave", EventArgs.Empty);
+        }
+
+        ///<summary>尺码横排单据:在当前空行(否则先按"新增")输入款号、颜色与前两个尺码的数量</summary>
+        static DataRowView SizeLine(Form f, string style, string color, decimal f1, decimal f2)
+        {
+            BindingSource bs = Detail(f);
+            if (bs.Current == null || Convert.ToInt32(((DataRowView)bs.Current)["GoodsGroupID"]) > 0)
+            {
+                Tool(f, "Add");
+                bs.MoveLast();
+            }
+            DataRowView l = (DataRowView)bs.Current;
+            l["HelpCode"] = style;
+            l["ColorHelpCode"] = color;
+            l["F1"] = f1;
+            l["F2"] = f2;
+            bs.EndEdit();
+            return l;
+        }
+
         #endregion
 
         #region 40040 F001
@@ -104,7 +184,6 @@ namespace Tests
         {
             Form f;
             int id = NewReturn(out f, "A100-01-S", 3, "A100-01-M", 2, "A100-01-S", 4);
-            o.WriteLine(string.Join("|", Messages));
             Assert.Contains(Messages, m => m.Contains("的商品重复,系统将自动合并"));
             Assert.True(id > 0);
             DataTable d = Q("select GCodeID, Quantity, Price, BalCostPrice, StoID from SYSAFEN_BuyReturnDetail where SheetID=" + id + " order by GCodeID");
@@ -121,6 +200,12 @@ namespace Tests
             Tool(g, "Save");
             Assert.Equal(5m, One("select Quantity from SYSAFEN_BuyReturnDetail where SheetID=" + id + " and GCodeID=2"));
             Assert.Equal(12m, One("select Quantity from SYSAFEN_BuyReturnSheet where SheetID=" + id));
+            BindingSource bd = Get<BindingSource>(g, "bsDetail");
+            bd.Position = bd.IndexOf(bd.Cast<DataRowView>().Single(v => Convert.ToInt32(v["GCodeID"]) == 1));
+            Tool(g, "Delete");
+            Tool(g, "Save");
+            Assert.Equal(1, N("select count(*) from SYSAFEN_BuyReturnDetail where SheetID=" + id));
+            Assert.Equal(5m, One("select Quantity from SYSAFEN_BuyReturnSheet where SheetID=" + id));
             g.Close();
         }
 
@@ -128,6 +213,8 @@ namespace Tests
         [Fact]
         public void F001_LinePriceIsLastPostedReceiptPriceAndEnterMovesOn()
         {
+            X("delete from SYSAFEN_BuyReceiveDetail where SheetID=940001");
+            X("delete from SYSAFEN_BuyReceiveSheet where SheetID=940001");
             X("insert into SYSAFEN_BuyReceiveSheet (SheetID, SheetCode, StatusID, AccDate, RelID, SaleTypeID) values (940001, '940001', 1, '2026-01-05', 1, 2)");
             X("insert into SYSAFEN_BuyReceiveDetail (SheetID, DetailID, GCodeID, StoID, Quantity, Price, Discount) values (940001, 1, 14, 1, 1, 66, 90)");
             Form f = OpenFromMenu(fx, "40040");
@@ -164,6 +251,9 @@ namespace Tests
             Pump();
             Assert.Equal(id, Convert.ToInt32(Head(g)["SheetID"]));
             Assert.Equal(2m, Lines(g).Select("SheetID=" + id)[0]["Quantity"]);
+            Tool(g, "Last");
+            Tool(g, "First");
+            Assert.Equal(id, Convert.ToInt32(Head(g)["SheetID"]));
             g.Close();
         }
 
@@ -173,22 +263,7 @@ namespace Tests
             Form f;
             int id = NewReturn(out f, "A100-01-XL", 1);
             X("update SYSAFEN_BuyReturnSheet set Remark='别处修改' where SheetID=" + id);
-            BindingSource bb = Get<BindingSource>(f, "bsMain");
-            bb.ListChanged += (s2, e2) => o.WriteLine("LC " + e2.ListChangedType + " " + e2.NewIndex + " count " + bb.Count + " pos " + bb.Position);
-            bb.PositionChanged += (s2, e2) => o.WriteLine("PC " + bb.Position);
-            Get<DataSet>(f, "ds").Tables[0].RowChanged += (s2, e2) => o.WriteLine("RC " + e2.Action + " count " + bb.Count + " pos " + bb.Position + " " + ((DataView)bb.List).Table.TableName);
-            Get<DataSet>(f, "ds").Tables[0].TableNewRow += (s2, e2) => o.WriteLine("NR ");
-            try
-            {
-                DataSet c = Get<DataSet>(f, "ds");
-                c.Clear();
-                o.WriteLine("cleared " + c.Tables[0].Rows.Count + " " + c.Tables[1].Rows.Count + " haschanges " + c.HasChanges() + " enforce " + c.EnforceConstraints);
-                c.Merge(User.RemotingFactory.CreatePDataAccess().DataSetLoad(User.HostName, "SYSAFEN_BuyReturnSheet", "Select SYSAFEN_BuyReturnSheet.*,Maker.UserName AS MakerName from SYSAFEN_BuyReturnSheet left join FOT_User AS Maker on SYSAFEN_BuyReturnSheet.MakerID = Maker.UserID where SheetID = '" + id + "'"));
-                o.WriteLine("merged ok " + c.Tables[0].Rows.Count);
-            }
-            catch (Exception ex) { o.WriteLine("merge fails " + ex); }
             Tool(f, "Search");
-            foreach (DataTable tt in Get<DataSet>(f, "ds").Tables) o.WriteLine(tt.TableName + ": " + string.Join(",", tt.Columns.Cast<DataColumn>().Skip(40).Select(c => c.ColumnName)));
             Assert.Equal("别处修改", Head(f)["Remark"]);
             f.Close();
         }
@@ -210,12 +285,9 @@ namespace Tests
         {
             Form f;
             int id = NewReturn(out f, "B200-01-S", 6);
+            AddStock(1, 9, 6);
             decimal stock = Convert.ToDecimal(One("select BalQuantity from BST_GoodsStock where StoID=1 and GCodeID=9"));
-            object ok = null;
-            Modal(() => ok = Call(f, "CheckOK"));
-            o.WriteLine("checkok " + ok + " " + string.Join("|", Messages) + " head " + Head(f)["StatusID"] + " sheet " + Head(f)["SheetID"]);
-            Click(f, "btn_OK", m => { o.WriteLine("box " + m.GetType().FullName + " " + MessageText(m)); m.DialogResult = DialogResult.OK; return true; }, m => { o.WriteLine("box2 " + m.GetType().FullName + " " + MessageText(m)); m.DialogResult = DialogResult.OK; return true; });
-            o.WriteLine(string.Join("|", Messages) + " after: head " + Head(f)["StatusID"] + " aud " + Head(f)["AuditorID"] + " changes " + Get<DataSet>(f, "ds").HasChanges() + " rows " + Get<DataSet>(f, "ds").Tables[0].Rows.Count);
+            Click(f, "btn_OK");
             Assert.Contains("您确认单据过帐吗?", Messages);
             Assert.Equal(1, Status(id));
             Assert.Equal(1, Convert.ToInt32(Head(f)["StatusID"]));
@@ -250,6 +322,7 @@ namespace Tests
             l["StoID"] = 3;
             l["StoName"] = "物流仓";
             l["StoCode"] = "S03";
+            AddStock(3, 7, 1);
             X("update SYS_Option set OptionValue='y' where OptionCode='1007'");
             try
             {
@@ -316,20 +389,6 @@ namespace Tests
             Assert.Equal("S", rows[1]["SizeName"]);
             Assert.Equal(0m, rows[1]["Quantity"]);
             Modal(() => f.Close(), Press(DialogResult.No));
-        }
-
-        static void SetField(object obj, string name, object value)
-        {
-            for (Type t = obj.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo fi = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                if (fi != null)
-                {
-                    fi.SetValue(obj, value);
-                    return;
-                }
-            }
-            throw new MissingFieldException(name);
         }
 
         [Fact]
@@ -469,16 +528,22 @@ namespace Tests
         }
 
         [Fact]
-        public void F001_SizeViewChangesQuantities()
+        public void F001_SizeViewChangesQuantitiesAndSaves()
         {
             Form f;
             int id = NewReturn(out f, "A100-01-S", 2);
             Click(f, "btn_SizeView", s =>
             {
-                o.WriteLine(s.GetType().FullName);
-                s.DialogResult = DialogResult.Cancel;
+                DataTable m = Get<DataTable>(s, "matrix");
+                m.Rows[0]["S0"] = 5m;
+                m.Rows[0]["S1"] = 3m;
+                Call(s, "btn_Save_Click", null, EventArgs.Empty);
                 return true;
             });
+            DataTable d = Q("select GCodeID, Quantity from SYSAFEN_BuyReturnDetail where SheetID=" + id + " order by GCodeID");
+            Assert.Equal(2, d.Rows.Count);
+            Assert.Equal(5m, d.Rows[0]["Quantity"]);
+            Assert.Equal(3m, d.Rows[1]["Quantity"]);
             f.Close();
         }
 
@@ -489,9 +554,11 @@ namespace Tests
             int id = NewReturn(out f, "A100-01-S", 2);
             Click(f, "btn_ViewEvent");
             Form ev = fx.Main.MdiChildren.OfType<P001.M050.F001>().Last();
+            Assert.Equal(N("select count(*) from BP_SheetEvent where SheetTypeID='40040' and SheetID=" + id), Get<DataGridView>(ev, "gv_Event").Rows.Count);
             ev.Close();
             Click(f, "btn_Tracking");
             Form tr = fx.Main.MdiChildren.OfType<P001.M150.F001>().Last();
+            Assert.Contains(Get<DataGridView>(tr, "gv_Track").Rows.Cast<DataGridViewRow>(), r => r.Cells.Cast<DataGridViewCell>().Any(c => Convert.ToString(c.Value) == Head(f)["SheetCode"].ToString()));
             tr.Close();
             X("update SYSAFEN_BuyReturnSheet set StatusID=6 where SheetID=" + id);
             Tool(f, "Search");
@@ -516,70 +583,243 @@ namespace Tests
         }
 
         [Fact]
-        public void F001_ClearGridStyleAndExport()
+        public void F001_ClearGridStyleAndExportToExcel()
         {
-            Form f = OpenFromMenu(fx, "40040");
+            Form f;
+            int id = NewReturn(out f, "A100-01-S", 2, "B200-02-M", 1);
             DevExpress.XtraGrid.Views.Grid.GridView gv = Get<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gv_Detail");
             gv.Columns["GoodsName"].Visible = false;
             Click(f, "btn_ClearStyle");
             Assert.True(gv.Columns["GoodsName"].Visible);
-            TypeLine(f, "A100-01-S", 2);
-            Modal(() => Call(f, "导出ExcelToolStripMenuItem_Click", null, EventArgs.Empty), s => { o.WriteLine("export " + s.GetType().FullName + " " + MessageText(s)); return Press(DialogResult.Cancel)(s); });
+            string file = Path.Combine(Path.GetTempPath(), "m040_export_" + id + ".csv");
+            Modal(() => Call(f, "导出ExcelToolStripMenuItem_Click", null, EventArgs.Empty), FileAnswer(file));
+            Assert.Contains(Messages, m => m.StartsWith("导出完成"));
+            string text = File.ReadAllText(file);
+            Assert.Contains("B200-02-M", text);
+            Assert.Contains("短袖T恤", text);
+            File.Delete(file);
+            f.Close();
+        }
+
+        [Fact]
+        public void F001_LinesFromBarcodeTextFile()
+        {
+            Form f;
+            int id = NewReturn(out f, "A100-01-S", 1);
+            string file = Path.Combine(Path.GetTempPath(), "m040_txt_" + id + ".txt");
+            File.WriteAllText(file, "A100-02-S,4\n6900000000006\n6900000000006\n");
+            Click(f, "btn_SendTxt", Press(DialogResult.OK), FileAnswer(file));
+            Assert.Contains("导入成功", Messages);
+            DataTable d = Q("select GCodeID, Quantity, ShowOrder from SYSAFEN_BuyReturnDetail where SheetID=" + id + " order by ShowOrder");
+            Assert.Equal(3, d.Rows.Count);
+            Assert.Equal(5, d.Rows[1]["GCodeID"]);
+            Assert.Equal(4m, d.Rows[1]["Quantity"]);
+            Assert.Equal(6, d.Rows[2]["GCodeID"]);
+            Assert.Equal(2m, d.Rows[2]["Quantity"]);
+            Assert.Equal(3, Lines(f).Select("SheetID=" + id).Length);
+
+            // 未知条码:提示错误,暂存行被删除,单据不变
+            File.WriteAllText(file, "NOSUCH-99,1\n");
+            Click(f, "btn_SendTxt", Press(DialogResult.OK), FileAnswer(file));
+            Assert.Contains(Messages, m => m.Contains("NOSUCH-99") && m.Contains("不存在"));
+            Assert.Equal(0, N("select count(*) from ImportTable where SheetTypeID=40040 and UserID=" + User.UserID));
+            Assert.Equal(3, N("select count(*) from SYSAFEN_BuyReturnDetail where SheetID=" + id));
+
+            // 数量不是数字:回滚并提示出错的行
+            File.WriteAllText(file, "A100-01-M,abc\n");
+            Click(f, "btn_SendTxt", Press(DialogResult.OK), FileAnswer(file));
+            Assert.Contains("系统导入第1行的时候,导入失败！", Messages);
+            Assert.Equal(3, Lines(f).Select("SheetID=" + id).Length);
+            File.Delete(file);
+            f.Close();
+        }
+
+        [Fact]
+        public void F001_CopyPostedReturnApplicationsThroughF003()
+        {
+            string code;
+            int aid = PostedApply(out code, 13, 2, 14, 3);
+            Form f = OpenFromMenu(fx, "40040");
+            Click(f, "btn_Copy", Press(DialogResult.No));
+            P040.M040.F003 f3 = fx.Main.MdiChildren.OfType<P040.M040.F003>().Last();
+            Click(f3, "btn_Cancel");
+            Assert.True(f3.IsDisposed);
+            Click(f, "btn_Copy", Press(DialogResult.No));
+            f3 = fx.Main.MdiChildren.OfType<P040.M040.F003>().Last();
+            Get<Control>(f3, "txtSheetID").Text = code;
+            Tool(f3, "Search");
+            DevExpress.XtraGrid.Views.Grid.GridView main = Get<DevExpress.XtraGrid.Views.Grid.GridView>(f3, "gv_Main");
+            Assert.Equal(1, main.RowCount);
+            main.FocusedRowHandle = 0;
+            Pump();
+            Assert.Equal(2, Get<BindingSource>(f3, "bsDetail").Count);
+            Call(Get<Control>(f3, "gc"), "ToggleCheck", 0, Get<DevExpress.XtraGrid.Columns.GridColumn>(f3, "colIsSelect2"));
+            Click(f3, "btn_Copy");
+            Assert.Contains("单据复制成功", Messages);
+            Assert.True(f3.IsDisposed);
+            int id = Convert.ToInt32(One("select max(SheetID) from SYSAFEN_BuyReturnDetail where RefSheetID=" + aid));
+            DataRow h = Q("select * from SYSAFEN_BuyReturnSheet where SheetID=" + id).Rows[0];
+            Assert.Equal(2, Convert.ToInt32(h["RelID"]));
+            Assert.Equal(5m, Convert.ToDecimal(h["Quantity"]));
+            DataTable d = Q("select * from SYSAFEN_BuyReturnDetail where SheetID=" + id + " order by ShowOrder");
+            Assert.Equal(new[] { 1, 2 }, d.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["RefDetailID"])));
+            foreach (DataRow r in d.Rows)
+                Assert.Equal("40030 " + code + " 60 90", r["RefSheetTypeID"] + " " + r["RefSheetCode"] + " " + Convert.ToDecimal(r["Price"]).ToString("0") + " " + Convert.ToDecimal(r["Discount"]).ToString("0"));
             Modal(() => f.Close(), Press(DialogResult.No));
         }
 
+        #endregion
+
+        #region 40142 F011 批量退货单
 
         [Fact]
-        public void Probe()
+        public void F011_CreateSaveMergesRepeatedLinesThenPosts()
         {
-            Form f = OpenFromMenu(fx, "40040");
-            DataSet c = Get<DataSet>(f, "ds");
-            c.Tables[0].RowChanged += (s2, e2) => o.WriteLine("RC " + e2.Action);
-            Action m = () =>
+            Form f = OpenFromMenu(fx, "40142");
+            Pick(f, "txt_StoName", "S01");
+            Pick(f, "txt_SaleTypeName", "XH");
+            SizeLine(f, "A100", "HS", 2, 1);
+            SizeLine(f, "B200", "BS", 1, 0);
+            SizeLine(f, "A100", "HS", 1, 3);
+            Tool(f, "Save");
+            int id = Convert.ToInt32(Head(f)["SheetID"]);
+            Assert.True(id > 0);
+            DataTable d = Q("select GoodsGroupID, ColorID, F1, F2, Quantity from SYSAFEN_BuyReturnBatchDetail where SheetID=" + id + " order by ShowOrder");
+            Assert.Equal(2, d.Rows.Count);
+            Assert.Equal("1 1 3 4 7", string.Join(" ", d.Rows[0].ItemArray.Select(x => Convert.ToDecimal(x).ToString("0"))));
+            Assert.Equal(8m, Convert.ToDecimal(One("select Quantity from SYSAFEN_BuyReturnBatchSheet where SheetID=" + id)));
+            AddStock(1, 1, 3);
+            AddStock(1, 2, 4);
+            AddStock(1, 13, 1);
+            decimal stock = Convert.ToDecimal(One("select BalQuantity from BST_GoodsStock where StoID=1 and GCodeID=2"));
+            Click(f, "btn_OK");
+            Assert.Equal(1, N("select StatusID from SYSAFEN_BuyReturnBatchSheet where SheetID=" + id));
+            Assert.Equal(stock - 4, Convert.ToDecimal(One("select BalQuantity from BST_GoodsStock where StoID=1 and GCodeID=2")));
+            f.Close();
+        }
+
+        [Fact]
+        public void F011_PostChecksWarehouseLinesAnd3PLRule()
+        {
+            Form f = OpenFromMenu(fx, "40142");
+            Pick(f, "txt_SaleTypeName", "XH");
+            SizeLine(f, "B200", "HS", 1, 0);
+            Click(f, "btn_OK");
+            Assert.Equal("您确认单据过帐吗?|仓库不能为空", string.Join("|", Messages));
+            Pick(f, "txt_StoName", "S03");
+            SizeLine(f, "B200", "BS", 0, 0);
+            Click(f, "btn_OK");
+            Assert.Contains(Messages, m => m.StartsWith("序号为[2]的条目信息不全"));
+            ((DataRowView)Detail(f).Current)["F1"] = 2m;
+            AddStock(3, 9, 1);
+            AddStock(3, 13, 2);
+            X("update SYS_Option set OptionValue='y' where OptionCode='1007'");
+            try
             {
-                try
-                {
-                    c.Clear();
-                    c.Merge(User.RemotingFactory.CreatePDataAccess().DataSetLoad(User.HostName, "SYSAFEN_BuyReturnSheet", "Select SYSAFEN_BuyReturnSheet.* from SYSAFEN_BuyReturnSheet where SheetID = 1"));
-                    o.WriteLine("merged " + c.Tables[0].Rows.Count);
-                }
-                catch (Exception ex) { o.WriteLine("merge fails " + ex.Message); }
-            };
-            m();
-            DataSet fresh = new P040.M040.DSF001();
-            fresh.Tables[0].RowChanged += (s2, e2) => o.WriteLine("fresh RC " + e2.Action);
-            DataSet remote = User.RemotingFactory.CreatePDataAccess().DataSetLoad(User.HostName, "SYSAFEN_BuyReturnSheet", "Select SYSAFEN_BuyReturnSheet.* from SYSAFEN_BuyReturnSheet where SheetID = 1");
-            o.WriteLine("remote type " + remote.GetType() + " tables " + remote.Tables.Count + " rows " + remote.Tables[0].Rows.Count + " state " + remote.Tables[0].Rows[0].RowState + " pk " + remote.Tables[0].PrimaryKey.Length + " remfmt " + remote.RemotingFormat);
-            fresh.Merge(remote);
-            DataSet local = new DataSet();
-            DataTable u = local.Tables.Add("SYSAFEN_BuyReturnSheet"); u.Columns.Add("SheetID", typeof(int)); u.Rows.Add(7);
-            c.Clear();
-            EventHandler<System.Runtime.ExceptionServices.FirstChanceExceptionEventArgs> fc = (s3, e3) => o.WriteLine("FC " + e3.Exception.GetType().Name + " " + e3.Exception.Message + "\n" + new System.Diagnostics.StackTrace(1, false).ToString().Split('\n').Take(40).Aggregate((a, b) => a + "\n" + b));
-            AppDomain.CurrentDomain.FirstChanceException += fc;
-            c.Merge(local);
-            AppDomain.CurrentDomain.FirstChanceException -= fc;
-            o.WriteLine("local merged " + c.Tables[0].Rows.Count);
-            fresh.Clear();
-            fresh.Merge(local);
-            Delegate rcd = (Delegate)typeof(DataTable).GetField("_onRowChangedDelegate", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c.Tables[0]);
-            o.WriteLine("rc handlers: " + (rcd == null ? "none" : string.Join(",", rcd.GetInvocationList().Select(d => d.Method.DeclaringType.Name + "." + d.Method.Name))));
-            c.Tables[0].Rows.Add(c.Tables[0].NewRow().ItemArray.Select((x, i) => i == 0 ? (object)99 : x).ToArray());
-            o.WriteLine("added " + c.Tables[0].Rows.Count);
-            foreach (FieldInfo fi in typeof(DataTable).GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
-            {
-                object a = fi.GetValue(c.Tables[0]), b = fi.GetValue(fresh.Tables[0]);
-                string sa = a == null ? "null" : (a is System.Collections.ICollection ? "n=" + ((System.Collections.ICollection)a).Count : a.ToString());
-                string sb = b == null ? "null" : (b is System.Collections.ICollection ? "n=" + ((System.Collections.ICollection)b).Count : b.ToString());
-                if (sa != sb) o.WriteLine("DIFF " + fi.Name + " form=" + sa + " fresh=" + sb);
+                Click(f, "btn_OK");
+                Assert.Contains("3PL状态必须为 有/无差异收发货", Messages);
+                Head(f)["LogisticsStatusID"] = 5;
+                Click(f, "btn_OK");
             }
-            DataRowView h = Head(f);
-            h["RelID"] = 1;
-            TypeLine(f, "A100-01-S", 1);
-            m();
-            o.WriteLine("suspend " + typeof(DataTable).GetField("_suspendIndexEvents", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(c.Tables[0]));
-            foreach (FieldInfo fi in typeof(DataTable).GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(x => x.FieldType == typeof(bool) || x.FieldType == typeof(int)))
-                o.WriteLine(fi.Name + "=" + fi.GetValue(c.Tables[0]));
-            Modal(() => f.Close(), Press(DialogResult.No));
+            finally
+            {
+                X("update SYS_Option set OptionValue='n' where OptionCode='1007'");
+            }
+            Assert.Equal(1, N("select StatusID from SYSAFEN_BuyReturnBatchSheet where SheetID=" + Head(f)["SheetID"]));
+            f.Close();
+        }
+
+        #endregion
+
+        #region 40140 F101 采购退货单(尺码横排)
+
+        ///<summary>从菜单打开40140,选供应商G001、仓库S01,输入一行A100黑色(S 2、M 1)并保存,返回单据ID</summary>
+        int NewSizeReturn(out Form f)
+        {
+            f = OpenFromMenu(fx, "40140");
+            Pick(f, "txt_RelName", "G001");
+            Pick(f, "txt_StoName", "S01");
+            SizeLine(f, "A100", "HS", 2, 1);
+            Tool(f, "Save");
+            return Convert.ToInt32(Head(f)["SheetID"]);
+        }
+
+        [Fact]
+        public void F101_CreateSaveAndPostChecks()
+        {
+            Form f = OpenFromMenu(fx, "40140");
+            Pick(f, "txt_StoName", "S01");
+            SizeLine(f, "A100", "BS", 1, 1);
+            Click(f, "btn_OK");
+            Assert.Contains("供应商不能为空", Messages);
+            Pick(f, "txt_RelName", "G001");
+            Click(f, "btn_OK");
+            Assert.Contains("表头与表体供应商填写不一致，请检查！", Messages);
+            ((DataRowView)Detail(f).Current)["RelID"] = 1;
+            SizeLine(f, "B200", "HS", 0, 0);
+            Click(f, "btn_OK");
+            Assert.Contains(Messages, m => m.StartsWith("序号为[2]的条目信息不全"));
+            ((DataRowView)Detail(f).Current)["F2"] = 3m;
+            Tool(f, "Save");
+            int id = Convert.ToInt32(Head(f)["SheetID"]);
+            DataTable d = Q("select GoodsGroupID, ColorID, Quantity, RelID from SYSAFEN_BuyReturnSizeDetail where SheetID=" + id + " order by ShowOrder");
+            Assert.Equal(2, d.Rows.Count);
+            Assert.Equal(3m, Convert.ToDecimal(d.Rows[1]["Quantity"]));
+            Assert.Equal(5m, Convert.ToDecimal(One("select Quantity from SYSAFEN_BuyReturnSizeSheet where SheetID=" + id)));
+            AddStock(1, 5, 1);
+            AddStock(1, 6, 1);
+            AddStock(1, 10, 3);
+            Click(f, "btn_OK");
+            Assert.Equal(1, N("select StatusID from SYSAFEN_BuyReturnSizeSheet where SheetID=" + id));
+            Assert.Equal(0, N("select count(*) from BDT_MessageBox where FromSheetId='" + id + "'"));
+            f.Close();
+        }
+
+        [Fact]
+        public void F101_HeadOfficeReturnNoticeUndoGuardAndWithdrawal()
+        {
+            X("update SYS_Option set OptionValue='y' where OptionCode='1022'");
+            try
+            {
+                Form f;
+                int id = NewSizeReturn(out f);
+                AddStock(1, 1, 2);
+                AddStock(1, 2, 1);
+                Click(f, "btn_OK");
+                Assert.Equal(1, N("select StatusID from SYSAFEN_BuyReturnSizeSheet where SheetID=" + id));
+                DataRow msg = Q("select * from BDT_MessageBox where FromSheetId='" + id + "' and MessageType='退货通知'").Rows[0];
+                Assert.Equal("4", msg["FromRelID"].ToString());
+                Assert.Equal(Head(f)["SheetCode"].ToString(), msg["FromSheetCode"].ToString());
+                DataRow outMsg = Q("select * from BDT_MessageBox_Out where SheetId='" + id + "'").Rows[0];
+                Assert.Equal("已发出", outMsg["MessageState"]);
+                Assert.Equal(0, N("select StatusID from BDT_SaleReturnSizeSheet where FromPartTriggerMsgID='" + msg["ID"] + "'"));
+
+                // 总部单据已在处理:不可撤销过帐
+                X("update BDT_SaleReturnSizeSheet set StatusID=1 where FromPartTriggerMsgID='" + msg["ID"] + "'");
+                Click(f, "btn_UndoOK");
+                Assert.Contains("总部已经在处理过账,不可撤销!", Messages);
+                Assert.Equal(1, N("select StatusID from SYSAFEN_BuyReturnSizeSheet where SheetID=" + id));
+                X("update BDT_SaleReturnSizeSheet set StatusID=0 where FromPartTriggerMsgID='" + msg["ID"] + "'");
+
+                // 总部单据仍为活动:撤销过帐,总部单据取消,发出撤销通知
+                Click(f, "btn_UndoOK");
+                Assert.Equal(0, N("select StatusID from SYSAFEN_BuyReturnSizeSheet where SheetID=" + id));
+                Assert.Equal(2, N("select StatusID from BDT_SaleReturnSizeSheet where FromPartTriggerMsgID='" + msg["ID"] + "'"));
+                Assert.Equal("-1", One("select FinishUserID from BDT_MessageBox where ID='" + msg["ID"] + "'").ToString());
+                Assert.Equal(1, N("select count(*) from BDT_MessageBox where FromSheetId='" + id + "' and MessageType='撤销退货通知'"));
+                Assert.Equal("已撤销", One("select MessageState from BDT_MessageBox_Out where ID='" + outMsg["ID"] + "'"));
+
+                // 总部已过帐的通知:不可撤销
+                Click(f, "btn_OK");
+                X("update BDT_MessageBox set FinishTime=localtimestamp where FromSheetId='" + id + "' and MessageType='退货通知' and FinishTime is null");
+                Click(f, "btn_UndoOK");
+                Assert.Contains("总部已过账不可撤销!", Messages);
+                f.Close();
+            }
+            finally
+            {
+                X("update SYS_Option set OptionValue='n' where OptionCode='1022'");
+            }
         }
 
         #endregion

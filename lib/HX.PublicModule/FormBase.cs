@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using ClientSys;
@@ -219,6 +220,10 @@ namespace HX.PublicModule
                 }
                 LoadForm();
                 WatchTables();
+                foreach (object obj in bindingSourceObjs)
+                {
+                    FilterPositionChanged(obj as BindingSource);
+                }
                 SaveColumnStyles();
                 SetBarTool();
             }
@@ -277,10 +282,56 @@ namespace HX.PublicModule
             BeginInvoke(new MethodInvoker(ResetEmptyPositions));
         }
 
+        ///<summary>
+        /// Mono的CurrencyManager在列表每次重设(如DataTable.AcceptChanges)时都引发PositionChanged,位置没变也引发
+        /// (.NET只在位置改变时引发)。单据在PositionChanged中读取表身并AcceptChanges,没有表身的单据因此无限递归。
+        /// 这里把BindingSource转发CurrencyManager位置事件的处理换成只在位置改变时才转发。
+        ///</summary>
+        private static void FilterPositionChanged(BindingSource bs)
+        {
+            const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            FieldInfo managerField = typeof(BindingSource).GetField("currency_manager", flags);
+            FieldInfo handlerField = typeof(BindingManagerBase).GetField("onPositionChangedHandler", flags);
+            MethodInfo raise = typeof(BindingSource).GetMethod("OnPositionChanged", flags);
+            CurrencyManager manager = bs == null || managerField == null ? null : managerField.GetValue(bs) as CurrencyManager;
+            EventHandler handlers = manager == null || handlerField == null || raise == null ? null : handlerField.GetValue(manager) as EventHandler;
+            if (handlers == null)
+            {
+                return;
+            }
+            foreach (Delegate forward in handlers.GetInvocationList())
+            {
+                if (!ReferenceEquals(forward.Target, bs))
+                {
+                    continue;
+                }
+                manager.PositionChanged -= (EventHandler)forward;
+                int last = manager.Position;
+                manager.PositionChanged += delegate (object sender, EventArgs e)
+                {
+                    if (manager.Position == last)
+                    {
+                        return;
+                    }
+                    last = manager.Position;
+                    // 清空时的-1不转发:Mono此时列表可能仍有行,处理程序读取Current会抛出异常并使位置停在-1
+                    if (last < 0)
+                    {
+                        return;
+                    }
+                    raise.Invoke(bs, new object[] { e });
+                };
+            }
+        }
+
         ///<summary>有行而位置为-1的BindingSource移到第一行</summary>
         private void ResetEmptyPositions()
         {
             positionsPending = false;
+            if (IsDisposed)
+            {
+                return;
+            }
             foreach (object obj in bindingSourceObjs)
             {
                 BindingSource bs = obj as BindingSource;
@@ -863,17 +914,39 @@ namespace HX.PublicModule
         internal static void WriteGridToFile(DevExpress.XtraGrid.Views.Grid.GridView view, string fileName)
         {
             List<DevExpress.XtraGrid.Columns.GridColumn> columns = new List<DevExpress.XtraGrid.Columns.GridColumn>();
-            foreach (DevExpress.XtraGrid.Columns.GridColumn col in view.Columns)
+            DevExpress.XtraGrid.Views.BandedGrid.BandedGridView banded = view as DevExpress.XtraGrid.Views.BandedGrid.BandedGridView;
+            if (banded != null)
             {
-                if (col.Visible && !string.IsNullOrEmpty(col.FieldName))
+                // 带区表格按带区顺序、带区内栏位顺序
+                foreach (DevExpress.XtraGrid.Views.BandedGrid.GridBand band in banded.Bands)
                 {
-                    columns.Add(col);
+                    if (!band.Visible)
+                    {
+                        continue;
+                    }
+                    foreach (DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn col in band.Columns)
+                    {
+                        if (col.Visible && !string.IsNullOrEmpty(col.FieldName))
+                        {
+                            columns.Add(col);
+                        }
+                    }
                 }
             }
-            columns.Sort(delegate (DevExpress.XtraGrid.Columns.GridColumn a, DevExpress.XtraGrid.Columns.GridColumn b)
+            else
             {
-                return a.VisibleIndex.CompareTo(b.VisibleIndex);
-            });
+                foreach (DevExpress.XtraGrid.Columns.GridColumn col in view.Columns)
+                {
+                    if (col.Visible && !string.IsNullOrEmpty(col.FieldName))
+                    {
+                        columns.Add(col);
+                    }
+                }
+                columns.Sort(delegate (DevExpress.XtraGrid.Columns.GridColumn a, DevExpress.XtraGrid.Columns.GridColumn b)
+                {
+                    return a.VisibleIndex.CompareTo(b.VisibleIndex);
+                });
+            }
             StringBuilder text = new StringBuilder();
             List<string> cells = new List<string>();
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in columns)

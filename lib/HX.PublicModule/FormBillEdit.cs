@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -296,6 +297,14 @@ namespace HX.PublicModule
 
         #region 读取
 
+        ///<summary>按单据ID读取:SQL样板中的{0}(或'{0}')换为参数@SheetID,单据ID作为参数值传入</summary>
+        private DataSet LoadBySheetID(string tableName, string sqlFormat, string sheetId)
+        {
+            Hashtable parameters = new Hashtable();
+            parameters["@SheetID"] = sheetId ?? "";
+            return da.DataSetLoad(User.HostName, tableName, string.Format(sqlFormat.Replace("'{0}'", "{0}"), "@SheetID"), parameters);
+        }
+
         ///<summary>读取表头(清空数据集)与表身</summary>
         protected void ReadHeader(string sheetId)
         {
@@ -303,8 +312,7 @@ namespace HX.PublicModule
             try
             {
                 ds.Clear();
-                string id = (sheetId ?? "").Replace("'", "''");
-                ds.Merge(da.DataSetLoad(User.HostName, MainTableName, string.Format(SheetSQLFormat, id)));
+                ds.Merge(LoadBySheetID(MainTableName, SheetSQLFormat, sheetId));
                 ds.Tables[MainTableName].AcceptChanges();
             }
             finally
@@ -335,7 +343,7 @@ namespace HX.PublicModule
         {
             DataTable detail = ds.Tables[DetailTableName];
             string id = (sheetId ?? "").Replace("'", "''");
-            DataSet loaded = da.DataSetLoad(User.HostName, DetailTableName, string.Format(DetailSQLFormat, id));
+            DataSet loaded = LoadBySheetID(DetailTableName, DetailSQLFormat, sheetId);
             RemoveAllTableRowEvents();
             object gridSource = gc_DetailControl == null ? null : gc_DetailControl.DataSource;
             if (gc_DetailControl != null)
@@ -379,6 +387,61 @@ namespace HX.PublicModule
         #endregion
 
         #region 明细
+
+        ///<summary>
+        /// 新建单据(子类可覆盖):表头为空时加一行活动表头(SheetID为-1,制单人、日期取当前用户),再加一行空白明细
+        ///</summary>
+        public override bool NewSheet()
+        {
+            try
+            {
+                DataTable main = ds.Tables[MainTableName];
+                if (main.Rows.Count > 0)
+                {
+                    return true;
+                }
+                DataRow row = main.NewRow();
+                SetIfExists(row, "SheetID", -1);
+                SetIfExists(row, "SheetCode", "");
+                SetIfExists(row, "SheetDate", User.DDate);
+                SetIfExists(row, "PeriodDate", User.DDate);
+                SetIfExists(row, "AccDate", DBNull.Value);
+                SetIfExists(row, "MakerID", User.UserID);
+                SetIfExists(row, "MakerName", User.UserName);
+                SetIfExists(row, "AuditorID", -1);
+                SetIfExists(row, "AuditorName", "");
+                SetIfExists(row, "SheetLocID", User.LocationID);
+                SetIfExists(row, "StatusID", 0);
+                foreach (string name in new string[] { "RelID", "StoID", "SaleTypeID", "Quantity", "Amount" })
+                {
+                    SetIfExists(row, name, 0);
+                }
+                foreach (DataColumn col in main.Columns)
+                {
+                    if (!col.AllowDBNull && col.Expression == "" && row[col] == DBNull.Value)
+                    {
+                        row[col] = ZeroValue(col.DataType);
+                    }
+                }
+                main.Rows.Add(row);
+                AddNewDetail();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                error.ShowErrorMessage(ex.Message, Name, "NewSheet");
+                return false;
+            }
+        }
+
+        ///<summary>表中有该栏位时写入</summary>
+        private static void SetIfExists(DataRow row, string column, object value)
+        {
+            if (row.Table.Columns.Contains(column) && !row.Table.Columns[column].ReadOnly && row.Table.Columns[column].Expression == "")
+            {
+                row[column] = value;
+            }
+        }
 
         ///<summary>在当前单据加一行空白明细(款、颜色为0),bsDetail移到新行</summary>
         protected bool AddNewDetail()
@@ -538,6 +601,15 @@ namespace HX.PublicModule
                 {
                     MessageBox.Show("没有找到[" + input + "]的资料！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
+                else
+                {
+                    // 明细的供应商取输入时表头的供应商(开窗时的空白行建立时表头还没有供应商)
+                    DataRowView drv = bsMain.Current as DataRowView;
+                    if (drv != null && e.Row.Table.Columns.Contains("RelID") && drv.Row.Table.Columns.Contains("RelID"))
+                    {
+                        e.Row["RelID"] = drv["RelID"];
+                    }
+                }
             }
             catch (Exception ex)
             {
@@ -606,10 +678,13 @@ namespace HX.PublicModule
                 return;
             }
             DataTable codes = da.DataSetLoad(User.HostName, "Goods",
-                "select FGT_GoodsCode.BarCode, FGT_GoodsCode.GCodeCode, FGT_Goods.GoodsGroupID, View_ArchiveGoods.ColorID, FGR_GoodsGroupSize.ShowOrder SizeIndex " +
+                "select FGT_GoodsCode.BarCode, FGT_GoodsCode.GCodeCode, FGT_Goods.GoodsGroupID, View_ArchiveGoods.ColorID, FGR_GoodsGroupSize.ShowOrder SizeIndex, " +
+                "FGT_GoodsGroup.GoodsGroupCode, FGT_GoodsGroup.GoodsGroupName, FGT_GoodsGroup.HelpCode, FGT_GoodsGroup.Unit, FGT_GoodsGroup.GSizeGID SizeGroupID, " +
+                "FGD_GoodsColor.HelpCode ColorHelpCode, FGD_GoodsColor.Name ColorName " +
                 "from FGT_GoodsCode left join FGT_Goods on FGT_Goods.GoodsID=FGT_GoodsCode.GoodsID " +
                 "left join View_ArchiveGoods on View_ArchiveGoods.GoodsID=FGT_GoodsCode.GoodsID " +
                 "left join FGT_GoodsGroup on FGT_GoodsGroup.GoodsGroupID=FGT_Goods.GoodsGroupID " +
+                "left join FGD_GoodsColor on FGD_GoodsColor.ID=View_ArchiveGoods.ColorID " +
                 "left join FGR_GoodsGroupSize on FGR_GoodsGroupSize.GroupID=FGT_GoodsGroup.GSizeGID and FGR_GoodsGroupSize.SizeID=FGT_GoodsCode.GSizeID").Tables[0];
             string text = code.Replace("'", "''");
             DataRow[] found = codes.Select("BarCode = '" + text + "' or GCodeCode = '" + text + "'");
@@ -634,8 +709,18 @@ namespace HX.PublicModule
                     blank = detail.Select("SheetID = " + drv["SheetID"] + " and GoodsGroupID = 0 and ColorID = 0");
                 }
                 line = blank[0];
-                line["GoodsGroupID"] = found[0]["GoodsGroupID"];
-                line["ColorID"] = found[0]["ColorID"];
+                filling = true;
+                try
+                {
+                    foreach (string name in new string[] { "GoodsGroupID", "ColorID", "GoodsGroupCode", "GoodsGroupName", "HelpCode", "Unit", "SizeGroupID", "ColorHelpCode", "ColorName" })
+                    {
+                        SetIfExists(line, name, found[0][name]);
+                    }
+                }
+                finally
+                {
+                    filling = false;
+                }
             }
             string field = "F" + Convert.ToInt32(found[0]["SizeIndex"]);
             line[field] = (line[field] == DBNull.Value ? 0m : Convert.ToDecimal(line[field])) + 1;
@@ -903,7 +988,7 @@ namespace HX.PublicModule
             DataTable head = ds.Tables[MainTableName].Clone();
             head.ImportRow(drv.Row);
             data.Tables.Add(head);
-            DataSet lines = da.DataSetLoad(User.HostName, DetailTableName, string.Format(DetailPrintSQLFormat, sheetId));
+            DataSet lines = LoadBySheetID(DetailTableName, DetailPrintSQLFormat, sheetId);
             if (lines.Tables.Count > 0)
             {
                 DataTable detail = lines.Tables[0].Copy();

@@ -26,6 +26,7 @@ namespace P040.M010
             int Rows = 0;
             try
             {
+                bsMain.PositionChanged -= bsMain_PositionChanged;
                 // An empty table, or one with no columns, does nothing and shows no message.
                 if (dt.Rows.Count > 0 && dt.Columns.Count > 0)
                 {
@@ -35,10 +36,9 @@ namespace P040.M010
                         dt.Columns.Contains("供应商编码") && dt.Columns.Contains("备注") && dt.Columns.Contains("合同月") &&
                         dt.Columns.Contains("SAP销售单号") && dt.Columns.Contains("类型") && dt.Columns.Contains("净价格") && dt.Columns.Contains("折扣"))
                     {
-                        // Detach position tracking and the detail grid while rows are added, so
-                        // the handler and the grid do not react to every new row. The finally
-                        // block restores both, even on failure.
-                        bsMain.PositionChanged -= bsMain_PositionChanged;
+                        // Detach the detail grid while rows are added (position tracking is
+                        // detached above), so the handler and the grid do not react to every new
+                        // row. The finally block restores both, even on failure.
                         gc_Detail.DataSource = null;
 
                         // One header per supplier code. A code already in the import header table

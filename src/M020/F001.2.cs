@@ -260,7 +260,7 @@ namespace P040.M020
         {
             if (bsMain.Current != null)
             {
-                DialogResult dr = System.Windows.Forms.MessageBox.Show("您确认单据过帐吗?", "系统提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
+                DialogResult dr = System.Windows.Forms.MessageBox.Show("您确认撤消过帐吗?", "系统提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
                 if (dr == DialogResult.OK)
                 {
 
@@ -330,7 +330,7 @@ namespace P040.M020
         {
             if (bsMain.Current != null)
             {
-                DialogResult dr = System.Windows.Forms.MessageBox.Show("您确认单据过帐吗?", "系统提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
+                DialogResult dr = System.Windows.Forms.MessageBox.Show("您确认撤消取消吗?", "系统提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
                 if (dr == DialogResult.OK)
                 {
                     DataRowView drv = (DataRowView)bsMain.Current;

@@ -647,10 +647,10 @@ namespace P040.M020
   where SYSAFEN_BuyReceiveDetail.SheetID={0}", Convert.ToInt64(dr["SheetID"]));
             DataSet dtNewPrice = da.DataSetLoad(ClientSys.User.HostName, "NewPrice", loadNewPrice);
             int Index = 1;
-            // Expands every detail row of the whole detail table into one label row per unit, for
+            // Expands each detail row of this sheet into one label row per unit, for
             // example a line with Quantity 3 yields three rows numbered consecutively by Index.
-            // Rows are not filtered by SheetID here, unlike the price query.
-            foreach (DataRow drDetail in ds.Tables[DetailTableName].Rows)
+            // Only the current sheet's lines are expanded, as in the price query.
+            foreach (DataRow drDetail in ds.Tables[DetailTableName].Select("SheetID=" + dr["SheetID"]))
             {
                 // The bound is Quantity converted to decimal, so a fractional quantity such as 2.5
                 // gives three labels (i = 0, 1, 2), and zero or a negative quantity gives none.

@@ -61,7 +61,7 @@ namespace P040.M020
             // Each unit received gets its own label. Quantity is decimal and the loop runs while i
             // < Quantity, so 3 gives three labels, 2.5 also gives three (i = 0, 1, 2), and 0 or a
             // negative quantity gives none.
-            foreach (DataRow ar in ds.Tables[DetailTableName].Rows)
+            foreach (DataRow ar in ds.Tables[DetailTableName].Select("SheetID=" + dr["SheetID"]))
             {
                 //根据不同的数量进行条码数量的处理
                 for (int i = 0; i < (decimal)ar["Quantity"]; i++) //处理多次的数量

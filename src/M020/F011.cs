@@ -289,9 +289,8 @@ namespace P040.M020
          protected override bool CheckOK()
         {
             DataRowView drv = (DataRowView)bsMain.Current;
-            // The warehouse check compares the displayed StoName with "0". Any other text,
-            // including an empty name, passes this step.
-            if (drv["StoName"].ToString() == "0")
+            // A new sheet carries warehouse id 0 until one is chosen.
+            if (drv["StoID"].ToString() == "0")
             {
                 MessageBox.Show("仓库不能为空");
                 return false;
@@ -1189,6 +1188,7 @@ namespace P040.M020
             this.btn_PrintPriceColor.Size = new System.Drawing.Size(109, 23);
             this.btn_PrintPriceColor.TabIndex = 105;
             this.btn_PrintPriceColor.Text = "价格签打印-带颜色";
+            this.btn_PrintPriceColor.Click += new System.EventHandler(this.btn_PrintPriceColor_Click);
             // 
             // btn_PrintPrice
             // 

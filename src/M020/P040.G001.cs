@@ -231,8 +231,8 @@ namespace P040.M020
 
             this.btn_3PL.Enabled = StatusID == 0;
             this.btn_Init3PL.Enabled = StatusID == 0;
-            // Cancel and 3PL need logistics status 4, 5 or 6.
-            if (LogisticsStatusID != 5 && LogisticsStatusID != 6 && LogisticsStatusID != 4)
+            // Logistics status 5 or 6 (goods already received by 3PL) rules out Cancel and 3PL.
+            if (LogisticsStatusID == 5 || LogisticsStatusID == 6)
             {
                 this.btn_Cancel.Enabled = false;
                 this.btn_3PL.Enabled = false;

@@ -114,6 +114,9 @@ namespace P040.M040
             {
                 //关闭邦定
                 gc_Detail.DataSource = null;
+                // The column-change handler is detached while the lines are copied, so it does not
+                // replace the copied Price and Discount with the last receipt price.
+                ds.Tables[DetailTableName].ColumnChanged -= F001_ColumnChanged;
                 foreach (System.Data.DataRow drTemp in dsTemp.Tables["SYSAFEN_BuyApplySheet"].Rows)
                 {
                     System.Data.DataRow drNew = ds.Tables[MainTableName].NewRow();
@@ -218,6 +221,7 @@ namespace P040.M040
                 }
                 //打开邦定
                 gc_Detail.DataSource = bsDetail;
+                ds.Tables[DetailTableName].ColumnChanged += F001_ColumnChanged;
 
                 // SetControl and the success message run only when Save returns 0.
                 if (this.Save(false) == 0)
@@ -232,6 +236,8 @@ namespace P040.M040
                 // form shows nothing rather than a partial copy.
                 ds.RejectChanges();
                 ds.Clear();
+                ds.Tables[DetailTableName].ColumnChanged -= F001_ColumnChanged;
+                ds.Tables[DetailTableName].ColumnChanged += F001_ColumnChanged;
             }
         }
 

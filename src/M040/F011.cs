@@ -171,8 +171,8 @@ namespace P040.M040
         protected override bool CheckOK()
         {
             DataRowView drvSheet = (DataRowView)bsMain.Current;
-            // Only a StoName of exactly "0" is rejected here.
-            if (drvSheet["StoName"].ToString() == "0")
+            // A new sheet has StoID 0 until a storage is chosen.
+            if (drvSheet["StoID"].ToString() == "0")
             {
                 MessageBox.Show("仓库不能为空");
                 return false;

@@ -32,10 +32,16 @@ namespace AppServer
         ///<summary>执行SQL,结果表命名为tableName;也用于UPDATE语句(返回空DataSet)</summary>
         public DataSet DataSetLoad(string hostName, string tableName, string sql)
         {
+            return DataSetLoad(hostName, tableName, sql, null);
+        }
+
+        ///<summary>执行带参数的SQL(parameters:参数名如"@UserID" -> 值),结果表命名为tableName</summary>
+        public DataSet DataSetLoad(string hostName, string tableName, string sql, Hashtable parameters)
+        {
             return db.Run((conn, tran) =>
             {
                 int affected;
-                DataTable dt = db.ExecuteBatch(conn, tran, sql, out affected);
+                DataTable dt = db.ExecuteBatch(conn, tran, sql, out affected, parameters);
                 DataSet ds = new DataSet();
                 if (dt != null)
                 {

@@ -61,8 +61,9 @@ namespace AppServer
             }
         }
 
-        ///<summary>执行一个 T-SQL 批;返回最后一个有结果集的语句的结果(没有则为 null),affected 为影响行数</summary>
-        public DataTable ExecuteBatch(NpgsqlConnection conn, NpgsqlTransaction tran, string tsql, out int affected)
+        ///<summary>执行一个 T-SQL 批,parameters(可为 null)为参数名(如 "@UserID")到值的对照,传给批中每条语句;
+        ///返回最后一个有结果集的语句的结果(没有则为 null),affected 为影响行数</summary>
+        public DataTable ExecuteBatch(NpgsqlConnection conn, NpgsqlTransaction tran, string tsql, out int affected, Hashtable parameters = null)
         {
             DataTable last = null;
             affected = 0;
@@ -72,12 +73,19 @@ namespace AppServer
                 try
                 {
                     using (NpgsqlCommand cmd = new NpgsqlCommand(sql, conn, tran))
-                    using (NpgsqlDataReader reader = cmd.ExecuteReader())
                     {
-                        if (reader.FieldCount > 0)
-                            last = ReadTable(reader, "Table", words);
-                        if (reader.RecordsAffected > 0)
-                            affected += reader.RecordsAffected;
+                        if (parameters != null)
+                        {
+                            foreach (DictionaryEntry e in parameters)
+                                cmd.Parameters.Add(SqlParameter(e.Key.ToString(), e.Value));
+                        }
+                        using (NpgsqlDataReader reader = cmd.ExecuteReader())
+                        {
+                            if (reader.FieldCount > 0)
+                                last = ReadTable(reader, "Table", words);
+                            if (reader.RecordsAffected > 0)
+                                affected += reader.RecordsAffected;
+                        }
                     }
                 }
                 catch (PostgresException)
@@ -87,6 +95,14 @@ namespace AppServer
                 }
             }
             return last;
+        }
+
+        ///<summary>SQL 参数:数字按其类型传入;文字、日期等以未定型文字传入,由语句推定类型(与拼入的字面量相同)</summary>
+        static NpgsqlParameter SqlParameter(string name, object value)
+        {
+            if (value is byte || value is short || value is int || value is long || value is decimal || value is float || value is double)
+                return new NpgsqlParameter(name, value);
+            return new NpgsqlParameter(name, NpgsqlDbType.Unknown) { Value = TextValue(value) };
         }
 
         ///<summary>调用函数(存储过程),参数按位置以未定型文字传入;返回全部结果集</summary>

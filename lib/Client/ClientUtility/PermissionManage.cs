@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Data;
 using ClientSys;
 
 namespace ClientUtility
@@ -13,10 +15,12 @@ namespace ClientUtility
         {
             if (string.IsNullOrEmpty(User.UserID) || User.RemotingFactory == null)
                 return false;
-            string sql = "select count(*) from SYS_UserRight where UserID = " + SheetTypeInfo.SqlInt(User.UserID)
-                + " and RightCode = '" + (rightCode ?? "").Replace("'", "''") + "'";
-            object count = User.RemotingFactory.CreatePDataAccess().GetFieldValue(User.HostName, sql);
-            return count != null && count != DBNull.Value && Convert.ToInt64(count) > 0;
+            Hashtable parameters = new Hashtable();
+            parameters["@UserID"] = Convert.ToInt32(User.UserID);
+            parameters["@RightCode"] = rightCode ?? "";
+            DataTable dt = User.RemotingFactory.CreatePDataAccess().DataSetLoad(User.HostName, "SYS_UserRight",
+                "select count(*) from SYS_UserRight where UserID = @UserID and RightCode = @RightCode", parameters).Tables[0];
+            return dt.Rows.Count > 0 && !dt.Rows[0].IsNull(0) && Convert.ToInt64(dt.Rows[0][0]) > 0;
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -151,14 +152,16 @@ namespace ClientUtility
                 return;
             }
             StringBuilder inList = new StringBuilder();
-            foreach (int id in sheetIDs)
+            Hashtable parameters = new Hashtable();
+            for (int i = 0; i < sheetIDs.Length; i++)
             {
                 if (inList.Length > 0)
                     inList.Append(",");
-                inList.Append(SheetTypeInfo.SqlInt(id));
+                inList.Append("@SheetID" + i);
+                parameters["@SheetID" + i] = sheetIDs[i];
             }
             string sql = info.HeaderSelect + " where " + info.MainTable + ".SheetID in (" + inList + ") order by " + info.MainTable + ".SheetID desc";
-            DataSet header = User.RemotingFactory.CreatePDataAccess().DataSetLoad(User.HostName, info.MainTable, sql);
+            DataSet header = User.RemotingFactory.CreatePDataAccess().DataSetLoad(User.HostName, info.MainTable, sql, parameters);
             string mainTable = targetDataSet.Tables.Contains(info.MainTable) ? info.MainTable : null;
             if (mainTable == null && targetBinding.DataMember != null && targetDataSet.Tables.Contains(targetBinding.DataMember))
                 mainTable = targetBinding.DataMember;

@@ -169,7 +169,7 @@ namespace ClientUtility
             }
         }
 
-        ///<summary>整数文字,用于拼入SQL的ID(只能是数字)</summary>
+        ///<summary>整数文字,用于 DataTable.Select 筛选式中的ID(只能是数字)</summary>
         public static string SqlInt(object value)
         {
             return Convert.ToInt32(value, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);

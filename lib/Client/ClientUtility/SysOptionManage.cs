@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Data;
 using System.Globalization;
 using ClientSys;
 
@@ -12,11 +14,13 @@ namespace ClientUtility
         ///<summary>选项值,无此选项时为空串(从不返回 null)</summary>
         public static string GetStringOption(string optionCode)
         {
-            string sql = "select OptionValue from SYS_Option where OptionCode = '" + (optionCode ?? "").Replace("'", "''") + "'";
-            object value = User.RemotingFactory.CreatePDataAccess().GetFieldValue(User.HostName, sql);
-            if (value == null || value == DBNull.Value)
+            Hashtable parameters = new Hashtable();
+            parameters["@OptionCode"] = optionCode ?? "";
+            DataTable dt = User.RemotingFactory.CreatePDataAccess().DataSetLoad(User.HostName, "SYS_Option",
+                "select OptionValue from SYS_Option where OptionCode = @OptionCode", parameters).Tables[0];
+            if (dt.Rows.Count == 0 || dt.Rows[0].IsNull(0))
                 return "";
-            return value.ToString();
+            return dt.Rows[0][0].ToString();
         }
 
         ///<summary>合计栏的显示格式,如 "{0:N2}";该小数设置不存在时为 null</summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Configuration;
 using System.Data;
 using System.IO;
@@ -30,7 +31,7 @@ namespace ClientUtility
         public static DataSet Add3PLXMLSheet_DataSet(IRDataAccess da, DataRowView sheetHeader, string name)
         {
             string mainTable = sheetHeader.Row.Table.TableName;
-            string sheetID = SheetTypeInfo.SqlInt(sheetHeader["SheetID"]);
+            int sheetID = Convert.ToInt32(sheetHeader["SheetID"]);
             SheetTypeInfo info = SheetTypeInfo.ByMainTable(mainTable);
 
             DataSet xml = new DataSet(name);
@@ -54,8 +55,10 @@ namespace ClientUtility
             xml.WriteXml(file, XmlWriteMode.IgnoreSchema);
 
             // Logistics status 1 -> 2 (XML generated), written by key through SaveDataSet.
+            Hashtable parameters = new Hashtable();
+            parameters["@SheetID"] = sheetID;
             DataSet status = da.DataSetLoad(User.HostName, mainTable,
-                "select SheetID, LogisticsStatusID from " + mainTable + " where SheetID = " + sheetID);
+                "select SheetID, LogisticsStatusID from " + mainTable + " where SheetID = @SheetID", parameters);
             DataTable st = status.Tables[0];
             st.TableName = mainTable;
             st.PrimaryKey = new DataColumn[] { st.Columns["SheetID"] };

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
@@ -67,7 +68,7 @@ namespace DevReport
                 MessageBox.Show("报表样板" + reportName + "不存在!", "提示");
                 return;
             }
-            ReportDocument doc = SheetReport(User.RemotingFactory.CreatePDataAccess(), info, reportName, SheetTypeInfo.SqlInt(args[0]));
+            ReportDocument doc = SheetReport(User.RemotingFactory.CreatePDataAccess(), info, reportName, Convert.ToInt32(args[0]));
             switch (op)
             {
                 case (int)MyDialogResult.Print:
@@ -112,10 +113,12 @@ namespace DevReport
         }
 
         ///<summary>单据报表:表头取自头表,表身取自 Search 存储过程(F001单据)或表身表</summary>
-        static ReportDocument SheetReport(IRDataAccess da, SheetTypeInfo info, string reportName, string sheetID)
+        static ReportDocument SheetReport(IRDataAccess da, SheetTypeInfo info, string reportName, int sheetID)
         {
+            Hashtable parameters = new Hashtable();
+            parameters["@SheetID"] = sheetID;
             DataTable header = da.DataSetLoad(User.HostName, info.MainTable,
-                info.HeaderSelect + " where " + info.MainTable + ".SheetID = " + sheetID).Tables[0];
+                info.HeaderSelect + " where " + info.MainTable + ".SheetID = @SheetID", parameters).Tables[0];
             if (header.Rows.Count == 0)
                 throw new Exception("单据" + sheetID + "不存在!");
             DataTable lines = LoadLines(da, info, sheetID);
@@ -165,7 +168,7 @@ namespace DevReport
         }
 
         ///<summary>单据的表身:F001单据用 Search_单据类型 存储过程,其他单据读表身表</summary>
-        internal static DataTable LoadLines(IRDataAccess da, SheetTypeInfo info, string sheetID)
+        internal static DataTable LoadLines(IRDataAccess da, SheetTypeInfo info, int sheetID)
         {
             if (info.SearchProc != null)
             {
@@ -176,8 +179,10 @@ namespace DevReport
             string sql = "select " + d + ".*, GoodsGroup.GoodsGroupCode, GoodsGroup.GoodsGroupName, Color.Name AS ColorName from " + d
                 + " left join FGT_GoodsGroup AS GoodsGroup on " + d + ".GoodsGroupID = GoodsGroup.GoodsGroupID"
                 + " left join FGD_GoodsColor AS Color on " + d + ".ColorID = Color.ID"
-                + " where " + d + ".SheetID = " + sheetID + " order by " + d + ".DetailID";
-            return da.DataSetLoad(User.HostName, d, sql).Tables[0];
+                + " where " + d + ".SheetID = @SheetID order by " + d + ".DetailID";
+            Hashtable parameters = new Hashtable();
+            parameters["@SheetID"] = sheetID;
+            return da.DataSetLoad(User.HostName, d, sql, parameters).Tables[0];
         }
 
         ///<summary>

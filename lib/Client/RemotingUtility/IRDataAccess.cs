@@ -12,6 +12,9 @@ namespace RemotingUtility
         ///<summary>执行SQL,结果表命名为tableName;也用于UPDATE语句</summary>
         DataSet DataSetLoad(string hostName, string tableName, string sql);
 
+        ///<summary>执行带参数的SQL,结果表命名为tableName;parameters 的键为参数名(如"@UserID"),值为参数值</summary>
+        DataSet DataSetLoad(string hostName, string tableName, string sql, Hashtable parameters);
+
         ///<summary>执行不返回结果的SQL批</summary>
         int ExecuteSQL(string hostName, string sql);
 

@@ -90,7 +90,7 @@ namespace HX.PublicModule.PublicForm
                 {
                     expression.Append("+");
                 }
-                expression.Append("isnull(" + field + ",0)");
+                expression.Append("isnull(Convert(" + field + ", 'System.Decimal'),0)");
             }
             dtCompare.Columns.Add("TQuantity", typeof(decimal), expression.ToString());
             grid.DataSource = dtCompare;
