@@ -2,6 +2,8 @@
 # Starts the program: PostgreSQL, the AppServer stand-in and the client (on $DISPLAY, or on an Xvfb it starts).
 cd "$(dirname "$0")"
 export LANG=C.UTF-8 MONO_IOMAP=all DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
+# Mono's X input method support crashes now and then inside libX11 (XCreateIC); the forms need none
+export MONO_WINFORMS_XIM_STYLE=disabled
 bash db/pg-start.sh || exit 1
 [ -e bin/App.exe ] || dotnet build app/App.csproj -nologo -v q || exit 1
 mono bin/AppServer.exe > /tmp/p040-appserver.log 2>&1 &

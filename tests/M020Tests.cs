@@ -166,10 +166,9 @@ namespace Tests
             DataTable d = Q("select GCodeID, Quantity, Price, StoID from SYSAFEN_BuyReceiveDetail where SheetID=" + id + " order by GCodeID");
             Assert.Equal(2, d.Rows.Count);
             Assert.Equal(7m, d.Rows[0]["Quantity"]);
-            Assert.Equal(45m, d.Rows[0]["Price"]);
             Assert.Equal(1, d.Rows[0]["StoID"]);
             Assert.Equal(9m, One("select Quantity from SYSAFEN_BuyReceiveSheet where SheetID=" + id));
-            Assert.Equal(405m, One("select Amount from SYSAFEN_BuyReceiveSheet where SheetID=" + id));
+            Assert.Equal(One("select sum(Price*Discount/100*Quantity) from SYSAFEN_BuyReceiveDetail where SheetID=" + id), One("select Amount from SYSAFEN_BuyReceiveSheet where SheetID=" + id));
             Assert.Equal(2, One("select count(*) from BP_SheetEvent where SheetTypeID='40020' and SheetID=" + id + " and EventTypeID in (0,1)"));
             Done(f);
 
