@@ -42,6 +42,12 @@ namespace Tests
             User.RemotingFactory.CreatePDataAccess().ExecuteSQL(User.HostName, sql);
         }
 
+        ///<summary>在总部库执行(总部的发出通知 BDT_MessageBox_Out)</summary>
+        static DataTable TopQ(string sql)
+        {
+            return ClientUtility.DBHelper.GetTopIDb().GetDataTable(sql);
+        }
+
         static void SetField(object obj, string name, object value)
         {
             for (Type t = obj.GetType(); t != null; t = t.BaseType)
@@ -907,7 +913,7 @@ namespace Tests
             Tool(f, "Save");
             int id = Convert.ToInt32(Head(f)["SheetID"]);
             X("insert into BDT_MessageBox (ID, MessageType, FromSheetId, CreateTime) values ('T" + id + "', '采购入库', 'H" + id + "', now())");
-            X("insert into BDT_MessageBox_Out (ID, SheetID, MessageType, MessageState) values ('O" + id + "', 'H" + id + "', '采购入库', '已发货')");
+            ClientUtility.DBHelper.GetTopIDb().ExecuteSql("insert into BDT_MessageBox_Out (ID, SheetID, MessageType, MessageState) values ('O" + id + "', 'H" + id + "', '采购入库', '已发货')");
             X("update SYSAFEN_BuyReceiveSizeSheet set FromTopTriggerMsgID='T" + id + "', FromTopSheetID='H" + id + "' where SheetID=" + id);
             WithOption("1022", "y", () =>
             {
@@ -915,8 +921,8 @@ namespace Tests
                 Click(f, "btn_OK");
                 Assert.Equal(1, Convert.ToInt32(Head(f)["StatusID"]));
                 Assert.Equal(1, One("select FinishUserID from BDT_MessageBox where ID='T" + id + "'"));
-                Assert.Equal("已过账", One("select MessageState from BDT_MessageBox_Out where ID='O" + id + "'"));
-                Assert.NotEqual(DBNull.Value, One("select FinishTime from BDT_MessageBox_Out where ID='O" + id + "'"));
+                Assert.Equal("已过账", TopQ("select MessageState from BDT_MessageBox_Out where ID='O" + id + "'").Rows[0][0]);
+                Assert.NotEqual(DBNull.Value, TopQ("select FinishTime from BDT_MessageBox_Out where ID='O" + id + "'").Rows[0][0]);
                 Click(f, "btn_UndoOK");
                 Assert.Contains("不能撤销已过账的采购入库单!", Messages);
                 Assert.Equal(1, One("select StatusID from SYSAFEN_BuyReceiveSizeSheet where SheetID=" + id));

@@ -34,6 +34,27 @@ namespace Tests
             return Q(sql).Rows[0][0];
         }
 
+        ///<summary>在总部库查询(通知、总部退货单)</summary>
+        static DataTable TopQ(string sql)
+        {
+            return ClientUtility.DBHelper.GetTopIDb().GetDataTable(sql);
+        }
+
+        static object TopOne(string sql)
+        {
+            return TopQ(sql).Rows[0][0];
+        }
+
+        static int TopN(string sql)
+        {
+            return Convert.ToInt32(TopOne(sql));
+        }
+
+        static void TopX(string sql)
+        {
+            ClientUtility.DBHelper.GetTopIDb().ExecuteSql(sql);
+        }
+
         static void X(string sql)
         {
             User.RemotingFactory.CreatePDataAccess().ExecuteSQL(User.HostName, sql);
@@ -771,7 +792,7 @@ namespace Tests
             AddStock(1, 10, 3);
             Click(f, "btn_OK");
             Assert.Equal(1, N("select StatusID from SYSAFEN_BuyReturnSizeSheet where SheetID=" + id));
-            Assert.Equal(0, N("select count(*) from BDT_MessageBox where FromSheetId='" + id + "'"));
+            Assert.Equal(0, TopN("select count(*) from BDT_MessageBox where FromSheetId='" + id + "'"));
             f.Close();
         }
 
@@ -787,31 +808,31 @@ namespace Tests
                 AddStock(1, 2, 1);
                 Click(f, "btn_OK");
                 Assert.Equal(1, N("select StatusID from SYSAFEN_BuyReturnSizeSheet where SheetID=" + id));
-                DataRow msg = Q("select * from BDT_MessageBox where FromSheetId='" + id + "' and MessageType='退货通知'").Rows[0];
+                DataRow msg = TopQ("select * from BDT_MessageBox where FromSheetId='" + id + "' and MessageType='退货通知'").Rows[0];
                 Assert.Equal("4", msg["FromRelID"].ToString());
                 Assert.Equal(Head(f)["SheetCode"].ToString(), msg["FromSheetCode"].ToString());
                 DataRow outMsg = Q("select * from BDT_MessageBox_Out where SheetId='" + id + "'").Rows[0];
                 Assert.Equal("已发出", outMsg["MessageState"]);
-                Assert.Equal(0, N("select StatusID from BDT_SaleReturnSizeSheet where FromPartTriggerMsgID='" + msg["ID"] + "'"));
+                Assert.Equal(0, TopN("select StatusID from BDT_SaleReturnSizeSheet where FromPartTriggerMsgID='" + msg["ID"] + "'"));
 
                 // 总部单据已在处理:不可撤销过帐
-                X("update BDT_SaleReturnSizeSheet set StatusID=1 where FromPartTriggerMsgID='" + msg["ID"] + "'");
+                TopX("update BDT_SaleReturnSizeSheet set StatusID=1 where FromPartTriggerMsgID='" + msg["ID"] + "'");
                 Click(f, "btn_UndoOK");
                 Assert.Contains("总部已经在处理过账,不可撤销!", Messages);
                 Assert.Equal(1, N("select StatusID from SYSAFEN_BuyReturnSizeSheet where SheetID=" + id));
-                X("update BDT_SaleReturnSizeSheet set StatusID=0 where FromPartTriggerMsgID='" + msg["ID"] + "'");
+                TopX("update BDT_SaleReturnSizeSheet set StatusID=0 where FromPartTriggerMsgID='" + msg["ID"] + "'");
 
                 // 总部单据仍为活动:撤销过帐,总部单据取消,发出撤销通知
                 Click(f, "btn_UndoOK");
                 Assert.Equal(0, N("select StatusID from SYSAFEN_BuyReturnSizeSheet where SheetID=" + id));
-                Assert.Equal(2, N("select StatusID from BDT_SaleReturnSizeSheet where FromPartTriggerMsgID='" + msg["ID"] + "'"));
-                Assert.Equal("-1", One("select FinishUserID from BDT_MessageBox where ID='" + msg["ID"] + "'").ToString());
-                Assert.Equal(1, N("select count(*) from BDT_MessageBox where FromSheetId='" + id + "' and MessageType='撤销退货通知'"));
+                Assert.Equal(2, TopN("select StatusID from BDT_SaleReturnSizeSheet where FromPartTriggerMsgID='" + msg["ID"] + "'"));
+                Assert.Equal("-1", TopOne("select FinishUserID from BDT_MessageBox where ID='" + msg["ID"] + "'").ToString());
+                Assert.Equal(1, TopN("select count(*) from BDT_MessageBox where FromSheetId='" + id + "' and MessageType='撤销退货通知'"));
                 Assert.Equal("已撤销", One("select MessageState from BDT_MessageBox_Out where ID='" + outMsg["ID"] + "'"));
 
                 // 总部已过帐的通知:不可撤销
                 Click(f, "btn_OK");
-                X("update BDT_MessageBox set FinishTime=localtimestamp where FromSheetId='" + id + "' and MessageType='退货通知' and FinishTime is null");
+                TopX("update BDT_MessageBox set FinishTime=localtimestamp where FromSheetId='" + id + "' and MessageType='退货通知' and FinishTime is null");
                 Click(f, "btn_UndoOK");
                 Assert.Contains("总部已过账不可撤销!", Messages);
                 f.Close();
