@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using ClientSys;
+using RemotingUtility;
 
 namespace Tests
 {
@@ -80,6 +83,99 @@ namespace Tests
         {
             ToolStrip bar = (ToolStrip)form.Controls.Find("toolBar", false).Single();
             Modal(() => bar.Items["tsb_" + name].PerformClick(), answers);
+        }
+
+        ///<summary>服务器的数据访问(以登录的用户)</summary>
+        public static IRDataAccess Da
+        {
+            get { return User.RemotingFactory.CreatePDataAccess(); }
+        }
+
+        ///<summary>在门店库查询</summary>
+        public static DataTable Q(string sql)
+        {
+            return Da.DataSetLoad(User.HostName, "T", sql).Tables[0];
+        }
+
+        ///<summary>查询结果第一行第一栏(没有行时出错)</summary>
+        public static object One(string sql)
+        {
+            return Q(sql).Rows[0][0];
+        }
+
+        ///<summary>在门店库执行</summary>
+        public static void X(string sql)
+        {
+            Da.ExecuteSQL(User.HostName, sql);
+        }
+
+        ///<summary>在总部库查询(通知、总部的单据)</summary>
+        public static DataTable TopQ(string sql)
+        {
+            return ClientUtility.DBHelper.GetTopIDb().GetDataTable(sql);
+        }
+
+        ///<summary>设定物件(含基类)的栏位值</summary>
+        public static void SetField(object obj, string name, object value)
+        {
+            for (Type t = obj.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (f != null)
+                {
+                    f.SetValue(obj, value);
+                    return;
+                }
+            }
+            throw new MissingFieldException(name);
+        }
+
+        ///<summary>单据窗体的当前表头行(bsMain)</summary>
+        public static DataRowView Head(Form f)
+        {
+            return (DataRowView)Get<BindingSource>(f, "bsMain").Current;
+        }
+
+        ///<summary>单据窗体的明细(bsDetail)</summary>
+        public static BindingSource Detail(Form f)
+        {
+            return Get<BindingSource>(f, "bsDetail");
+        }
+
+        ///<summary>在表头查询控件中输入编码并离开(如供应商、仓库编码)</summary>
+        public static void Pick(Form f, string editor, string code)
+        {
+            Control c = Get<Control>(f, editor);
+            c.Text = code;
+            Call(c, "OnLeave", EventArgs.Empty);
+        }
+
+        ///<summary>在明细输入商品编码与数量:当前行的编码为空时用它,否则先按工具栏"新增"</summary>
+        public static DataRowView Line(Form f, string code, decimal qty)
+        {
+            BindingSource bs = Detail(f);
+            if (bs.Current == null || ((DataRowView)bs.Current)["GCodeCode"].ToString() != "")
+            {
+                Tool(f, "Add");
+                bs.MoveLast();
+            }
+            DataRowView l = (DataRowView)bs.Current;
+            l["GCodeCode"] = code;
+            l["Quantity"] = qty;
+            bs.EndEdit();
+            return l;
+        }
+
+        ///<summary>关闭窗体;问是否保存时答"否"</summary>
+        public static void Shut(Form f)
+        {
+            Modal(() => f.Close(), Press(DialogResult.No));
+        }
+
+        ///<summary>应答:在对话框 f 中找到名为 name 的按钮并按下</summary>
+        public static void Push(Form f, string name)
+        {
+            ((Button)f.Controls.Find(name, true).Single()).PerformClick();
         }
 
         ///<summary>弹出的每个系统消息框的内容,按出现先后</summary>

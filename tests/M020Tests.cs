@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ClientSys;
 using DevReport;
@@ -25,41 +24,11 @@ namespace Tests
 
         #region 辅助
 
-        static DataTable Q(string sql)
-        {
-            return User.RemotingFactory.CreatePDataAccess().DataSetLoad(User.HostName, "T", sql).Tables[0];
-        }
-
         ///<summary>第一行第一栏;整数一律为int</summary>
         static object One(string sql)
         {
             object v = Q(sql).Rows[0][0];
             return v is long || v is short ? Convert.ToInt32(v) : v;
-        }
-
-        static void X(string sql)
-        {
-            User.RemotingFactory.CreatePDataAccess().ExecuteSQL(User.HostName, sql);
-        }
-
-        ///<summary>在总部库执行(总部的发出通知 BDT_MessageBox_Out)</summary>
-        static DataTable TopQ(string sql)
-        {
-            return ClientUtility.DBHelper.GetTopIDb().GetDataTable(sql);
-        }
-
-        static void SetField(object obj, string name, object value)
-        {
-            for (Type t = obj.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                if (f != null)
-                {
-                    f.SetValue(obj, value);
-                    return;
-                }
-            }
-            throw new MissingFieldException(name);
         }
 
         static IEnumerable<Control> All(Control c)
@@ -70,11 +39,6 @@ namespace Tests
                 foreach (Control y in All(x))
                     yield return y;
             }
-        }
-
-        static DataRowView Head(Form f)
-        {
-            return (DataRowView)Get<BindingSource>(f, "bsMain").Current;
         }
 
         static DataTable Lines(Form f)
@@ -134,12 +98,6 @@ namespace Tests
             return Convert.ToInt32(Head(f)["SheetID"]);
         }
 
-        ///<summary>关闭单据窗体(有未保存的修改时答"否")</summary>
-        static void Done(Form f)
-        {
-            Modal(() => f.Close(), Press(DialogResult.No));
-        }
-
         ///<summary>新的采购订单(已过帐),各行(编码ID,数量),返回单据ID与编号</summary>
         static int NewOrder(out string code, params int[] lines)
         {
@@ -176,7 +134,7 @@ namespace Tests
             Assert.Equal(9m, One("select Quantity from SYSAFEN_BuyReceiveSheet where SheetID=" + id));
             Assert.Equal(One("select sum(Price*Discount/100*Quantity) from SYSAFEN_BuyReceiveDetail where SheetID=" + id), One("select Amount from SYSAFEN_BuyReceiveSheet where SheetID=" + id));
             Assert.Equal(2, One("select count(*) from BP_SheetEvent where SheetTypeID='40020' and SheetID=" + id + " and EventTypeID in (0,1)"));
-            Done(f);
+            Shut(f);
 
             // 重新打开(按单据ID)并修改数量后保存
             Form g = (Form)ClientUtility.SheetManage.Open("40020", new object[] { id.ToString() }, fx.Main);
@@ -186,7 +144,7 @@ namespace Tests
             Tool(g, "Save");
             Assert.Equal(5m, One("select Quantity from SYSAFEN_BuyReceiveDetail where SheetID=" + id + " and GCodeID=2"));
             Assert.Equal(12m, One("select Quantity from SYSAFEN_BuyReceiveSheet where SheetID=" + id));
-            Done(g);
+            Shut(g);
         }
 
         [Fact]
@@ -201,7 +159,7 @@ namespace Tests
             Tool(f, "Save");
             Post(f);
             Assert.Equal(1, Status(id));
-            Done(f);
+            Shut(f);
 
             Form g = OpenFromMenu(fx, "40020");
             DataRow n = TypeLine(g, "B200-02-XL", 1);
@@ -238,7 +196,7 @@ namespace Tests
         {
             Form f;
             int id = NewReceipt(out f, "A100-01-L", 2);
-            Done(f);
+            Shut(f);
             Form g = OpenFromMenu(fx, "40020");
             Modal(() => Call(g, "SheetCode_ButtonClick", null, null), Press(DialogResult.No));
             ClientUtility.SheetListForm list = fx.Main.MdiChildren.OfType<ClientUtility.SheetListForm>().Last();
@@ -250,7 +208,7 @@ namespace Tests
             Tool(g, "Last");
             Tool(g, "First");
             Assert.Equal(id, Convert.ToInt32(Head(g)["SheetID"]));
-            Done(g);
+            Shut(g);
         }
 
         [Fact]
@@ -262,7 +220,7 @@ namespace Tests
             Tool(f, "Search");
             Assert.Equal("别处修改", Head(f)["Remark"]);
             Assert.Equal(id, Convert.ToInt32(Head(f)["SheetID"]));
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -278,7 +236,7 @@ namespace Tests
             Assert.Equal(stock + 6, Convert.ToDecimal(One("select BalQuantity from BST_GoodsStock where StoID=1 and GCodeID=9")));
             Assert.Equal(1, One("select count(*) from BP_SheetEvent where SheetTypeID='40020' and SheetID=" + id + " and EventTypeID=2"));
             Assert.False(Get<Control>(f, "btn_OK").Enabled);
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -313,7 +271,7 @@ namespace Tests
             });
             int id = Convert.ToInt32(Head(f)["SheetID"]);
             Assert.Equal(1, Status(id));
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -326,7 +284,7 @@ namespace Tests
             Assert.Contains("您确认撤消过帐吗?", Messages);
             Assert.Equal(0, Status(id));
             Assert.Equal(1, One("select count(*) from BP_SheetEvent where SheetTypeID='40020' and SheetID=" + id + " and EventTypeID=3"));
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -342,7 +300,7 @@ namespace Tests
             Assert.Contains("您确认撤消取消吗?", Messages);
             Assert.Equal(0, Status(id));
             Assert.Equal(2, One("select count(*) from BP_SheetEvent where SheetTypeID='40020' and SheetID=" + id + " and EventTypeID in (4,5)"));
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -358,7 +316,7 @@ namespace Tests
             Tool(f, "Print", m => { ((MessageBoxForm_H)m).PlateSet = 1; ((MessageBoxForm)m).Choose(MyDialogResult.Print); return true; });
             Assert.Equal(2, One("select PrintCount from SYSAFEN_BuyReceiveSheet where SheetID=" + id));
             Assert.DoesNotContain("(横版)", File.ReadAllText(ReportStub.TextReport.LastFile));
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -406,7 +364,7 @@ namespace Tests
             Assert.Equal(2, d.Rows[0]["StoID"]);
             Assert.Equal(0m, d.Rows[1]["Quantity"]);
             Assert.Equal(2, Lines(f).Select("SheetID=" + id).Length);
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -434,7 +392,7 @@ namespace Tests
             Assert.Equal(1, db.Rows[0]["SaleTypeID"]);
             Assert.Equal("SAP2", db.Rows[1]["SAPSheetCode"]);
             Assert.Equal(5m, db.Rows[1]["q"]);
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -450,7 +408,7 @@ namespace Tests
             Click(f, "btn_Init3PL");
             Assert.Equal(0, One("select LogisticsStatusID from SYSAFEN_BuyReceiveSheet where SheetID=" + id));
             Assert.True(Get<Control>(f, "btn_OK").Enabled);
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -461,7 +419,7 @@ namespace Tests
             Click(f, "btn_DeleteZero");
             Tool(f, "Save");
             Assert.Equal(1, One("select count(*) from SYSAFEN_BuyReceiveDetail where SheetID=" + id));
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -478,7 +436,7 @@ namespace Tests
             });
             Tool(f, "Save");
             Assert.Equal(2, One("select count(*) from SYSAFEN_BuyReceiveDetail where StoID=2 and SheetID=" + id));
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -494,7 +452,7 @@ namespace Tests
             });
             Tool(f, "Save");
             Assert.Equal(2, One("select count(*) from SYSAFEN_BuyReceiveDetail where Discount=80 and SheetID=" + id));
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -509,7 +467,7 @@ namespace Tests
             });
             Tool(f, "Save");
             Assert.Equal(1, One("select ShowOrder from SYSAFEN_BuyReceiveDetail where GCodeID=2 and SheetID=" + id));
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -520,7 +478,7 @@ namespace Tests
             Click(f, "btn_Clear");
             Assert.Contains("您确认清除数据吗?", Messages);
             Assert.Equal(0, One("select count(*) from SYSAFEN_BuyReceiveDetail where SheetID=" + id));
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -537,7 +495,7 @@ namespace Tests
             });
             Assert.Equal(5m, One("select Quantity from SYSAFEN_BuyReceiveDetail where GCodeID=2 and SheetID=" + id));
             Assert.Equal(2m, One("select Quantity from SYSAFEN_BuyReceiveDetail where GCodeID=1 and SheetID=" + id));
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -563,7 +521,7 @@ namespace Tests
             });
             Assert.Equal(1, One("select count(*) from BP_SheetEvent where SheetTypeID='40020' and SheetID=" + id + " and EventTypeID=7"));
             Assert.NotEqual(6, Status(id));
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -573,7 +531,7 @@ namespace Tests
             int id = NewReceipt(out f, "A100-02-M", 2);
             Click(f, "btnRefUseQuantity");
             Assert.Equal(Convert.ToDecimal(One("select BalQuantity from BST_GoodsStock where StoID=1 and GCodeID=6")), Lines(f).Select("SheetID=" + id)[0]["UseQuantity"]);
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -602,7 +560,7 @@ namespace Tests
             ReportStub.ReportViewForm view = Application.OpenForms.OfType<ReportStub.ReportViewForm>().Last();
             Assert.Contains("6900000000014", view.ReportText.Text);
             view.Close();
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -622,7 +580,7 @@ namespace Tests
             decimal qty = Convert.ToDecimal(Head(f)["Quantity"]);
             Click(f, "btn_PrintBarCode");
             Assert.Equal((int)qty, Get<DataSet>(f, "ds").Tables["R5080"].Rows.Count);
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -642,7 +600,7 @@ namespace Tests
             string text = File.ReadAllText(file);
             Assert.Contains("A100-01-S", text);
             File.Delete(file);
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -658,7 +616,7 @@ namespace Tests
             DataTable c = Get<DataSet>(f, "ds").Tables["R5082"];
             Assert.Equal(3, c.Rows.Count);
             Assert.Contains("白色", File.ReadAllText(ReportStub.TextReport.LastFile));
-            Done(f);
+            Shut(f);
         }
 
         #endregion
@@ -706,7 +664,7 @@ namespace Tests
             Assert.Equal(1, Status(id));
             Assert.Equal(4m, One("select RefQuantity from SYSAFEN_BuyOrderDetail where DetailID=1 and SheetID=" + order));
             Assert.Equal(1, One("select RefCount from SYSAFEN_BuyOrderDetail where DetailID=2 and SheetID=" + order));
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -727,7 +685,7 @@ namespace Tests
             DataTable d = Q("select GCodeID, RefDetailID from SYSAFEN_BuyReceiveDetail where SheetID=" + h["SheetID"]);
             Assert.Equal(1, d.Rows.Count);
             Assert.Equal(8, d.Rows[0]["GCodeID"]);
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -749,7 +707,7 @@ namespace Tests
             Assert.Equal(0, Get<DataSet>(c, "ds").Tables["SYSAFEN_BuyOrderSheet"].Rows.Count);
             Click(c, "btn_Cancel");
             Assert.True(c.IsDisposed);
-            Done(f);
+            Shut(f);
         }
 
         #endregion
@@ -811,7 +769,7 @@ namespace Tests
             Click(f, "btn_OK");
             Assert.Equal(1, One("select StatusID from SYSAFEN_BuyReceiveBatchSheet where SheetID=" + id));
             Assert.Equal(stock + 1, Convert.ToDecimal(One("select BalQuantity from BST_GoodsStock where StoID=1 and GCodeID=2")));
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -827,7 +785,7 @@ namespace Tests
             Click(f, "btn_OK");
             Assert.Contains(Messages, m => m.StartsWith("序号为[2]的条目信息不全"));
             Assert.Equal(0, Convert.ToInt32(Head(f)["StatusID"]));
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -849,7 +807,7 @@ namespace Tests
             Assert.Contains("B200", view.ReportText.Text);
             Assert.Contains("白色", view.ReportText.Text);
             view.Close();
-            Done(f);
+            Shut(f);
         }
 
         #endregion
@@ -868,7 +826,7 @@ namespace Tests
             Click(f, "btn_OK");
             Assert.Equal(1, One("select StatusID from SYSAFEN_BuyReceiveSizeSheet where SheetID=" + id));
             Assert.Equal(1, One("select count(*) from BP_SheetEvent where SheetTypeID='40120' and EventTypeID=2 and SheetID=" + id));
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -901,7 +859,7 @@ namespace Tests
             l["WarehouseID"] = 1;
             WithOption("1027", "y", () => Click(f, "btn_OK"));
             Assert.Equal(1, Convert.ToInt32(Head(f)["StatusID"]));
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -929,7 +887,7 @@ namespace Tests
                 Modal(() => Call(f, "Delete"));
                 Assert.Contains("不能删除从总部进的货!", Messages);
             });
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -946,7 +904,7 @@ namespace Tests
             Assert.Equal(3, r.Rows[2]["Index"]);
             Assert.Contains("6900000000007", File.ReadAllText(ReportStub.TextReport.LastFile));
             Assert.Equal(1, Convert.ToInt32(One("select IsUse from FGT_GoodsGroup where GoodsGroupID=1")));
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -992,7 +950,7 @@ namespace Tests
                 return true;
             });
             Assert.Contains("5082", text);
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -1018,7 +976,7 @@ namespace Tests
             Assert.Equal(1, d.Rows.Count);
             Assert.Equal(5m, d.Rows[0]["F2"]);
             Assert.Equal(75m, d.Rows[0]["BuyPrice"]);
-            Done(f);
+            Shut(f);
         }
 
         [Fact]
@@ -1041,7 +999,7 @@ namespace Tests
             Assert.Equal(System.Drawing.Color.FromArgb(220, 101, 54), draw("OldStoName"));
             l["OldPrice"] = 0;
             Assert.Equal(System.Drawing.Color.White, draw("OldPrice"));
-            Done(f);
+            Shut(f);
         }
 
         #endregion

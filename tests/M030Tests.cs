@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using ClientSys;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using RemotingUtility;
 using Xunit;
 using static Tests.FormDriver;
 
@@ -26,16 +25,7 @@ namespace Tests
 
         #region 帮助
 
-        static IRDataAccess Da
-        {
-            get { return User.RemotingFactory.CreatePDataAccess(); }
-        }
-
-        static DataTable Q(string sql)
-        {
-            return Da.DataSetLoad(User.HostName, "T", sql).Tables[0];
-        }
-
+        ///<summary>第一行第一栏;没有行时为null(已删除的单据读作状态0)</summary>
         static object One(string sql)
         {
             DataTable t = Q(sql);
@@ -63,46 +53,6 @@ namespace Tests
             return OpenFromMenu(fx, "40030");
         }
 
-        ///<summary>关闭窗体;问是否保存时答"否"</summary>
-        static void Shut(Form f)
-        {
-            Modal(() => f.Close(), Press(DialogResult.No));
-        }
-
-        static DataRowView Head(Form f)
-        {
-            return (DataRowView)Get<BindingSource>(f, "bsMain").Current;
-        }
-
-        static BindingSource Detail(Form f)
-        {
-            return Get<BindingSource>(f, "bsDetail");
-        }
-
-        ///<summary>在表头查询控件中输入编码并离开(如供应商编码)</summary>
-        static void Pick(Form f, string editor, string code)
-        {
-            Control c = Get<Control>(f, editor);
-            c.Text = code;
-            Call(c, "OnLeave", EventArgs.Empty);
-        }
-
-        ///<summary>在明细输入商品编码与数量:当前行的编码为空时用它,否则先按工具栏"新增"</summary>
-        static DataRowView Line(Form f, string code, decimal qty)
-        {
-            BindingSource bs = Detail(f);
-            if (bs.Current == null || ((DataRowView)bs.Current)["GCodeCode"].ToString() != "")
-            {
-                Tool(f, "Add");
-                bs.MoveLast();
-            }
-            DataRowView l = (DataRowView)bs.Current;
-            l["GCodeCode"] = code;
-            l["Quantity"] = qty;
-            bs.EndEdit();
-            return l;
-        }
-
         ///<summary>打开新单,输入供应商G001、现货与各行(编码,数量...),按保存;返回单据ID</summary>
         Form Create(out int id, params object[] lines)
         {
@@ -121,12 +71,6 @@ namespace Tests
         Form Reopen(int id)
         {
             return ClientUtility.SheetManage.Open("40030", new object[] { id.ToString() }, fx.Main);
-        }
-
-        ///<summary>应答:在对话框 f 中找到名为 name 的按钮并按下</summary>
-        static void Push(Form f, string name)
-        {
-            ((Button)f.Controls.Find(name, true).Single()).PerformClick();
         }
 
         ///<summary>建立一张今天已过账的入库单(供应商G002),各行(GCodeID,仓库,数量,单价);返回 ID 与编号</summary>

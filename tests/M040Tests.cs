@@ -24,22 +24,6 @@ namespace Tests
 
         #region 辅助
 
-        static DataTable Q(string sql)
-        {
-            return User.RemotingFactory.CreatePDataAccess().DataSetLoad(User.HostName, "T", sql).Tables[0];
-        }
-
-        static object One(string sql)
-        {
-            return Q(sql).Rows[0][0];
-        }
-
-        ///<summary>在总部库查询(通知、总部退货单)</summary>
-        static DataTable TopQ(string sql)
-        {
-            return ClientUtility.DBHelper.GetTopIDb().GetDataTable(sql);
-        }
-
         static object TopOne(string sql)
         {
             return TopQ(sql).Rows[0][0];
@@ -55,11 +39,6 @@ namespace Tests
             ClientUtility.DBHelper.GetTopIDb().ExecuteSql(sql);
         }
 
-        static void X(string sql)
-        {
-            User.RemotingFactory.CreatePDataAccess().ExecuteSQL(User.HostName, sql);
-        }
-
         ///<summary>给仓库的商品加库存(退货过帐要有足够库存)</summary>
         static void AddStock(int stoID, int gcodeID, decimal qty)
         {
@@ -70,11 +49,6 @@ namespace Tests
         static int N(string sql)
         {
             return Convert.ToInt32(One(sql));
-        }
-
-        static DataRowView Head(Form f)
-        {
-            return (DataRowView)Get<BindingSource>(f, "bsMain").Current;
         }
 
         static DataTable Lines(Form f)
@@ -119,20 +93,6 @@ namespace Tests
             return Convert.ToInt32(Head(f)["SheetID"]);
         }
 
-        static void SetField(object obj, string name, object value)
-        {
-            for (Type t = obj.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo fi = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                if (fi != null)
-                {
-                    fi.SetValue(obj, value);
-                    return;
-                }
-            }
-            throw new MissingFieldException(name);
-        }
-
         ///<summary>应答:在文件对话框中填入文件名并确定</summary>
         static Func<Form, bool> FileAnswer(string path)
         {
@@ -163,19 +123,6 @@ namespace Tests
                 X("insert into SYSAFEN_BuyApplyDetail (SheetID, DetailID, GCodeID, StoID, Quantity, Price, CostPrice, Discount, ShowOrder, RefCount, RefQuantity) values ("
                     + no[0] + ", " + (i / 2 + 1) + ", " + lines[i] + ", 1, " + lines[i + 1] + ", 60, 45, 90, " + (i / 2 + 1) + ", 0, 0)");
             return Convert.ToInt32(no[0]);
-        }
-
-        static BindingSource Detail(Form f)
-        {
-            return Get<BindingSource>(f, "bsDetail");
-        }
-
-        ///<summary>在表头查询控件中输入编码并离开(如仓库编码)</summary>
-        static void Pick(Form f, string editor, string code)
-        {
-            Control c = Get<Control>(f, editor);
-            c.Text = code;
-            Call(c, "OnLeave", EventArgs.Empty);
         }
 
         ///<summary>尺码横排单据:在当前空行(否则先按"新增")输入款号、颜色与前两个尺码的数量</summary>

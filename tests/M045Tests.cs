@@ -23,42 +23,9 @@ namespace Tests
 
         #region 辅助
 
-        static DataTable Q(string sql)
-        {
-            return User.RemotingFactory.CreatePDataAccess().DataSetLoad(User.HostName, "T", sql).Tables[0];
-        }
-
-        static object One(string sql)
-        {
-            return Q(sql).Rows[0][0];
-        }
-
-        static void X(string sql)
-        {
-            User.RemotingFactory.CreatePDataAccess().ExecuteSQL(User.HostName, sql);
-        }
-
-        static DataRowView Head(Form f)
-        {
-            return (DataRowView)Get<BindingSource>(f, "bsMain").Current;
-        }
-
-        static BindingSource Detail(Form f)
-        {
-            return Get<BindingSource>(f, "bsDetail");
-        }
-
         static int Status(object sheetID)
         {
             return Convert.ToInt32(One("select StatusID from SYSAFEN_EntryPriceDiffAllSheet where SheetID=" + sheetID));
-        }
-
-        ///<summary>在表头查询控件中输入编码并离开(如供应商编码)</summary>
-        static void Pick(Form f, string editor, string code)
-        {
-            Control c = Get<Control>(f, editor);
-            c.Text = code;
-            Call(c, "OnLeave", EventArgs.Empty);
         }
 
         ///<summary>在当前空行(否则先按"新增")输入款号、颜色、调整数量与现采购价、现折扣</summary>
