@@ -667,6 +667,19 @@ namespace Tests
         }
 
         [Fact]
+        public void F011_SaveWarnsOfQuantityBeyondStockAndStillSaves()
+        {
+            Form f = OpenFromMenu(fx, "40142");
+            Pick(f, "txt_StoName", "S01");
+            Pick(f, "txt_SaleTypeName", "XH");
+            SizeLine(f, "B200", "BS", 500, 0);
+            Tool(f, "Save");
+            Assert.Contains(Messages, m => m.StartsWith("以下商品超出仓库库存:"));
+            Assert.Equal(500m, Convert.ToDecimal(One("select Quantity from SYSAFEN_BuyReturnBatchSheet where SheetID=" + Head(f)["SheetID"])));
+            f.Close();
+        }
+
+        [Fact]
         public void F011_PostChecksWarehouseLinesAnd3PLRule()
         {
             Form f = OpenFromMenu(fx, "40142");

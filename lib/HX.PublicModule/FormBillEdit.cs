@@ -525,6 +525,62 @@ namespace HX.PublicModule
             return Convert.ChangeType(0, type);
         }
 
+        ///<summary>保存前检查;退货类单据(IsShowStoWarning)提示超出仓库库存的明细,只提示不阻止保存</summary>
+        public override bool CheckData()
+        {
+            if (!base.CheckData())
+            {
+                return false;
+            }
+            if (IsShowStoWarning)
+            {
+                ShowStoWarning();
+            }
+            return true;
+        }
+
+        ///<summary>当前单据各款色的数量与表头仓库的库存比较,超出的列出提示</summary>
+        private void ShowStoWarning()
+        {
+            DataRowView drv = bsMain.Current as DataRowView;
+            if (drv == null || drv[StoIDFieldName] == DBNull.Value || Convert.ToInt32(drv[StoIDFieldName]) <= 0)
+            {
+                return;
+            }
+            Hashtable parameters = new Hashtable();
+            parameters["@StoID"] = Convert.ToInt32(drv[StoIDFieldName]);
+            DataTable stock = da.DataSetLoad(User.HostName, "Stock", "select GoodsGroupID, ColorID, BalQuantity from View_GoodsColorInfo where StoID = @StoID", parameters).Tables[0];
+            Dictionary<string, decimal> balance = new Dictionary<string, decimal>();
+            foreach (DataRow row in stock.Rows)
+            {
+                balance[row["GoodsGroupID"] + "," + row["ColorID"]] = Convert.ToDecimal(row["BalQuantity"]);
+            }
+            Dictionary<string, decimal> quantity = new Dictionary<string, decimal>();
+            Dictionary<string, string> names = new Dictionary<string, string>();
+            foreach (DataRow row in ds.Tables[DetailTableName].Select("SheetID = " + drv["SheetID"], "ShowOrder"))
+            {
+                string key = row["GoodsGroupID"] + "," + row["ColorID"];
+                decimal q;
+                quantity.TryGetValue(key, out q);
+                quantity[key] = q + (row["Quantity"] == DBNull.Value ? 0 : Convert.ToDecimal(row["Quantity"]));
+                names[key] = row["HelpCode"] + " " + row["ColorName"];
+            }
+            string message = "";
+            foreach (KeyValuePair<string, decimal> q in quantity)
+            {
+                decimal b;
+                balance.TryGetValue(q.Key, out b);
+                if (q.Value > b)
+                {
+                    message += "\n" + names[q.Key] + ":数量" + q.Value.ToString("0.##") + ",库存" + b.ToString("0.##");
+                }
+            }
+            if (message != "")
+            {
+                MessageBox.Show("以下商品超出仓库库存:" + message, "库存提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
         ///<summary>
         /// 合并当前单据中keys相同的明细:sumCols加到第一行,其余行删除。
         ///</summary>
