@@ -380,6 +380,40 @@ namespace Tests
             Shut(f);
         }
 
+        ///<summary>对话框的确定、取消按钮在窗口的显示区内</summary>
+        static bool ButtonsInside(Form d)
+        {
+            return d.Controls.Find("btn_OK", true).Concat(d.Controls.Find("btn_Cancel", true)).All(b => b.Right <= d.ClientSize.Width);
+        }
+
+        [Fact]
+        public void Rule_GoodsSearchAndSizeViewShowTheirButtons()
+        {
+            int id;
+            Form f = Create(out id, "a100-01-s", 2);
+            bool[] inside = new bool[2];
+            Click(f, "btn_SendFromGoods", s => { inside[0] = ButtonsInside(s); Push(s, "btn_Cancel"); return true; });
+            Click(f, "btn_SizeView", d => { inside[1] = ButtonsInside(d); Push(d, "btn_Cancel"); return true; });
+            Assert.Equal(new[] { true, true }, inside);
+            Shut(f);
+        }
+
+        [Fact]
+        public void Rule_SizeViewCaptionsColumnsWithSizeNames()
+        {
+            int id;
+            Form f = Create(out id, "a100-01-s", 2);
+            string[] headers = null;
+            Click(f, "btn_SizeView", d =>
+            {
+                headers = Get<DataGridView>(d, "dgv_Size").Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Select(c => c.HeaderText).ToArray();
+                Push(d, "btn_Cancel");
+                return true;
+            });
+            Assert.Equal(new[] { "款号", "名称", "颜色", "S", "M", "L", "XL", "合计" }, headers);
+            Shut(f);
+        }
+
         [Fact]
         public void Job17_DiscountForAllLines()
         {
@@ -613,6 +647,27 @@ namespace Tests
             l["StoCode"] = "S02";
             Assert.Equal(77m, Convert.ToDecimal(l["Price"]));
             Assert.Equal(90m, Convert.ToDecimal(l["Discount"]));
+            Shut(f);
+        }
+
+        [Fact]
+        public void Rule_UnknownCodeOpensTheGoodsSearchOnceAndAKnownOneStillResolves()
+        {
+            Form f = Open();
+            int searches = 0;
+            Func<Form, bool> cancel = s => { searches++; s.DialogResult = DialogResult.Cancel; return true; };
+            DataRowView l = null;
+            // 测试的消息处理(DoEvents)不发 Idle 事件,编辑器在 Idle 时才打开选择窗体:按程序的消息循环发一次
+            Modal(() =>
+            {
+                l = Line(f, "zz-999", 1);
+                typeof(Application).GetMethod("RaiseIdle", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).Invoke(null, new object[] { EventArgs.Empty });
+            }, cancel, cancel);
+            Assert.Equal(1, searches);
+            Assert.Equal("ZZ-999", l["GCodeCode"]);
+            Assert.Equal(-1, Convert.ToInt32(l["GCodeID"]));
+            l["GCodeCode"] = "a100-01-m";
+            Assert.Equal(Convert.ToInt32(One("select GCodeID from FGT_GoodsCode where GCodeCode='A100-01-M'")), Convert.ToInt32(l["GCodeID"]));
             Shut(f);
         }
 

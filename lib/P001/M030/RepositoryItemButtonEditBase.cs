@@ -288,11 +288,11 @@ namespace P001.M030
             return null;
         }
 
-        ///<summary>设定行的商品编号</summary>
+        ///<summary>设定行的商品编号(值不变时不写,免得再引发单据的栏位变化处理)</summary>
         private void SetGoodsID(DataRow row, int id)
         {
             string idColumn = IdTarget();
-            if (idColumn != null && row.Table.Columns.Contains(idColumn))
+            if (idColumn != null && row.Table.Columns.Contains(idColumn) && !id.Equals(row[idColumn]))
             {
                 row[idColumn] = id;
             }

@@ -141,12 +141,13 @@ namespace P001.M030
             btn_Cancel.Location = new Point(590, 7);
             btn_Cancel.Name = "btn_Cancel";
             btn_Cancel.DialogResult = DialogResult.Cancel;
+            // 先给面板窗口的宽度,靠右的按钮才按这个宽度停靠
+            pnl_Bottom.Size = new Size(670, 40);
             pnl_Bottom.Controls.Add(lbl_Count);
             pnl_Bottom.Controls.Add(btn_SelectAll);
             pnl_Bottom.Controls.Add(btn_OK);
             pnl_Bottom.Controls.Add(btn_Cancel);
             pnl_Bottom.Dock = DockStyle.Bottom;
-            pnl_Bottom.Height = 40;
 
             ClientSize = new Size(670, 420);
             Controls.Add(dgv_Goods);

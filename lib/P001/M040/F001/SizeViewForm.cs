@@ -156,12 +156,13 @@ namespace P001.M040.F001
             btn_Cancel.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             btn_Cancel.Name = "btn_Cancel";
             btn_Cancel.DialogResult = DialogResult.Cancel;
+            // 先给面板窗口的宽度,靠右的按钮才按这个宽度停靠
+            pnl_Bottom.Size = new Size(770, 40);
             pnl_Bottom.Controls.Add(lbl_Total);
             pnl_Bottom.Controls.Add(btn_OK);
             pnl_Bottom.Controls.Add(btn_Save);
             pnl_Bottom.Controls.Add(btn_Cancel);
             pnl_Bottom.Dock = DockStyle.Bottom;
-            pnl_Bottom.Height = 40;
 
             ClientSize = new Size(770, 440);
             Controls.Add(dgv_Size);
@@ -300,23 +301,6 @@ namespace P001.M040.F001
                 matrix.Rows.Add(line);
             }
             dgv_Size.DataSource = matrix;
-            dgv_Size.Columns["GoodsID"].Visible = false;
-            dgv_Size.Columns["GoodsCode"].HeaderText = "款号";
-            dgv_Size.Columns["GoodsName"].HeaderText = "名称";
-            dgv_Size.Columns["Color"].HeaderText = "颜色";
-            dgv_Size.Columns["Total"].HeaderText = "合计";
-            foreach (string col in new string[] { "GoodsCode", "GoodsName", "Color", "Total" })
-            {
-                dgv_Size.Columns[col].ReadOnly = true;
-            }
-            for (int i = 0; i < sizes.Count; i++)
-            {
-                DataGridViewColumn col = dgv_Size.Columns["S" + i.ToString(CultureInfo.InvariantCulture)];
-                col.HeaderText = (string)((object[])sizes[i])[2];
-                col.Width = 50;
-                col.DefaultCellStyle.Format = "0.##";
-                col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            }
             UpdateTotals();
         }
 
@@ -373,9 +357,26 @@ namespace P001.M040.F001
             }
         }
 
-        ///<summary>没有该尺码的格子不可输入</summary>
+        ///<summary>每次绑定完成(显示窗口时自动栏会重建)后设栏标题与格式;没有该尺码的格子不可输入</summary>
         private void dgv_Size_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
         {
+            dgv_Size.Columns["GoodsID"].Visible = false;
+            dgv_Size.Columns["GoodsCode"].HeaderText = "款号";
+            dgv_Size.Columns["GoodsName"].HeaderText = "名称";
+            dgv_Size.Columns["Color"].HeaderText = "颜色";
+            dgv_Size.Columns["Total"].HeaderText = "合计";
+            foreach (string col in new string[] { "GoodsCode", "GoodsName", "Color", "Total" })
+            {
+                dgv_Size.Columns[col].ReadOnly = true;
+            }
+            for (int i = 0; i < sizes.Count; i++)
+            {
+                DataGridViewColumn col = dgv_Size.Columns["S" + i.ToString(CultureInfo.InvariantCulture)];
+                col.HeaderText = (string)((object[])sizes[i])[2];
+                col.Width = 50;
+                col.DefaultCellStyle.Format = "0.##";
+                col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            }
             foreach (DataGridViewRow gridRow in dgv_Size.Rows)
             {
                 DataRowView drv = gridRow.DataBoundItem as DataRowView;
