@@ -1762,7 +1762,7 @@ $$ LANGUAGE sql STABLE;
 -- new number, the given dates, maker and location.
 -- A line's GCodeCode is a goods code (style-size) or a barcode; StoCode holds a storage name or code
 -- (blank: the staged StoID, else the default storage, else the maker's storage). The price is the last buy
--- price of the goods in that storage, else the goods code's price, with the staged discount; a staged net
+-- price of the goods in that storage, else the goods code's cost price, with the staged discount; a staged net
 -- price (DiscPrice) other than 0 is taken as the price at discount 100.
 CREATE FUNCTION SYS_ImportSheets(p_SheetTypeID integer, p_SheetDate timestamp, p_PeriodDate timestamp, p_MakerID integer,
                                  p_SheetLocID integer, p_DefaultStoID integer, p_Batch boolean) RETURNS integer[] AS $$
@@ -1890,7 +1890,7 @@ BEGIN
         ELSE
             v_StoID := coalesce(v_UserStoID, -1);
         END IF;
-        v_Price := coalesce(SYS_LastBuyPrice(g.GCodeID, v_StoID), g.Price, 0);
+        v_Price := coalesce(SYS_LastBuyPrice(g.GCodeID, v_StoID), g.CostPrice, 0);
         v_Discount := coalesce(r.Discount, 100);
         IF coalesce(r.DiscPrice, 0) <> 0 THEN
             v_Price := r.DiscPrice;
@@ -1910,17 +1910,17 @@ BEGIN
         ELSIF p_SheetTypeID = 40020 THEN
             INSERT INTO SYSAFEN_BuyReceiveDetail (SheetID, DetailID, GCodeID, StoID, Quantity, Price, CostPrice, FlatPrice,
                                                   Discount, ShowOrder)
-            VALUES (v_SheetID, v_DetailID, g.GCodeID, v_StoID, coalesce(r.Quantity, 0), v_Price, g.CostPrice, g.Price,
+            VALUES (v_SheetID, v_DetailID, g.GCodeID, v_StoID, coalesce(r.Quantity, 0), v_Price, g.CostPrice, g.CostPrice,
                     v_Discount, coalesce(r.ShowOrder, v_DetailID));
         ELSIF p_SheetTypeID = 40030 THEN
             INSERT INTO SYSAFEN_BuyApplyDetail (SheetID, DetailID, GCodeID, StoID, Quantity, Price, CostPrice, FlatPrice,
                                                 Discount, ShowOrder)
-            VALUES (v_SheetID, v_DetailID, g.GCodeID, v_StoID, coalesce(r.Quantity, 0), v_Price, g.CostPrice, g.Price,
+            VALUES (v_SheetID, v_DetailID, g.GCodeID, v_StoID, coalesce(r.Quantity, 0), v_Price, g.CostPrice, g.CostPrice,
                     v_Discount, coalesce(r.ShowOrder, v_DetailID));
         ELSE
             INSERT INTO SYSAFEN_BuyReturnDetail (SheetID, DetailID, GCodeID, StoID, Quantity, Price, CostPrice, FlatPrice,
                                                  Discount, BalCostPrice, ShowOrder)
-            VALUES (v_SheetID, v_DetailID, g.GCodeID, v_StoID, coalesce(r.Quantity, 0), v_Price, g.CostPrice, g.Price,
+            VALUES (v_SheetID, v_DetailID, g.GCodeID, v_StoID, coalesce(r.Quantity, 0), v_Price, g.CostPrice, g.CostPrice,
                     v_Discount, g.CostPrice, coalesce(r.ShowOrder, v_DetailID));
         END IF;
     END LOOP;

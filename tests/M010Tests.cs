@@ -204,7 +204,7 @@ namespace Tests
             Form f = Create(out id, "a100-01-s", 1);
             Click(f, "btn_OK");
             Assert.Equal(1, Status(id));
-            Assert.NotNull(One("select AccDate from SYSAFEN_BuyOrderSheet where SheetID=" + id));
+            Assert.NotEqual(DBNull.Value, One("select AccDate from SYSAFEN_BuyOrderSheet where SheetID=" + id));
             Assert.True(HasEvent(id, 2));
             Assert.Equal(1, Convert.ToInt32(Head(f)["StatusID"]));
             Assert.Single(Detail(f));
@@ -358,7 +358,7 @@ namespace Tests
                 return true;
             });
             Tool(f, "Save");
-            Assert.All(Lines(id).Rows.Cast<DataRow>(), r => Assert.Equal(2, Convert.ToInt32(r["StoID"])));
+            Assert.Equal(new[] { 2, 2 }, Lines(id).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["StoID"])));
             Shut(f);
         }
 
@@ -426,7 +426,7 @@ namespace Tests
                 return true;
             });
             Tool(f, "Save");
-            Assert.All(Lines(id).Rows.Cast<DataRow>(), r => Assert.Equal(80m, Convert.ToDecimal(r["Discount"])));
+            Assert.Equal(new[] { 80m, 80m }, Lines(id).Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["Discount"])));
             Shut(f);
         }
 

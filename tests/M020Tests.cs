@@ -619,6 +619,18 @@ namespace Tests
             Shut(f);
         }
 
+        [Fact]
+        public void F001_ToolbarSheetListOpensTheSheetList()
+        {
+            Form f = OpenFromMenu(fx, "40020");
+            Form[] before = Application.OpenForms.OfType<ClientUtility.SheetListForm>().ToArray();
+            Tool(f, "Table", Press(DialogResult.No));
+            Form list = Application.OpenForms.OfType<ClientUtility.SheetListForm>().Except(before).Single();
+            Assert.Equal("SheetList40021", list.Name);
+            list.Close();
+            Shut(f);
+        }
+
         #endregion
 
         #region 40023 F003 复制采购订单
@@ -639,6 +651,7 @@ namespace Tests
         {
             string code;
             int order = NewOrder(out code, 5, 4, 6, 2);
+            int sheets = Convert.ToInt32(One("select count(*) from SYSAFEN_BuyReceiveSheet"));
             Form f = OpenFromMenu(fx, "40020");
             Form c = OpenCopy(f, code);
             DataSet cds = Get<DataSet>(c, "ds");
@@ -658,6 +671,9 @@ namespace Tests
             Assert.Equal(40010, d.Rows[1]["RefSheetTypeID"]);
             Assert.Equal(code, d.Rows[1]["RefSheetCode"]);
             Assert.Equal(6m, One("select Quantity from SYSAFEN_BuyReceiveSheet where SheetID=" + id));
+            // 复制前答"否"放弃了新开的空单:只存了复制出的单据,窗体显示它
+            Assert.Equal(sheets + 1, Convert.ToInt32(One("select count(*) from SYSAFEN_BuyReceiveSheet")));
+            Assert.Equal(id, Convert.ToInt32(Head(f)["SheetID"]));
             // 过帐后订单行记下已入库的数量与次数
             Get<BindingSource>(f, "bsMain").Position = Get<BindingSource>(f, "bsMain").Find("SheetID", id);
             Post(f);
@@ -916,7 +932,6 @@ namespace Tests
             TypeSizeLine(f, 1, 2, 45, 1);
             Tool(f, "Save");
             int rows = 0;
-            int views = Application.OpenForms.OfType<ReportStub.ReportViewForm>().Count();
             Click(f, "btn_PrintPriceColor", p =>
             {
                 rows = Get<DataSet>(p, "ds").Tables["FGT_GoodsCodePrint"].Rows.Count;
@@ -925,8 +940,10 @@ namespace Tests
                 return true;
             });
             Assert.Equal(2, rows);
-            Assert.Equal(views, Application.OpenForms.OfType<ReportStub.ReportViewForm>().Count());
-            Assert.Contains("行数: 3", File.ReadAllText(ReportStub.TextReport.LastFile));
+            // 打印按钮以设计预览打开报表
+            ReportStub.ReportViewForm design = Application.OpenForms.OfType<ReportStub.ReportViewForm>().Last();
+            Assert.Contains("行数: 3", design.ReportText.Text);
+            design.Close();
             Click(f, "btn_PrintPriceColor", p =>
             {
                 Call(p, "btnColors_Click", null, EventArgs.Empty);

@@ -180,7 +180,7 @@ namespace Tests
             Form f = Create(out id, "a100-01-s", 1);
             Click(f, "btn_OK");
             Assert.Equal(1, Status(id));
-            Assert.NotNull(One("select AccDate from SYSAFEN_BuyApplySheet where SheetID=" + id));
+            Assert.NotEqual(DBNull.Value, One("select AccDate from SYSAFEN_BuyApplySheet where SheetID=" + id));
             Assert.Equal(1, Convert.ToInt32(One("select AuditorID from SYSAFEN_BuyApplySheet where SheetID=" + id)));
             Assert.True(HasEvent(id, 2));
             Assert.Equal(1, Convert.ToInt32(Head(f)["StatusID"]));
@@ -244,6 +244,8 @@ namespace Tests
             DataRowView[] lines = Detail(f).Cast<DataRowView>().ToArray();
             Assert.Equal(new[] { "B200-02-S", "B200-02-M", "B200-02-L", "B200-02-XL" }, lines.Select(l => l["GCodeCode"].ToString()));
             Assert.All(lines, l => Assert.Equal(Convert.ToInt32(User.StorageID), Convert.ToInt32(l["StoID"])));
+            // 没有进货价时单价取 FlatPrice:与商品编码选择相同,为成本价
+            Assert.All(lines, l => Assert.Equal(75m, l["FlatPrice"]));
             Assert.Equal(new[] { 1, 2, 3, 4 }, lines.Select(l => Convert.ToInt32(l["ShowOrder"])));
             Shut(f);
         }
@@ -263,6 +265,7 @@ namespace Tests
             DataRowView[] lines = Detail(f).Cast<DataRowView>().ToArray();
             Assert.Equal(new[] { "A100-02-S", "A100-02-M", "A100-02-L", "A100-02-XL" }, lines.Select(l => l["GCodeCode"].ToString()));
             Assert.All(lines, l => Assert.Equal(0m, Convert.ToDecimal(l["Quantity"])));
+            Assert.All(lines, l => Assert.Equal(45m, l["FlatPrice"]));
             Shut(f);
         }
 
@@ -285,6 +288,8 @@ namespace Tests
             DataTable lines = Lines(id);
             Assert.Equal(new[] { "A100-01-S", "B200-01-XL", "B200-02-S" }, lines.Rows.Cast<DataRow>().Select(r => r["GCodeCode"].ToString()));
             Assert.Equal(2, Convert.ToInt32(lines.Rows[2]["StoID"]));
+            // 导入的行与输入的一样:没有进货价时取成本价
+            Assert.Equal(new object[] { 75m, 75m }, new[] { lines.Rows[2]["Price"], lines.Rows[2]["FlatPrice"] });
             Assert.Equal(3, Detail(f).Count);
             Shut(f);
         }
@@ -386,7 +391,7 @@ namespace Tests
                 return true;
             });
             Tool(f, "Save");
-            Assert.All(Lines(id).Rows.Cast<DataRow>(), r => Assert.Equal(2, Convert.ToInt32(r["StoID"])));
+            Assert.Equal(new[] { 2, 2 }, Lines(id).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["StoID"])));
             Shut(f);
         }
 
@@ -420,7 +425,7 @@ namespace Tests
                 return true;
             });
             Tool(f, "Save");
-            Assert.All(Lines(id).Rows.Cast<DataRow>(), r => Assert.Equal(80m, Convert.ToDecimal(r["Discount"])));
+            Assert.Equal(new[] { 80m, 80m }, Lines(id).Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["Discount"])));
             Shut(f);
         }
 

@@ -468,9 +468,18 @@ namespace HX.PublicModule
         {
         }
 
-        ///<summary>打开单据列表(工具栏"Table"),FormBillEdit按SheetListCode打开</summary>
+        ///<summary>打开单据列表(工具栏"Table"):同按单据编号(txt_SheetCode)的按钮;FormBillEdit按SheetListCode打开</summary>
         internal virtual void ShowSheetList()
         {
+            foreach (Control c in Controls.Find("txt_SheetCode", true))
+            {
+                DevExpress.XtraEditors.ButtonEdit sheetCode = c as DevExpress.XtraEditors.ButtonEdit;
+                if (sheetCode != null && sheetCode.Properties.Buttons.Count > 0)
+                {
+                    sheetCode.PerformClick(sheetCode.Properties.Buttons[0]);
+                    return;
+                }
+            }
         }
 
         #endregion
@@ -584,7 +593,7 @@ namespace HX.PublicModule
         }
 
         ///<summary>
-        /// 检查未保存的数据。0:没有修改或已保存;1:不保存(修改保留);2:取消或保存失败,调用者应放弃操作。
+        /// 检查未保存的数据。0:没有修改或已保存;1:不保存(放弃修改);2:取消或保存失败,调用者应放弃操作。
         ///</summary>
         protected int DataSetChange()
         {
@@ -601,6 +610,7 @@ namespace HX.PublicModule
             }
             if (result == DialogResult.No)
             {
+                ds.RejectChanges();
                 return 1;
             }
             if (!CheckData() || !CreateNewSheet())

@@ -151,8 +151,8 @@ namespace P040.M020
                       dtS.Rows.Add(drnew);
                   }
             }
-            // Print and preview read dsprint; template management passes ds, which holds both
-            // tables.
+            // Only the print button reads dsprint. Preview and template management pass ds, which
+            // holds both tables.
             dsprint.Merge(this.ds.Tables["R5082"]);
             return true;
         }
@@ -160,7 +160,8 @@ namespace P040.M020
         private void btn_print_Click(object sender, System.EventArgs e)
         {
             if (!buildData()) return;
-            DevReport.PrintOperateType action = PrintOperateType.Print;
+            // The print button opens the report with DesignPreview.
+            DevReport.PrintOperateType action = PrintOperateType.DesignPreview;
             string Number = "5082";
             string DefTempName = "R005.M080.R5082";
             DevPrint.PrintDevReport_Tempalte(action, Number, DefTempName, dsprint);
@@ -173,7 +174,7 @@ namespace P040.M020
             DevReport.PrintOperateType action = PrintOperateType.Preview;
             string Number = "5082";
             string DefTempName = "R005.M080.R5082";
-            DevPrint.PrintDevReport_Tempalte(action, Number, DefTempName, dsprint);
+            DevPrint.PrintDevReport_Tempalte(action, Number, DefTempName, ds);
               this.DialogResult = DialogResult.OK;
         }
 

@@ -159,6 +159,7 @@ namespace P040.M030
                         dr["Unit"] = dt.Rows[i]["Unit"];
                         dr["Price"] = dt.Rows[i]["Price"];
                         dr["CostPrice"] = dt.Rows[i]["CostPrice"];
+                        dr["FlatPrice"] = dt.Rows[i]["CostPrice"];
                         // New lines start at 100 discount and 0 quantity in the default warehouse.
                         // Quantity has to be entered afterwards.
                         dr["Discount"] = 100;
@@ -249,6 +250,7 @@ namespace P040.M030
             drNew["Unit"] = var["Unit"];
             drNew["Price"] = var["Price"];
             drNew["CostPrice"] = var["CostPrice"];
+            drNew["FlatPrice"] = var["CostPrice"];
             drNew["Discount"] = 100;
             drNew["Quantity"] = 0;
             drNew["StoID"] = defaultstoid;
