@@ -684,6 +684,22 @@ namespace Tests
         }
 
         [Fact]
+        public void Rule_CopyDialogShowsTheReceiptsLines()
+        {
+            string code;
+            Receipt(out code, 13, 3, 5, 80);
+            Form f = Open();
+            P040.M030.F003 f3 = OpenCopy(f);
+            Get<Control>(f3, "txtSheetID").Text = code;
+            Tool(f3, "Search");
+            DataGridViewRow row = Get<DevExpress.XtraGrid.GridControl>(f3, "gc_Detail").InnerGrid.Rows[0];
+            // 开窗时明细为空,查询后表格显示所选入库单各行的编码与数量
+            Assert.Equal("B200-02-S 5", row.Cells["colGCodeCode"].FormattedValue + " " + row.Cells["gridColumn1"].FormattedValue);
+            Click(f3, "btn_Cancel");
+            Shut(f);
+        }
+
+        [Fact]
         public void Rule_CopyTakesOnlyTheTickedLine()
         {
             string code;

@@ -305,6 +305,7 @@ namespace DevExpress.XtraGrid
                 || e.ListChangedType == ListChangedType.PropertyDescriptorChanged)
             {
                 columnsDirty = true;
+                EnsureColumns();
             }
             footer.Invalidate();
         }
@@ -385,7 +386,8 @@ namespace DevExpress.XtraGrid
             {
                 DataGridViewColumn existing = grid.Columns[i];
                 same = existing.Tag == columns[i] && existing.DataPropertyName == columns[i].FieldName
-                    && (existing is DataGridViewCheckBoxColumn) == (columns[i].ColumnEdit is RepositoryItemCheckEdit);
+                    && (existing is DataGridViewCheckBoxColumn) == (columns[i].ColumnEdit is RepositoryItemCheckEdit)
+                    && existing.IsDataBound == (GetProperty(columns[i].FieldName) != null);
             }
             if (!same)
             {
