@@ -824,6 +824,16 @@ namespace Tests
             Shut(f);
         }
 
+        [Fact]
+        public void Size06_SizeColumnsCaptionedWithSizesOfFocusedLine()
+        {
+            Form f = OpenFromMenu(fx, "40110");
+            SizeLine(f, "A100", "HS", 50, 1);
+            GridView gv = Get<GridView>(f, "gv_DetailControl");
+            Assert.Equal("S M L XL", string.Join(" ", new[] { "F1", "F2", "F3", "F4" }.Select(c => gv.Columns[c].Caption)));
+            Shut(f);
+        }
+
         #endregion
     }
 }

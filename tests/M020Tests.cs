@@ -863,6 +863,27 @@ namespace Tests
         }
 
         [Fact]
+        public void F101_TypedLineTakesRetailPriceSoOnlyPricesAtRetailAsk()
+        {
+            Form f = OpenFromMenu(fx, "40120");
+            Pick(f, "txt_RelName", "G002");
+            Pick(f, "txt_StoName", "S01");
+            DataRowView l = (DataRowView)Detail(f).Current;
+            l["HelpCode"] = "B200";
+            l["ColorHelpCode"] = "BS";
+            l["F1"] = 1m;
+            l["BuyPrice"] = 160m;
+            Detail(f).EndEdit();
+            Click(f, "btn_OK", Press(DialogResult.OK), Press(DialogResult.Cancel));
+            Assert.Contains("序号为[1]的条目采购价格大于等于当前零售价，是否确定过账？", Messages);
+            l["BuyPrice"] = 60m;
+            Click(f, "btn_OK");
+            Assert.Equal("您确认单据过帐吗?", string.Join("|", Messages));
+            Assert.Equal(1, Convert.ToInt32(Head(f)["StatusID"]));
+            Shut(f);
+        }
+
+        [Fact]
         public void F101_HeadOfficeRoundAndRefusedDeleteAndUndo()
         {
             Form f = OpenFromMenu(fx, "40120");

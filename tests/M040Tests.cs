@@ -680,6 +680,18 @@ namespace Tests
         }
 
         [Fact]
+        public void F011_TypedLineTakesGoodsSupplierStockAndCost()
+        {
+            Form f = OpenFromMenu(fx, "40142");
+            Pick(f, "txt_StoName", "S01");
+            DataRowView l = SizeLine(f, "B200", "BS", 2, 0);
+            Assert.Equal("深圳美织服饰有限公司", l["RelName"]);
+            Assert.Equal(One("select BalQuantity from View_GoodsColorInfo where StoID=1 and GoodsID=4"), l["BalQuantity"]);
+            Assert.Equal(150m, Convert.ToDecimal(l["BalAmount"]));
+            Shut(f);
+        }
+
+        [Fact]
         public void F011_PostChecksWarehouseLinesAnd3PLRule()
         {
             Form f = OpenFromMenu(fx, "40142");

@@ -118,6 +118,26 @@ namespace Tests
         }
 
         [Fact]
+        public void F101_SupplierBringsItsContactAndAddress()
+        {
+            Form f = OpenFromMenu(fx, "40145");
+            Pick(f, "txt_RelName", "G002");
+            Assert.Equal("李娜", Get<Control>(f, "txt_ContactName").Text);
+            Assert.Equal("深圳市龙岗区布吉街道200号", Get<Control>(f, "txt_AddressName").Text);
+            Shut(f);
+        }
+
+        [Fact]
+        public void F101_PrintListsLines()
+        {
+            int id;
+            Form f = NewSheet(out id);
+            Tool(f, "Print");
+            Assert.Contains("休闲衬衫", File.ReadAllText(ReportStub.TextReport.LastFile));
+            f.Close();
+        }
+
+        [Fact]
         public void F101_PostSetsNewReturnPriceThenListPrintAndUndo()
         {
             int id;

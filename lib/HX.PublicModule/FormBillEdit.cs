@@ -97,6 +97,8 @@ namespace HX.PublicModule
         private bool filling = false;
         ///<summary>表身事件已挂上</summary>
         private bool rowEventsAttached = false;
+        ///<summary>尺码栏位标题所用的尺码组</summary>
+        private object captionSizeGroupID = null;
 
         ///<summary>构造函数:建立设计器可见的基础控件</summary>
         public FormBillEdit()
@@ -206,6 +208,7 @@ namespace HX.PublicModule
             ds.Tables[MainTableName].ColumnChanged += new DataColumnChangeEventHandler(GridColumnChanged);
             AddAllTableRowEvents();
             bsMain.PositionChanged += new EventHandler(bsMain_PositionChanged);
+            bsDetail.CurrentChanged += new EventHandler(bsDetail_CurrentChanged);
             if (txt_SheetCodeControl != null)
             {
                 txt_SheetCodeControl.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(txt_SheetCodeControl_ButtonClick);
@@ -258,6 +261,28 @@ namespace HX.PublicModule
             int index = Math.Min(SizeBandShowIndex, view.Bands.Count);
             ((System.Collections.IList)view.Bands).Insert(index, band);
             band.Width = 40 * columns.Count;
+        }
+
+        ///<summary>表身当前行(或其尺码组)改变:尺码栏位标题取该行尺码组的尺码名称(N1..N20),没有名称的用序号</summary>
+        private void bsDetail_CurrentChanged(object sender, EventArgs e)
+        {
+            DataRowView drv = bsDetail.Current as DataRowView;
+            if (gv_DetailControl == null || SizeBandShowIndex < 0 || drv == null || object.Equals(drv["SizeGroupID"], captionSizeGroupID))
+            {
+                return;
+            }
+            captionSizeGroupID = drv["SizeGroupID"];
+            Hashtable parameters = new Hashtable();
+            parameters["@GroupID"] = captionSizeGroupID;
+            DataTable names = da.DataSetLoad(User.HostName, "Size", "select * from View_ArchiveGoodsSizeGroup where GroupID = @GroupID", parameters).Tables[0];
+            for (int i = 1; i <= 20; i++)
+            {
+                GridColumn col = gv_DetailControl.Columns["F" + i];
+                if (col != null)
+                {
+                    col.Caption = names.Rows.Count > 0 && names.Rows[0]["N" + i] != DBNull.Value ? names.Rows[0]["N" + i].ToString() : i.ToString();
+                }
+            }
         }
 
         ///<summary>记下设计器已设为只读的表头编辑控件与表身栏位,状态改变时不动它们</summary>
@@ -665,6 +690,8 @@ namespace HX.PublicModule
                     {
                         e.Row["RelID"] = drv["RelID"];
                     }
+                    FillGoodsColorInfo(e.Row, drv);
+                    bsDetail_CurrentChanged(bsDetail, EventArgs.Empty);
                 }
             }
             catch (Exception ex)
@@ -674,6 +701,33 @@ namespace HX.PublicModule
             finally
             {
                 filling = false;
+            }
+        }
+
+        ///<summary>
+        /// 款与颜色都已输入时,按表头仓库从View_GoodsColorInfo取采购价、折扣、零售价、库存与成本价写入明细(表中有的栏位);
+        /// 表头没有供应商又不要求供应商(批量单据)时,明细的供应商取商品的供应商(View_ArchiveGoods)
+        ///</summary>
+        private void FillGoodsColorInfo(DataRow line, DataRowView drv)
+        {
+            if (drv == null || line["GoodsGroupID"].ToString() == "0" || line["ColorID"].ToString() == "0")
+            {
+                return;
+            }
+            Hashtable parameters = new Hashtable();
+            parameters["@StoID"] = drv[StoIDFieldName];
+            parameters["@GoodsGroupID"] = line["GoodsGroupID"];
+            parameters["@ColorID"] = line["ColorID"];
+            DataTable goods = da.DataSetLoad(User.HostName, "Goods", "select gci.BuyPrice, gci.BuyDiscount, gci.Price, gci.BalQuantity, gci.BalPrice BalCostPrice, v.RelID, v.RelName "
+                + "from View_ArchiveGoods v left join View_GoodsColorInfo gci on gci.GoodsGroupID = v.GoodsGroupID and gci.ColorID = v.ColorID and gci.StoID = @StoID "
+                + "where v.GoodsGroupID = @GoodsGroupID and v.ColorID = @ColorID", parameters).Tables[0];
+            bool goodsSupplier = drv["RelID"].ToString() == "0" && !SheetMastField.Contains("RelID");
+            foreach (DataColumn col in goods.Columns)
+            {
+                if (goods.Rows.Count > 0 && goods.Rows[0][col] != DBNull.Value && (goodsSupplier || !col.ColumnName.StartsWith("Rel")))
+                {
+                    SetIfExists(line, col.ColumnName, goods.Rows[0][col]);
+                }
             }
         }
 
@@ -1044,7 +1098,8 @@ namespace HX.PublicModule
             DataTable head = ds.Tables[MainTableName].Clone();
             head.ImportRow(drv.Row);
             data.Tables.Add(head);
-            DataSet lines = LoadBySheetID(DetailTableName, DetailPrintSQLFormat, sheetId);
+            // 没有设定打印表身的SQL时用表身的SQL
+            DataSet lines = LoadBySheetID(DetailTableName, string.IsNullOrEmpty(DetailPrintSQLFormat) ? DetailSQLFormat : DetailPrintSQLFormat, sheetId);
             if (lines.Tables.Count > 0)
             {
                 DataTable detail = lines.Tables[0].Copy();

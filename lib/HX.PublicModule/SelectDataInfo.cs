@@ -119,9 +119,14 @@ namespace HX.PublicModule
                 case SelectPopupType.SupplierA:
                 case SelectPopupType.SpIsBuyGoodsForList:
                 case SelectPopupType.TerminalShopAndRel:
-                    sql = "select RelID, RelCode, RelName, HelpCode from FOT_RelatedUnit";
+                    // 连同缺省联系人与缺省地址
+                    sql = "select RelID, RelCode, RelName, HelpCode,"
+                        + " (select min(c.ContactName) from FOT_RelatedUnitContact c where c.RelID = FOT_RelatedUnit.RelID and c.IsDefault = 1) ContactName,"
+                        + " (select min(a.AddressName) from FOT_RelatedUnitAddress a where a.RelID = FOT_RelatedUnit.RelID and a.IsDefault = 1) AddressName"
+                        + " from FOT_RelatedUnit";
                     matchColumns = new string[] { "HelpCode", "RelCode", "RelName" };
-                    map = new string[,] { { "RelID", "RelID" }, { "RelCode", "RelCode" }, { "RelName", "RelName" }, { "RelHelpCode", "HelpCode" } };
+                    map = new string[,] { { "RelID", "RelID" }, { "RelCode", "RelCode" }, { "RelName", "RelName" }, { "RelHelpCode", "HelpCode" },
+                        { "RelContactName", "ContactName" }, { "RelAddressName", "AddressName" } };
                     break;
                 case SelectPopupType.RelAccType:
                 case SelectPopupType.RelAccountType:
