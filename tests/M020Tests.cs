@@ -651,6 +651,7 @@ namespace Tests
         {
             string code;
             int order = NewOrder(out code, 5, 4, 6, 2);
+            X("update SYSAFEN_BuyOrderDetail set Price=33 where SheetID=" + order);
             int sheets = Convert.ToInt32(One("select count(*) from SYSAFEN_BuyReceiveSheet"));
             Form f = OpenFromMenu(fx, "40020");
             Form c = OpenCopy(f, code);
@@ -664,8 +665,10 @@ namespace Tests
             Assert.True(c.IsDisposed);
             DataRow h = Get<DataSet>(f, "ds").Tables["SYSAFEN_BuyReceiveSheet"].Select("SheetID>0 and RelID=2").Single();
             int id = Convert.ToInt32(h["SheetID"]);
-            DataTable d = Q("select RefSheetID, RefDetailID, RefSheetTypeID, RefSheetCode, Quantity from SYSAFEN_BuyReceiveDetail where SheetID=" + id + " order by RefDetailID");
+            DataTable d = Q("select RefSheetID, RefDetailID, RefSheetTypeID, RefSheetCode, Quantity, Price from SYSAFEN_BuyReceiveDetail where SheetID=" + id + " order by RefDetailID");
             Assert.Equal(2, d.Rows.Count);
+            // 复制的行带着订单行的价格
+            Assert.Equal(new object[] { 33m, 33m }, new[] { d.Rows[0]["Price"], d.Rows[1]["Price"] });
             Assert.Equal(order, d.Rows[1]["RefSheetID"]);
             Assert.Equal(2, d.Rows[1]["RefDetailID"]);
             Assert.Equal(40010, d.Rows[1]["RefSheetTypeID"]);

@@ -132,9 +132,38 @@ namespace Tests
         {
             int id;
             Form f = NewSheet(out id);
+            decimal amount = Convert.ToDecimal(((DataRowView)Detail(f).Current)["Amount"]);
+            Assert.NotEqual(0m, amount);
             Tool(f, "Print");
-            Assert.Contains("休闲衬衫", File.ReadAllText(ReportStub.TextReport.LastFile));
+            string text = File.ReadAllText(ReportStub.TextReport.LastFile);
+            Assert.Contains("休闲衬衫", text);
+            // 打印的合计金额就是窗体上算出的差价
+            Assert.Contains("合计金额: " + ReportStub.TextReport.FormatValue(Math.Round(amount, 2)), text);
             f.Close();
+        }
+
+        [Fact]
+        public void F101_TypedLineTakesTheWarehouseStockAsAdjustableQuantity()
+        {
+            Form f = OpenFromMenu(fx, "40145");
+            Pick(f, "txt_StoName", "S01");
+            DataRowView l = (DataRowView)Detail(f).Current;
+            l["HelpCode"] = "B200";
+            l["ColorHelpCode"] = "BS";
+            Detail(f).EndEdit();
+            // 可调数量只读,取仓库的库存
+            Assert.Equal(Convert.ToDecimal(One("select BalQuantity from View_GoodsColorInfo where StoID=1 and GoodsGroupID=2 and ColorID=2")), Convert.ToDecimal(l["AdjBalQuantity"]));
+            Assert.NotEqual(0m, Convert.ToDecimal(l["AdjBalQuantity"]));
+            Shut(f);
+        }
+
+        [Fact]
+        public void F101_LineGridShowsItsHeaderRow()
+        {
+            Form f = OpenFromMenu(fx, "40145");
+            DataGridView grid = Get<DevExpress.XtraGrid.GridControl>(f, "gc_Detail").InnerGrid;
+            Assert.True(grid.ColumnHeadersVisible);
+            Shut(f);
         }
 
         [Fact]

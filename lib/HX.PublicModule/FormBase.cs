@@ -685,7 +685,7 @@ namespace HX.PublicModule
         }
 
         ///<summary>
-        /// 把表中新增、修改、删除的行复制到一张普通DataTable(不含计算栏位,保留行状态、原值与主键),
+        /// 把表中新增、修改、删除的行复制到一张普通DataTable(计算栏位取其值,保留行状态、原值与主键),
         /// 没有修改时返回null。普通表才能经Remoting传给服务端。
         ///</summary>
         private static DataTable CopyChanges(DataTable source)
@@ -706,11 +706,8 @@ namespace HX.PublicModule
             List<DataColumn> columns = new List<DataColumn>();
             foreach (DataColumn col in source.Columns)
             {
-                if (col.Expression == "")
-                {
-                    columns.Add(col);
-                    target.Columns.Add(col.ColumnName, col.DataType);
-                }
+                columns.Add(col);
+                target.Columns.Add(col.ColumnName, col.DataType);
             }
             List<DataColumn> key = new List<DataColumn>();
             foreach (DataColumn col in source.PrimaryKey)

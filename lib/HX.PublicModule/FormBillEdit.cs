@@ -705,7 +705,7 @@ namespace HX.PublicModule
         }
 
         ///<summary>
-        /// 款与颜色都已输入时,按表头仓库从View_GoodsColorInfo取采购价、折扣、零售价、库存与成本价写入明细(表中有的栏位);
+        /// 款与颜色都已输入时,按表头仓库从View_GoodsColorInfo取采购价、折扣、零售价、库存、可调数量与成本价写入明细(表中有的栏位);
         /// 表头没有供应商又不要求供应商(批量单据)时,明细的供应商取商品的供应商(View_ArchiveGoods)
         ///</summary>
         private void FillGoodsColorInfo(DataRow line, DataRowView drv)
@@ -718,7 +718,7 @@ namespace HX.PublicModule
             parameters["@StoID"] = drv[StoIDFieldName];
             parameters["@GoodsGroupID"] = line["GoodsGroupID"];
             parameters["@ColorID"] = line["ColorID"];
-            DataTable goods = da.DataSetLoad(User.HostName, "Goods", "select gci.BuyPrice, gci.BuyDiscount, gci.Price, gci.BalQuantity, gci.BalPrice BalCostPrice, v.RelID, v.RelName "
+            DataTable goods = da.DataSetLoad(User.HostName, "Goods", "select gci.BuyPrice, gci.BuyDiscount, gci.Price, gci.BalQuantity, gci.AdjBalQuantity, gci.BalPrice BalCostPrice, v.RelID, v.RelName "
                 + "from View_ArchiveGoods v left join View_GoodsColorInfo gci on gci.GoodsGroupID = v.GoodsGroupID and gci.ColorID = v.ColorID and gci.StoID = @StoID "
                 + "where v.GoodsGroupID = @GoodsGroupID and v.ColorID = @ColorID", parameters).Tables[0];
             bool goodsSupplier = drv["RelID"].ToString() == "0" && !SheetMastField.Contains("RelID");

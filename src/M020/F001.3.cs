@@ -278,13 +278,13 @@ namespace P040.M020
                             drDetail["GoodsCode"] = findr[i]["GoodsCode"];
                             drDetail["SizeName"] = findr[i]["SizeName"];
                             drDetail["Unit"] = findr[i]["Unit"];
+                            drDetail["StoID"] = findr[i]["StoID"];
+                            drDetail["StoName"] = findr[i]["StoName"];
+                            drDetail["StoCode"] = findr[i]["StoCode"];
                             drDetail["Price"] = findr[i]["Price"];
                             drDetail["CostPrice"] = findr[i]["CostPrice"];
                             drDetail["Discount"] = findr[i]["Discount"];
                             drDetail["Quantity"] = findr[i]["Quantity"];
-                            drDetail["StoID"] = findr[i]["StoID"];
-                            drDetail["StoName"] = findr[i]["StoName"];
-                            drDetail["StoCode"] = findr[i]["StoCode"];
 
                             // Each copied line keeps a reference to its source order line, with
                             // reference type 40010, and starts with zero referenced and invoiced

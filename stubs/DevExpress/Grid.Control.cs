@@ -376,7 +376,8 @@ namespace DevExpress.XtraGrid
             if (gridView != null)
             {
                 grid.RowHeadersVisible = gridView.OptionsView.ShowIndicator;
-                grid.ColumnHeadersVisible = gridView.OptionsView.ShowColumnHeaders;
+                // 带区视图隐藏列头时仍画带区头,带区在这里画成列头
+                grid.ColumnHeadersVisible = gridView.OptionsView.ShowColumnHeaders || gridView is DevExpress.XtraGrid.Views.BandedGrid.BandedGridView;
                 footer.Visible = gridView.OptionsView.ShowFooter;
                 grid.AutoSizeColumnsMode = gridView.OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
                 grid.StandardTab = !gridView.OptionsNavigation.UseTabKey;
