@@ -703,10 +703,8 @@ namespace HX.PublicModule
                 return null;
             }
             DataTable target = new DataTable(source.TableName);
-            List<DataColumn> columns = new List<DataColumn>();
             foreach (DataColumn col in source.Columns)
             {
-                columns.Add(col);
                 target.Columns.Add(col.ColumnName, col.DataType);
             }
             List<DataColumn> key = new List<DataColumn>();
@@ -725,7 +723,7 @@ namespace HX.PublicModule
             {
                 DataRow copy = target.NewRow();
                 DataRowVersion version = row.RowState == DataRowState.Added ? DataRowVersion.Current : DataRowVersion.Original;
-                foreach (DataColumn col in columns)
+                foreach (DataColumn col in source.Columns)
                 {
                     copy[col.ColumnName] = row[col, version];
                 }
@@ -733,7 +731,7 @@ namespace HX.PublicModule
                 if (row.RowState == DataRowState.Modified)
                 {
                     copy.AcceptChanges();
-                    foreach (DataColumn col in columns)
+                    foreach (DataColumn col in source.Columns)
                     {
                         object value = row[col, DataRowVersion.Current];
                         if (!object.Equals(copy[col.ColumnName], value))
