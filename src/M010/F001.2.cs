@@ -598,9 +598,9 @@ namespace P040.M010
 					{
 						for (int i = 0; i < dtTempRowCount; i++)
 						{
-							// Once the merge has started, this count is by GCodeID alone. A goods
-							// line that appears more than once is listed whatever its warehouse.
-							string count = dtTemp.Compute("count(GCodeID)", "GCodeID=" + dtTemp.Rows[i]["GCodeID"]).ToString();
+							// A line is listed when its goods appears more than once in the same
+							// warehouse.
+							string count = dtTemp.Compute("count(GCodeID)", "GCodeID=" + dtTemp.Rows[i]["GCodeID"] + " and StoID=" + dtTemp.Rows[i]["StoID"]).ToString();
 							if (count != "1")
 							{
 								order += dtTemp.Rows[i]["ShowOrder"] + "、";
@@ -617,27 +617,34 @@ namespace P040.M010
 						string[] sddd = gCodeID_1.Trim(',').Split(',');
 						for (int m = 0; m < sddd.Length; m++)
 						{
-							// The quantity total is taken over all rows of that goods. For
-							// example, rows with 2 and 3 give 5. The first row keeps 5 and the
-							// other rows are deleted.
-							object dd = dtTemp.Compute("sum(quantity)", "GCodeID=" + sddd[m]);
-							System.Data.DataRow[] dr = dtTemp.Select("GCodeID=" + sddd[m]);
-							for (int p = 0; p < dr.Length; p++)
+							// The quantity total is taken over all rows of that goods in the same
+							// warehouse. For example, rows with 2 and 3 give 5. The first row
+							// keeps 5 and the other rows are deleted.
+							foreach (System.Data.DataRow pair in dtRowCount.Select("GCodeID=" + sddd[m]))
 							{
-								if (p == 0)
+								string filter = "GCodeID=" + sddd[m] + " and StoID=" + pair["StoID"];
+								object dd = dtTemp.Compute("sum(quantity)", filter);
+								System.Data.DataRow[] dr = dtTemp.Select(filter);
+								for (int p = 0; p < dr.Length; p++)
 								{
-									dr[p]["Quantity"] = dd;
-								}
-								else
-								{
-									dr[p]["Quantity"] = dd;
-									dr[p].Delete();
+									if (p == 0)
+									{
+										dr[p]["Quantity"] = dd;
+									}
+									else
+									{
+										dr[p]["Quantity"] = dd;
+										dr[p].Delete();
+									}
 								}
 							}
 						}
-						// The detail table is emptied and refilled from the merged copy, so
-						// deleted rows from the copy come back as deletions in ds.
-						ds.Tables[DetailTableName].Clear();
+						// The current sheet's detail rows are removed and refilled from the
+						// merged copy, so deleted rows from the copy come back as deletions in ds.
+						foreach (System.Data.DataRow oldRow in ds.Tables[DetailTableName].Select("SheetID=" + drSheet["SheetID"]))
+						{
+							ds.Tables[DetailTableName].Rows.Remove(oldRow);
+						}
 						ds.Merge(dataSetTemp);
 					}
 				}
