@@ -538,7 +538,7 @@ namespace P040.M010
 
         /// <summary>
         /// Applies the size view's quantities and saves at once. Any exception from either step
-        /// ends here with no message.
+        /// ends here and is shown to the user.
         /// </summary>
         private void SaveDateDetail(DataTable dt)
         {
@@ -548,8 +548,12 @@ namespace P040.M010
 
                 Save(false);
             }
-            catch
+            catch (Exception ex)
             {
+                ds.Tables[DetailTableName].ColumnChanged -= new DataColumnChangeEventHandler(F001_ColumnChanged);
+                ds.Tables[DetailTableName].ColumnChanged += new DataColumnChangeEventHandler(F001_ColumnChanged);
+                gc_Detail.DataSource = bsDetail;
+                MessageBox.Show(ex.Message);
             }
         }
 
