@@ -280,14 +280,14 @@ namespace P040.M010
                                 DataRow[] drTmps = dtTmp.Select("GCodeID=" + dr["GCodeID"]);
                                 if (drTmps.Length > 0)
                                 {
+                                    bool wasUnchanged = dr.RowState == DataRowState.Unchanged;
                                     dr["UseQuantity"] = drTmps[0]["BalQuantity"];
+                                    // Accepting changes on rows that had no edits keeps the
+                                    // refreshed quantities from counting as edits waiting to be saved.
+                                    if (wasUnchanged)
+                                        dr.AcceptChanges();
                                 }
                             }
-
-                            // Accepting changes keeps the refreshed quantities from counting as
-                            // edits waiting to be saved.
-                            this.ds.Tables[DetailTableName].AcceptChanges();
-                            this.ds.Tables[MainTableName].AcceptChanges();
                         }
                     }
                 }
