@@ -532,8 +532,8 @@ namespace P040.M020 {
                 // takes them must not set them on a computed table.
                 this.columnAmount.ReadOnly = true;
                 // This caption is shown by controls that read column captions, so the Amount
-                // column is labelled with the DiscPrice name wherever the caption is used.
-                this.columnAmount.Caption = "DiscPrice";
+                // column is labelled with its own name wherever the caption is used.
+                this.columnAmount.Caption = "Amount";
                 this.columnDiscPrice.ReadOnly = true;
                 // The reference columns default to -1 for ids, an empty code and zero for counts
                 // and quantities, so a line that does not come from a referenced sheet carries
