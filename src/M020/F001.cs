@@ -267,8 +267,9 @@ namespace P040.M020
                 ds.Tables[DetailTableName].AcceptChanges();
                 ds.Tables[MainTableName].AcceptChanges();
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             finally
             {
@@ -498,8 +499,8 @@ namespace P040.M020
                 }
 
                 gv_Detail.CloseEditor();
+                flag = false;
             }
-            flag = false;
         }
 
 		#endregion
