@@ -165,8 +165,7 @@ namespace P040.M020
                 string SheetID = this.gv_Main.GetDataRow(this.gv_Main.FocusedRowHandle)["SheetID"].ToString();
                 System.Data.DataRow[] drs = this.ds.Tables[this.MainTableName].Select("SheetID='" + SheetID + "'");
                 drs[0]["IsSelect"] = true;
-                System.Data.DataRow[] drs2 = this.ds.Tables[this.DetailTableName].Select("SheetID='" + SheetID + "'");
-                drs2[this.gv_Detail.FocusedRowHandle]["IsSelect"] = value;
+                this.gv_Detail.GetDataRow(this.gv_Detail.FocusedRowHandle)["IsSelect"] = value;
             }
             catch
             {
