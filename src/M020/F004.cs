@@ -188,7 +188,7 @@ namespace P040.M020
 
         /// <summary>
         /// Reloads the grid with one row per style. Each style uses its lowest ColorID, a blank
-        /// ColorsName and a default count of 1. The move-receive case reads stock at SendStorageID
+        /// ColorsName and a default count of 1. The move-receive case reads stock at ReceiveStorageID
         /// here.
         /// </summary>
         private void btnColors_Click(object sender, EventArgs e)
@@ -204,7 +204,7 @@ namespace P040.M020
                     + " left join {1} on {1}.SheetID=Detail.SheetID \n"
                     +" left join FGT_GoodsGroup on FGT_GoodsGroup.GoodsGroupID=Detail.GoodsGroupID\n"
                     + " left join View_GoodsColorInfo on View_GoodsColorInfo.GoodsGroupID=Detail.GoodsGroupID \n"
-                    +" and View_GoodsColorInfo.ColorID=Detail.ColorID and View_GoodsColorInfo.StoID={1}.SendStorageID\n"
+                    +" and View_GoodsColorInfo.ColorID=Detail.ColorID and View_GoodsColorInfo.StoID={1}.ReceiveStorageID\n"
                      + " left join FGD_GoodsColor on FGD_GoodsColor.ID=Detail.ColorID ", SheetID, SheetName, DetailName);
             }
             else if (SheetName == "BST_PriceChangeGoodsGroupSheet")
