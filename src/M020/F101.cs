@@ -682,8 +682,10 @@ where View_GoodsColorInfo.StoID={0} and View_GoodsColorInfo.GoodsGroupID={1} and
                 }
                 this.Save(false);
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
             finally
             {
                 // The detail is always reloaded and rebound, even when the import or the save
