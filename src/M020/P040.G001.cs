@@ -758,18 +758,18 @@ namespace P040.M020
                     {
                         for (int i = 0; i < count1; i++)
                         {
-                            // The per-row count below filters on GCodeID alone, so lines with the
-                            // same goods in different stores are also reported and merged together
-                            // here.
-                            string R = Dt1.Compute("count(GCodeID)", "GCodeID=" + Dt1.Rows[i]["GCodeID"]).ToString();
+                            // The per-row count below filters on GCodeID and StoID, so only lines
+                            // with the same goods in the same store are reported and merged here.
+                            string key = "GCodeID=" + Dt1.Rows[i]["GCodeID"] + " and StoID=" + Dt1.Rows[i]["StoID"];
+                            string R = Dt1.Compute("count(GCodeID)", key).ToString();
                             if (R != "1")
                             {
                                 rowCount = rowCount + Dt1.Rows[i]["ShowOrder"] + "、";
                                 // The list is checked with commas on both sides, so GCodeID 12 is
                                 // not taken as already present when only 112 is in the list.
-                                if (!("," + GCodeIDS).Contains("," + Dt1.Rows[i]["GCodeID"] + ","))
+                                if (!("," + GCodeIDS).Contains("," + key + ","))
                                 {
-                                    GCodeIDS = GCodeIDS + Dt1.Rows[i]["GCodeID"] + ",";
+                                    GCodeIDS = GCodeIDS + key + ",";
                                 }
                             }
                         }
@@ -779,9 +779,9 @@ namespace P040.M020
                         {
                             // The sum is taken before any row is deleted, so every duplicate's
                             // quantity is included; e.g. quantities 3, 5 and 2 for one GCodeID
-                            // give 10 on the first line.
-                            object quantityCount = Dt1.Compute("sum(quantity)", "GCodeID=" + GCode[j]);
-                            DataRow[] dr = Dt1.Select("GCodeID=" + GCode[j]);
+                            // and StoID give 10 on the first line.
+                            object quantityCount = Dt1.Compute("sum(quantity)", GCode[j]);
+                            DataRow[] dr = Dt1.Select(GCode[j]);
                             for (int m = 0; m < dr.Length; m++)
                             {
                                 if (m == 0)
@@ -799,10 +799,13 @@ namespace P040.M020
                             }
                         }
                        
-                        // The detail table is emptied and refilled from the merged copy; row
-                        // events fire during this, so detail totals are summed again into the
-                        // header when the receipt is still open.
-                        ds.Tables[DetailTableName].Clear();
+                        // The current sheet's detail lines are removed and refilled from the merged
+                        // copy; row events fire during this, so detail totals are summed again into
+                        // the header when the receipt is still open.
+                        foreach (DataRow row in ds.Tables[DetailTableName].Select("SheetID=" + drv["SheetID"]))
+                        {
+                            ds.Tables[DetailTableName].Rows.Remove(row);
+                        }
                         ds.Merge(mergerDS);
                      
                     }
