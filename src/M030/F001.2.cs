@@ -652,17 +652,17 @@ namespace P040.M030
                         string[] CommodityStrs;
                         for (int i = 0; i < viewcount; i++)
                         {
-                            // Counting here goes by GCodeID alone, so a goods line listed twice is
-                            // collected even when its two lines use different stores.
-                            string comcount = dt_view.Compute("count(GCodeID)", "GCodeID=" + dt_view.Rows[i]["GCodeID"]).ToString();
+                            // Counting here goes by the GCodeID/StoID pair, so lines of one goods in
+                            // different stores are kept apart.
+                            string comcount = dt_view.Compute("count(GCodeID)", "GCodeID=" + dt_view.Rows[i]["GCodeID"] + " and StoID=" + dt_view.Rows[i]["StoID"]).ToString();
                             if (comcount != "1")
                             {
                                 message_ShowOrder += dt_view.Rows[i]["ShowOrder"].ToString() + "、";
-                                // The trailing comma keeps each GCodeID in the list once and keeps
+                                // The trailing comma keeps each GCodeID/StoID pair in the list once and keeps
                                 // an ID like 12 from matching inside 123.
-                                if (!commodity.Contains(dt_view.Rows[i]["GCodeID"] + ","))
+                                if (!commodity.Contains("GCodeID=" + dt_view.Rows[i]["GCodeID"] + " and StoID=" + dt_view.Rows[i]["StoID"] + ","))
                                 {
-                                    commodity += dt_view.Rows[i]["GCodeID"].ToString() + ",";
+                                    commodity += "GCodeID=" + dt_view.Rows[i]["GCodeID"] + " and StoID=" + dt_view.Rows[i]["StoID"] + ",";
                                 }
                             }
                         }
@@ -672,8 +672,8 @@ namespace P040.M030
                         {
                             // Example: two lines of one goods with quantities 3 and 5 give a sum
                             // of 8. The first line keeps 8 and the second is deleted.
-                            object quantity = dt_view.Compute("sum(quantity)", "GCodeID=" + CommodityStrs[j]);
-                            DataRow[] DR_View = dt_view.Select("GCodeID=" + CommodityStrs[j]);
+                            object quantity = dt_view.Compute("sum(quantity)", CommodityStrs[j]);
+                            DataRow[] DR_View = dt_view.Select(CommodityStrs[j]);
                             for (int j2 = 0; j2 < DR_View.Length; j2++)
                             {
                                 if (j2 == 0)
@@ -689,9 +689,12 @@ namespace P040.M030
                                 }
                             }
                         }
-                        // The detail table is emptied and refilled from the merged copy, so ds
+                        // This sheet's detail lines are removed and refilled from the merged copy, so ds
                         // then holds this sheet's lines with the duplicates folded in.
-                        ds.Tables[DetailTableName].Clear();
+                        foreach (DataRow drOld in ds.Tables[DetailTableName].Select("SheetID=" + drvmain["SheetID"]))
+                        {
+                            ds.Tables[DetailTableName].Rows.Remove(drOld);
+                        }
                         ds.Merge(dsTemp);
                     }
                 }
@@ -714,11 +717,11 @@ namespace P040.M030
             if (bsMain.Current != null)
             {
                 DataRowView drv = (DataRowView)bsMain.Current;
-                // For an unposted sheet the data is cleared only when the unsaved-change check
-                // returns 2. Any other result returns with the data kept.
+                // For an unposted sheet a result of 2 from the unsaved-change check returns with
+                // the data kept. Any other result clears the data.
                 if (Convert.ToInt32(drv["StatusID"].ToString()) == 0)
                 {
-                    if (DataSetChange() != 2)
+                    if (DataSetChange() == 2)
                     {
                         return;
                     }
