@@ -129,12 +129,14 @@ namespace P040.M030
                     MessageBox.Show("单据复制成功");
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 // Any failure discards all pending changes and empties the whole data set, not
                 // just the rows added by this copy.
                 ds.RejectChanges();
                 ds.Clear();
+                gc_Detail.DataSource = bsDetail;
+                MessageBox.Show(ex.Message);
             }
         }
         #endregion
@@ -327,6 +329,7 @@ namespace P040.M030
             {
                 this.gc_Detail.DataSource = bsDetail;
 
+                this.bsMain.PositionChanged -= new EventHandler(bsMain_PositionChanged);
                 this.bsMain.PositionChanged += new EventHandler(bsMain_PositionChanged);
             }
         }
@@ -472,15 +475,15 @@ namespace P040.M030
                                 DataRow[] drfind = tempdt.Select("GCodeID=" + dr["GCodeID"]);
                                 if (drfind.Length > 0)
                                 {
+                                    bool wasUnchanged = dr.RowState == DataRowState.Unchanged;
                                     dr["UseQuantity"] = drfind[0]["BalQuantity"];
+                                    if (wasUnchanged)
+                                        dr.AcceptChanges();
                                 }
                             }
 
-                            // Accepting changes makes the refreshed quantities a display-only
-                            // update; they are not saved back and the sheet does not appear
-                            // modified.
-                            ds.Tables[DetailTableName].AcceptChanges();
-                            ds.Tables[MainTableName].AcceptChanges();
+                            // Lines without pending edits accept the refreshed quantity, so for
+                            // them it stays a display-only update; pending edits are kept.
 
                         }
 
