@@ -145,11 +145,9 @@ left join FGT_Goods on FGT_Goods.GoodsID = FGT_GoodsCode.GoodsID where SYSAFEN_B
                 DataRow[] drowMain = ds.Tables[MainTableName].Select("SheetID='" + strSheetID + "'");
                 drowMain[0]["IsSelect"] = true;
 
-                DataRow[] drowDetail = ds.Tables[DetailTableName].Select("SheetID='" + strSheetID + "'");
-                // The focused grid row handle is used as an index into the Select result. This
-                // only lines up while the grid shows the lines in table order, unsorted and
-                // unfiltered.
-                drowDetail[gv_Detail.FocusedRowHandle]["IsSelect"] = check;
+                // The focused grid row is resolved to its own data row, so sorting and filtering
+                // the detail grid do not change which line gets the tick.
+                this.gv_Detail.GetDataRow(this.gv_Detail.FocusedRowHandle)["IsSelect"] = check;
 
             }
             catch
