@@ -725,16 +725,16 @@ namespace P040.M040
 						{
 							for (i = 0; i < n; i++)
 							{
-								// Counts lines by GCodeID alone, not by storage. Any goods
-								// appearing more than once is listed and merged, even when its
-								// lines point at different storages.
-								string temp = tempMainTable.Compute("count(GCodeID)", "GCodeID=" + tempMainTable.Rows[i]["GCodeID"]).ToString();
+								// Counts lines by GCodeID and StoID. A goods and storage pair
+								// appearing more than once is listed and merged.
+								string key = "GCodeID=" + tempMainTable.Rows[i]["GCodeID"] + " and StoID=" + tempMainTable.Rows[i]["StoID"];
+								string temp = tempMainTable.Compute("count(GCodeID)", key).ToString();
 								if (temp != "1")
 								{
 									s += tempMainTable.Rows[i]["ShowOrder"].ToString() + "、";
-									if (!(m.Contains(tempMainTable.Rows[i]["GCodeID"] + ",")))
+									if (!(("," + m).Contains("," + key + ",")))
 									{
-										m += tempMainTable.Rows[i]["GCodeID"].ToString() + ",";
+										m += key + ",";
 									}
 								}
 							}
@@ -745,8 +745,8 @@ namespace P040.M040
 							{
 								// Example: lines for one goods with Quantity 3 and 5 sum to 8. The
 								// first line keeps Quantity 8 and the second is deleted.
-								object GCodeIDSum = tempMainTable.Compute("sum(quantity)", "GCodeID=" + GCodeIDList[i]);
-								DataRow[] drs = tempMainTable.Select("GCodeID=" + GCodeIDList[i]);
+								object GCodeIDSum = tempMainTable.Compute("sum(quantity)", GCodeIDList[i]);
+								DataRow[] drs = tempMainTable.Select(GCodeIDList[i]);
 								for (j = 0; j < drs.Length; j++)
 								{
 									if (j == 0)
@@ -761,10 +761,13 @@ namespace P040.M040
 								}
 
 							}
-							// The detail table is emptied and refilled from the merged copy. Row
-							// states carried by Merge decide what Save later sends as inserts,
-							// updates and deletes.
-							ds.Tables[DetailTableName].Clear();
+							// The current sheet's detail lines are removed and refilled from the
+							// merged copy. Row states carried by Merge decide what Save later sends
+							// as inserts, updates and deletes.
+							foreach (DataRow oldRow in ds.Tables[DetailTableName].Select("SheetID=" + drv["SheetID"]))
+							{
+								ds.Tables[DetailTableName].Rows.Remove(oldRow);
+							}
 							ds.Merge(clonedSet);
 						}
 
