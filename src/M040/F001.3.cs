@@ -524,8 +524,8 @@ namespace P040.M040
 
         private void RollBack(int rows)
         {
-            // Only the detail table is reverted here.
-            ds.Tables[DetailTableName].RejectChanges();
+            // Only the staged import rows are reverted here.
+            dsImport.Tables[ImportDetailTableName].RejectChanges();
             MessageBox.Show("系统导入第" + rows + "行的时候,导入失败！");
         }
 
