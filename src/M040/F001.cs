@@ -600,7 +600,7 @@ where SYSAFEN_EntryPriceDiffSheet.StatusID=1 and GCodeID='{0}' and StoID='{1}'
         void pceb_SaleTypeName_TextChanged(object sender, EventArgs e)
         {
             DataRowView dr = (DataRowView)bsMain.Current;
-            if (dr["SaleTypeID"].ToString() == "2")
+            if (dr != null && dr["SaleTypeID"].ToString() == "2")
             {
                 pceb_MonthName.Text = "";
                 txt_MonthName.Text = "";
