@@ -176,11 +176,9 @@ namespace P040.M040
                 // unticked, so that header is included when copying.
                 DataRow[] drsMain = ds.Tables[MainTableName].Select("SheetID='"+strDetailSheetID+"'");
                 drsMain[0]["IsSelect"] = true;
-                DataRow[] drs = ds.Tables[DetailTableName].Select("SheetID='" + strDetailSheetID + "'");
-                // The line grid's row handle is used as an index into this sheet's rows from
-                // Select. The grid's row order must therefore match the table's row order for the
-                // sheet.
-                drs[gv_Detail.FocusedRowHandle]["IsSelect"] = b;
+                // The tick goes to the data row behind the focused line in the grid, whatever
+                // the grid's sort or filter.
+                gv_Detail.GetDataRow(gv_Detail.FocusedRowHandle)["IsSelect"] = b;
             }
             catch (Exception ee)
             {
