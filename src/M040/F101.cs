@@ -348,6 +348,8 @@ namespace P040.M040
                         // and the message ID. The undo may go ahead only while that sheet has no
                         // AccDate and StatusID is 0, which is "活动" in the status list.
                         DataTable dtTopSheet = iDbTop.GetDataTable("select * from BDT_SaleReturnSizeSheet where FromPartSheetID='" + SqlValue(sheetId) + "' and FromPartTriggerMsgID='" + SqlValue(topMsgId) + "'");
+                        if (dtTopSheet.Rows.Count == 0)
+                            return null;
                         string topAccDate = dtTopSheet.Rows[0]["AccDate"].ToString();
                         string topStatus = dtTopSheet.Rows[0]["StatusID"].ToString();
                         // Returning null means no objection. Any text returned is the reason the
