@@ -535,10 +535,8 @@ namespace P040.M010
                 // Commits any value still open in the grid editor, so the row values set above
                 // show in the grid.
                 gv_Detail.CloseEditor();
+                flag = false;
             }
-            // This runs on every call, including the nested one raised by this handler's own
-            // writes.
-            flag = false;
         }
 
         /// <summary>关联单位中的关联单位编码改变的时候同时改变控制识别中往来单位的编码条件</summary>

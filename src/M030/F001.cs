@@ -436,7 +436,7 @@ namespace P040.M030
         {
             // The flag stops re-entry. Writing to GCodeCode, StoCode, Price or Discount below
             // raises ColumnChanged again on this table, and without the guard the handler would
-            // call itself over and over. The flag is cleared at the end of every call, so the next
+            // call itself over and over. The flag is cleared at the end of the outer call, so the next
             // user edit is handled normally.
             if(!flag)
             {
@@ -516,8 +516,8 @@ namespace P040.M030
                 // This commits the value being edited in the grid so the cell shows the values
                 // written above.
                 this.gv_Detail.CloseEditor();
+                flag = false;
             }
-            flag = false;
         }
         private void pceb_RelName_TextChanged(object sender, EventArgs e)
         {

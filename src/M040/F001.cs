@@ -506,8 +506,8 @@ where SYSAFEN_EntryPriceDiffSheet.StatusID=1 and GCodeID='{0}' and StoID='{1}'
                         }
                     }
                     gv_Detail.CloseEditor();
+                    flag = false;
                 }
-                flag = false;
             }
             catch { flag = false; }
 
