@@ -578,14 +578,15 @@ namespace P040.M020
                                 DataRow[] combqtys = dtTemp.Select("GCodeID=" + CurRow["GCodeID"]);
                                 if (combqtys.Length != 0)
                                 {
+                                    bool wasUnchanged = CurRow.RowState == DataRowState.Unchanged;
                                     CurRow["UseQuantity"] = combqtys[0]["BalQuantity"];
+                                    // Accepting changes on lines without edits keeps the refreshed
+                                    // quantity from being written back by a later save; pending
+                                    // edits are kept. Any error in this refresh is silently ignored.
+                                    if (wasUnchanged)
+                                        CurRow.AcceptChanges();
                                 }
                             }
-                            // Accepting changes marks the refreshed quantities as unchanged, so
-                            // they are never written back by a later save. Any error in this
-                            // refresh is silently ignored.
-                            ds.Tables[DetailTableName].AcceptChanges();
-                            ds.Tables[MainTableName].AcceptChanges();
                         }
                     }
                 }

@@ -505,14 +505,14 @@ namespace P040.M040
                                 if (drsN.Length > 0)
                                 {
                                     // Lines without a result keep their UseQuantity.
+                                    bool wasUnchanged = dr1.RowState == DataRowState.Unchanged;
                                     dr1["UseQuantity"] = drsN[0]["BalQuantity"];
+                                    // Accepting the change on a line without edits keeps a later
+                                    // save from treating the refreshed value as an edit.
+                                    if (wasUnchanged)
+                                        dr1.AcceptChanges();
                                 }
                             }
-
-                            // Accepting the changes marks the refreshed values as unchanged, so a
-                            // later save does not treat them as edits.
-                            ds.Tables[DetailTableName].AcceptChanges();
-                            ds.Tables[MainTableName].AcceptChanges();
                         }
                     }
                 }
