@@ -320,6 +320,7 @@ namespace P040.M010
             finally
             {
                 gc_Detail.DataSource = bsDetail;
+                bsMain.PositionChanged -= bsMain_PositionChanged;
                 bsMain.PositionChanged += bsMain_PositionChanged;
             }
         }

@@ -554,6 +554,7 @@ namespace P040.M020
             finally
             {
                 this.gc_Detail.DataSource = this.bsDetail;
+                bsMain.PositionChanged -= new EventHandler(bsMain_PositionChanged);
                 bsMain.PositionChanged += new EventHandler(bsMain_PositionChanged);
             }
         }

@@ -517,6 +517,7 @@ namespace P040.M020
             finally
             {
                 gc_Detail.DataSource = bsDetail;
+                bsMain.PositionChanged -= bsMain_PositionChanged;
                 bsMain.PositionChanged += bsMain_PositionChanged;
             }
         }

@@ -298,7 +298,7 @@ namespace P040.M030
             try
             {
                 // A sheet with no rows or no columns does nothing. The handler is not detached in
-                // that case, but the finally block still re-adds it.
+                // that case, so the finally block detaches it before adding it once.
                 if (dt.Rows.Count > 0 && dt.Columns.Count > 0)
                 {
                     // Position change handling is suspended while the data set is rebuilt. The
@@ -405,6 +405,7 @@ namespace P040.M030
             finally
             {
                 gc_Detail.DataSource = bsDetail;
+                bsMain.PositionChanged -= new EventHandler(bsMain_PositionChanged);
                 bsMain.PositionChanged += new EventHandler(bsMain_PositionChanged);
             }
         }

@@ -517,6 +517,7 @@ namespace P040.M040
             finally
             {
                 gc_Detail.DataSource = bsDetail;
+                bsMain.PositionChanged -= new EventHandler(bsMain_PositionChanged);
                 bsMain.PositionChanged += new EventHandler(bsMain_PositionChanged);
             }
         }

@@ -449,6 +449,7 @@ namespace P040.M040
                 //rset控件
                 gc_Detail.DataSource = bsDetail;
 
+                bsMain.PositionChanged -= new EventHandler(bsMain_PositionChanged);
                 bsMain.PositionChanged += new EventHandler(bsMain_PositionChanged);
             }
         }
@@ -666,6 +667,7 @@ namespace P040.M040
                 //rset控件
                 gc_Detail.DataSource = bsDetail;
 
+                bsMain.PositionChanged -= new EventHandler(bsMain_PositionChanged);
                 bsMain.PositionChanged += new EventHandler(bsMain_PositionChanged);
             }
         }
