@@ -327,9 +327,8 @@ namespace P040.M010
 
         private void RollBack(int rows)
         {
-            // This rejects every pending change in the detail table, not only the rows this import
-            // touched.
-            ds.Tables[DetailTableName].RejectChanges();
+            // Only the staged import rows are reverted here.
+            dsImport.Tables[ImportDetailTableName].RejectChanges();
 
             MessageBox.Show("系统导入第" + rows + "行的时候,导入失败！");
         }

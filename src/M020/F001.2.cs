@@ -560,7 +560,7 @@ namespace P040.M020
         }
         private void RollBack(int rows)
         {
-            ds.Tables[this.DetailTableName].RejectChanges();
+            dsImport.Tables[this.ImportDetailTableName].RejectChanges();
             MessageBox.Show("系统导入第" + rows + "行的时候,导入失败！");
         }
         /// <summary>

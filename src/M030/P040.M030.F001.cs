@@ -410,11 +410,11 @@ namespace P040.M030
             }
         }
         /// <summary>
-        /// Only detail table changes are undone. Staged import rows are not touched here.
+        /// Only the staged import rows are undone; the sheets' own changes are kept.
         /// </summary>
         private void RollBack(int rows)
         {
-            ds.Tables[DetailTableName].RejectChanges();
+            dsImport.Tables[ImportDetailTableName].RejectChanges();
             MessageBox.Show("系统导入第" + rows + "行的时候,导入失败！");
         }
         //重排序号
