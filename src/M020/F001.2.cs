@@ -788,12 +788,16 @@ namespace P040.M020
         {
             try
             {
-                // The table is applied before saving. Errors from either step are ignored.
+                // The table is applied before saving. Errors from either step are shown.
                 SetTable(dt);
                 this.Save(false);
             }
-            catch
+            catch (Exception ex)
             {
+                ds.Tables[DetailTableName].ColumnChanged -= F001_ColumnChanged;
+                ds.Tables[DetailTableName].ColumnChanged += F001_ColumnChanged;
+                gc_Detail.DataSource = bsDetail;
+                MessageBox.Show(ex.Message);
             }
         }
     }

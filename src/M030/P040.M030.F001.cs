@@ -658,8 +658,12 @@ namespace P040.M030
                 SetTable(dt);
                 Save(false);
             }
-            catch
+            catch (Exception ex)
             {
+                ds.Tables[DetailTableName].ColumnChanged -= new DataColumnChangeEventHandler(this.F001_ColumnChanged);
+                ds.Tables[DetailTableName].ColumnChanged += new DataColumnChangeEventHandler(this.F001_ColumnChanged);
+                gc_Detail.DataSource = bsDetail;
+                MessageBox.Show(ex.Message);
             }
 		}
 

@@ -784,12 +784,17 @@ namespace P040.M040
         {
             try
             {
-                // Size view changes are applied and saved in one step. Any exception is ignored.
+                // Size view changes are applied and saved in one step. Any exception is shown.
                 SetTable(dt);
                 Save(false);
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                ds.Tables[DetailTableName].ColumnChanged -= F001_ColumnChanged;
+                ds.Tables[DetailTableName].ColumnChanged += F001_ColumnChanged;
+                gc_Detail.DataSource = bsDetail;
+                MessageBox.Show(ex.Message);
+            }
         }
 
         private Hashtable GetHeader()
