@@ -525,6 +525,11 @@ namespace Tests
             Assert.Equal(0m, Convert.ToDecimal(lines[0]["UseQuantity"]));
             Assert.True(Convert.ToDecimal(lines[1]["UseQuantity"]) > 0);
             Assert.False(Get<DataSet>(f, "ds").HasChanges());
+            // 未保存的修改在刷新后照样保存
+            lines[1].Row["Quantity"] = 6;
+            Click(f, "btnRefUseQuantity");
+            Tool(f, "Save");
+            Assert.Equal(6m, Convert.ToDecimal(One("select Quantity from SYSAFEN_BuyOrderDetail where GCodeID=" + lines[1]["GCodeID"] + " and SheetID=" + Head(f)["SheetID"])));
             Shut(f);
         }
 
@@ -577,6 +582,15 @@ namespace Tests
             Assert.Equal(new[] { "A100-01-S", "A100-01-M" }, Codes(lines));
             Assert.Equal(8m, Convert.ToDecimal(lines.Rows[0]["Quantity"]));
             Assert.Equal(9m, Convert.ToDecimal(One("select Quantity from SYSAFEN_BuyOrderSheet where SheetID=" + id)));
+            // 删除已存的行,再输入同仓库与另一仓库的同款:删除照样写入,只合并同仓库的行
+            Detail(f).Cast<DataRowView>().Single(v => v["GCodeCode"].ToString() == "A100-01-M").Row.Delete();
+            Line(f, "a100-01-s", 2);
+            DataRowView other = Line(f, "a100-01-s", 4);
+            other["StoID"] = 3;
+            other["StoName"] = "物流仓";
+            other["StoCode"] = "S03";
+            Tool(f, "Save");
+            Assert.Equal(new[] { "1:10", "3:4" }, Lines(id).Rows.Cast<DataRow>().Select(r => r["StoID"] + ":" + Convert.ToDecimal(r["Quantity"]).ToString("0")));
             Shut(f);
         }
 

@@ -144,6 +144,15 @@ namespace Tests
             Tool(g, "Save");
             Assert.Equal(5m, One("select Quantity from SYSAFEN_BuyReceiveDetail where SheetID=" + id + " and GCodeID=2"));
             Assert.Equal(12m, One("select Quantity from SYSAFEN_BuyReceiveSheet where SheetID=" + id));
+            // 删除已存的行,再输入同仓库与另一仓库的同款:删除照样写入,只合并同仓库的行
+            Lines(g).Select("SheetID=" + id + " and GCodeID=2")[0].Delete();
+            TypeLine(g, "A100-01-S", 2);
+            DataRow other = TypeLine(g, "A100-01-S", 4);
+            other["StoID"] = 2;
+            other["StoName"] = "门店仓";
+            other["StoCode"] = "S02";
+            Tool(g, "Save");
+            Assert.Equal(new[] { "1:9", "2:4" }, Q("select StoID, Quantity from SYSAFEN_BuyReceiveDetail where SheetID=" + id + " order by ShowOrder").Rows.Cast<DataRow>().Select(r => r["StoID"] + ":" + Convert.ToDecimal(r["Quantity"]).ToString("0")));
             Shut(g);
         }
 
@@ -531,6 +540,11 @@ namespace Tests
             int id = NewReceipt(out f, "A100-02-M", 2);
             Click(f, "btnRefUseQuantity");
             Assert.Equal(Convert.ToDecimal(One("select BalQuantity from BST_GoodsStock where StoID=1 and GCodeID=6")), Lines(f).Select("SheetID=" + id)[0]["UseQuantity"]);
+            // 未保存的修改在刷新后照样保存
+            Lines(f).Select("SheetID=" + id)[0]["Quantity"] = 5;
+            Click(f, "btnRefUseQuantity");
+            Tool(f, "Save");
+            Assert.Equal(5m, One("select Quantity from SYSAFEN_BuyReceiveDetail where SheetID=" + id));
             Shut(f);
         }
 

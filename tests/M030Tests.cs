@@ -526,6 +526,11 @@ namespace Tests
             Assert.Equal(0m, Convert.ToDecimal(lines[0]["UseQuantity"]));
             Assert.True(Convert.ToDecimal(lines[1]["UseQuantity"]) > 0);
             Assert.False(Get<DataSet>(f, "ds").HasChanges());
+            // 未保存的修改在刷新后照样保存
+            lines[1].Row["Quantity"] = 6;
+            Click(f, "btnRefUseQuantity");
+            Tool(f, "Save");
+            Assert.Equal(6m, Convert.ToDecimal(One("select Quantity from SYSAFEN_BuyApplyDetail where GCodeID=" + lines[1]["GCodeID"] + " and SheetID=" + Head(f)["SheetID"])));
             GridView gv = Get<GridView>(f, "gv_Detail");
             GridColumn col = Get<GridColumn>(f, "colUseQuantity");
             Color[] colors = new[] { 0, 1 }.Select(i =>
@@ -587,6 +592,15 @@ namespace Tests
             DataTable lines = Lines(id);
             Assert.Equal(new[] { "A100-01-S", "A100-01-M" }, lines.Rows.Cast<DataRow>().Select(r => r["GCodeCode"].ToString()));
             Assert.Equal(8m, Convert.ToDecimal(lines.Rows[0]["Quantity"]));
+            // 删除已存的行,再输入同仓库与另一仓库的同款:删除照样写入,只合并同仓库的行
+            Detail(f).Cast<DataRowView>().Single(v => v["GCodeCode"].ToString() == "A100-01-M").Row.Delete();
+            Line(f, "a100-01-s", 2);
+            DataRowView other = Line(f, "a100-01-s", 4);
+            other["StoID"] = 3;
+            other["StoName"] = "物流仓";
+            other["StoCode"] = "S03";
+            Tool(f, "Save");
+            Assert.Equal(new[] { "1:10", "3:4" }, Lines(id).Rows.Cast<DataRow>().Select(r => r["StoID"] + ":" + Convert.ToDecimal(r["Quantity"]).ToString("0")));
             Shut(f);
         }
 

@@ -174,6 +174,16 @@ namespace Tests
             Tool(g, "Save");
             Assert.Equal(1, N("select count(*) from SYSAFEN_BuyReturnDetail where SheetID=" + id));
             Assert.Equal(5m, One("select Quantity from SYSAFEN_BuyReturnSheet where SheetID=" + id));
+            // 删除已存的行,再输入同仓库与另一仓库的同款:删除照样写入,只合并同仓库的行
+            Lines(g).Select("SheetID=" + id)[0].Delete();
+            TypeLine(g, "A100-01-S", 2);
+            TypeLine(g, "A100-01-S", 3);
+            DataRow other = TypeLine(g, "A100-01-S", 4);
+            other["StoID"] = 2;
+            other["StoName"] = "门店仓";
+            other["StoCode"] = "S02";
+            Tool(g, "Save");
+            Assert.Equal(new[] { "1:5", "2:4" }, Q("select StoID, Quantity from SYSAFEN_BuyReturnDetail where SheetID=" + id + " order by ShowOrder").Rows.Cast<DataRow>().Select(r => r["StoID"] + ":" + Convert.ToDecimal(r["Quantity"]).ToString("0")));
             g.Close();
         }
 
@@ -547,6 +557,11 @@ namespace Tests
             int id = NewReturn(out f, "A100-02-M", 2);
             Click(f, "btnRefUseQuantity");
             Assert.Equal(Convert.ToDecimal(One("select BalQuantity from BST_GoodsStock where StoID=1 and GCodeID=6")), Lines(f).Select("SheetID=" + id)[0]["UseQuantity"]);
+            // 未保存的修改在刷新后照样保存
+            Lines(f).Select("SheetID=" + id)[0]["Quantity"] = 5;
+            Click(f, "btnRefUseQuantity");
+            Tool(f, "Save");
+            Assert.Equal(5m, One("select Quantity from SYSAFEN_BuyReturnDetail where SheetID=" + id));
             f.Close();
         }
 
