@@ -16,7 +16,7 @@ namespace ClientSys.UI
 namespace ClientUtility.Control
 {
     /// <summary>
-    /// 控件命名空间(src 只 using 它:M030/P040.M030.F001.cs)
+    /// 控件命名空间(src 只 using 它:M030/F001.Buttons.cs)
     /// </summary>
     public static class ControlNamespace
     {
@@ -36,7 +36,7 @@ namespace DBUtility
 namespace RemotingUtility.DA
 {
     /// <summary>
-    /// 数据访问命名空间(src 只 using 它:M040/F001.2.cs)
+    /// 数据访问命名空间(src 只 using 它:M040/F001.Sheet.cs)
     /// </summary>
     public static class DANamespace
     {
@@ -46,7 +46,7 @@ namespace RemotingUtility.DA
 namespace RemotingUtility.BLL.P040
 {
     /// <summary>
-    /// P040 业务层命名空间(src 只 using 它:M040/F001.2.cs)
+    /// P040 业务层命名空间(src 只 using 它:M040/F001.Sheet.cs)
     /// </summary>
     public static class BLLNamespace
     {
