@@ -593,7 +593,7 @@ namespace P040.M010
 					int dtTempRowCount = dtTemp.Rows.Count;
 					int dtRowCountRowCount = dtRowCount.Rows.Count;
 					string order = "";
-					string gCodeID_1 = "";
+					string gCodeIDList = "";
 					if (dtTempRowCount - dtRowCountRowCount != 0)
 					{
 						for (int i = 0; i < dtTempRowCount; i++)
@@ -607,33 +607,33 @@ namespace P040.M010
 								// Both sides are wrapped in commas so whole IDs are matched. With
 								// "112," already collected, ",12," does not match, so 12 is still
 								// added once.
-								if (!("," + gCodeID_1).Contains("," + dtTemp.Rows[i]["GCodeID"] + ","))
+								if (!("," + gCodeIDList).Contains("," + dtTemp.Rows[i]["GCodeID"] + ","))
 								{
-									gCodeID_1 += dtTemp.Rows[i]["GCodeID"] + ",";
+									gCodeIDList += dtTemp.Rows[i]["GCodeID"] + ",";
 								}
 							}
 						}
 						System.Windows.Forms.MessageBox.Show("序号为" + order + "的商品重复,系统将自动合并！");
-						string[] sddd = gCodeID_1.Trim(',').Split(',');
-						for (int m = 0; m < sddd.Length; m++)
+						string[] gCodeIDs = gCodeIDList.Trim(',').Split(',');
+						for (int m = 0; m < gCodeIDs.Length; m++)
 						{
 							// The quantity total is taken over all rows of that goods in the same
 							// warehouse. For example, rows with 2 and 3 give 5. The first row
 							// keeps 5 and the other rows are deleted.
-							foreach (System.Data.DataRow pair in dtRowCount.Select("GCodeID=" + sddd[m]))
+							foreach (System.Data.DataRow pair in dtRowCount.Select("GCodeID=" + gCodeIDs[m]))
 							{
-								string filter = "GCodeID=" + sddd[m] + " and StoID=" + pair["StoID"];
-								object dd = dtTemp.Compute("sum(quantity)", filter);
+								string filter = "GCodeID=" + gCodeIDs[m] + " and StoID=" + pair["StoID"];
+								object quantitySum = dtTemp.Compute("sum(quantity)", filter);
 								System.Data.DataRow[] dr = dtTemp.Select(filter);
 								for (int p = 0; p < dr.Length; p++)
 								{
 									if (p == 0)
 									{
-										dr[p]["Quantity"] = dd;
+										dr[p]["Quantity"] = quantitySum;
 									}
 									else
 									{
-										dr[p]["Quantity"] = dd;
+										dr[p]["Quantity"] = quantitySum;
 										dr[p].Delete();
 									}
 								}
@@ -660,7 +660,7 @@ namespace P040.M010
 		{
 			// The serial service returns one comma-separated string. Element 0 becomes SheetID and
 			// element 1 becomes SheetCode.
-			return ((object)da.GetSerialNumber(ClientSys.User.HostName, System.Convert.ToInt32(ClientSys.User.LocationID), MainTableName)).ToString().Split(',');
+			return da.GetSerialNumber(ClientSys.User.HostName, System.Convert.ToInt32(ClientSys.User.LocationID), MainTableName).Split(',');
 		}
 
 		public override void Refresh()

@@ -50,7 +50,7 @@ namespace P040.M020
         private string[] CreateSheetCode()
         {
 
-            string s = da.GetSerialNumber(ClientSys.User.HostName, Convert.ToInt32(ClientSys.User.LocationID), MainTableName).ToString();
+            string s = da.GetSerialNumber(ClientSys.User.HostName, Convert.ToInt32(ClientSys.User.LocationID), MainTableName);
             string Code = s;
             // The serial comes back as "id,code": element 0 becomes SheetID and element 1 becomes
             // SheetCode.

@@ -618,7 +618,7 @@ where SheetID = '{0}' Order by SYSAFEN_BuyReceiveSizeDetail.SheetID desc,SYSAFEN
             {
                 foreach (DataRow drr in dt.Rows)
                 {
-                    DataRow dd = null;
+                    DataRow line = null;
                     // Rows that already exist on this sheet are matched by SheetID and DetailID,
                     // and only their sizes are overwritten.
                     if (!drr.IsNull("SheetID") && !drr.IsNull("DetailID"))
@@ -626,7 +626,7 @@ where SheetID = '{0}' Order by SYSAFEN_BuyReceiveSizeDetail.SheetID desc,SYSAFEN
                         DataRow[] r = ds.Tables[DetailTableName].Select(string.Format("SheetID={0} and DetailID={1}", drr["SheetID"], drr["DetailID"]));
                         if (r.Length > 0)
                         {
-                            dd = r[0];
+                            line = r[0];
                         }
                     }
                     else
@@ -637,11 +637,11 @@ where SheetID = '{0}' Order by SYSAFEN_BuyReceiveSizeDetail.SheetID desc,SYSAFEN
                         // A blank line (goods 0, colour 0) is reused before a new one is added.
                         DataRow[] r = ds.Tables[DetailTableName].Select("GoodsGroupID=0 and ColorID=0");
                         if (r.Length > 0)
-                            dd = r[0];
+                            line = r[0];
                         else
                         {
                             AddNewDetail();
-                            dd = ((DataRowView)bsDetail.Current).Row;
+                            line = ((DataRowView)bsDetail.Current).Row;
                         }
 
                         string sql = string.Format(@"select View_GoodsColorInfo.*, FGT_GoodsGroup.GSizeGID from View_GoodsColorInfo
@@ -654,29 +654,29 @@ where View_GoodsColorInfo.StoID={0} and View_GoodsColorInfo.GoodsGroupID={1} and
                         // and remark then overwrite BuyPrice and BuyDiscount.
                         if (rds.Tables["Goods"].Rows.Count > 0)
                         {
-                            dd["BuyPrice"] = rds.Tables["Goods"].Rows[0]["BuyPrice"];
-                            dd["BuyDiscount"] = rds.Tables["Goods"].Rows[0]["BuyDiscount"];
-                            dd["Price"] = rds.Tables["Goods"].Rows[0]["Price"];
-                            dd["BalQuantity"] = rds.Tables["Goods"].Rows[0]["BalQuantity"];
-                            dd["SizeGroupID"] = rds.Tables["Goods"].Rows[0]["GSizeGID"];
+                            line["BuyPrice"] = rds.Tables["Goods"].Rows[0]["BuyPrice"];
+                            line["BuyDiscount"] = rds.Tables["Goods"].Rows[0]["BuyDiscount"];
+                            line["Price"] = rds.Tables["Goods"].Rows[0]["Price"];
+                            line["BalQuantity"] = rds.Tables["Goods"].Rows[0]["BalQuantity"];
+                            line["SizeGroupID"] = rds.Tables["Goods"].Rows[0]["GSizeGID"];
                         }
 
-                        dd["GoodsGroupID"] = drr["GoodsGroupID"];
-                        dd["ColorID"] = drr["ColorID"];
-                        dd["BuyPrice"] = drr["Price"];
-                        dd["BuyDiscount"] = drr["Discount"];
-                        dd["Remark"] = drr["Remark"];
+                        line["GoodsGroupID"] = drr["GoodsGroupID"];
+                        line["ColorID"] = drr["ColorID"];
+                        line["BuyPrice"] = drr["Price"];
+                        line["BuyDiscount"] = drr["Discount"];
+                        line["Remark"] = drr["Remark"];
                         // The header supplier is copied in so the line passes the supplier match
                         // in CheckOK.
-                        dd["RelID"] = dr["RelID"];
+                        line["RelID"] = dr["RelID"];
                     }
 
-                    if (dd != null)
+                    if (line != null)
                     {
                         // The chosen size quantities F1T–F20T become the line's F1–F20.
                         for (int i = 1; i <= 20; i++)
                         {
-                            dd["F" + i.ToString()] = drr["F" + i.ToString() + "T"];
+                            line["F" + i.ToString()] = drr["F" + i.ToString() + "T"];
                         }
                     }
                 }

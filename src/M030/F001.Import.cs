@@ -28,10 +28,10 @@ namespace P040.M030
 
                     // The serial service returns "id,code" in one string; the first part becomes
                     // SheetID and the second the visible SheetCode.
-                    string aaa = da.GetSerialNumber(ClientSys.User.HostName, Convert.ToInt32(ClientSys.User.LocationID), Tables[0]).ToString();
-                    string[] aa = aaa.Split(',');
-                    drMain["SheetID"] = aa[0]; //单据表ID
-                    drMain["SheetCode"] = aa[1]; //单据表编号 
+                    string serial = da.GetSerialNumber(ClientSys.User.HostName, Convert.ToInt32(ClientSys.User.LocationID), Tables[0]);
+                    string[] serialParts = serial.Split(',');
+                    drMain["SheetID"] = serialParts[0]; //单据表ID
+                    drMain["SheetCode"] = serialParts[1]; //单据表编号 
 
                     drMain["SheetDate"] = ClientSys.User.DDate;
                     // The copy starts unaudited: no accounting date, no auditor and status 0,

@@ -707,7 +707,7 @@ namespace P040.M030
         }
         private string[] CreateSheetCode()
         {
-            string returnvalue = da.GetSerialNumber(ClientSys.User.HostName, Convert.ToInt32(ClientSys.User.LocationID), MainTableName).ToString();
+            string returnvalue = da.GetSerialNumber(ClientSys.User.HostName, Convert.ToInt32(ClientSys.User.LocationID), MainTableName);
             string[] GetReturnvalue = returnvalue.Split(',');
             return GetReturnvalue;
         }

@@ -123,7 +123,7 @@ namespace P040.M040
                     // The serial number comes back as one comma-separated string. Part 0 becomes
                     // SheetID and part 1 becomes SheetCode, so the string must contain at least
                     // one comma.
-                    string[] strBillCode = da.GetSerialNumber(User.HostName, Convert.ToInt32(User.LocationID), Tables[0]).ToString().Split(',');
+                    string[] strBillCode = da.GetSerialNumber(User.HostName, Convert.ToInt32(User.LocationID), Tables[0]).Split(',');
 
                     drNew["SheetID"] = strBillCode[0];
                     drNew["SheetCode"] = strBillCode[1];

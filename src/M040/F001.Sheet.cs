@@ -815,7 +815,7 @@ namespace P040.M040
 		{
 			// The serial service returns a value of the form "SheetID,SheetCode". Index 0 is the
 			// ID and index 1 is the code.
-			string shcids = da.GetSerialNumber(ClientSys.User.HostName, Convert.ToInt32(ClientSys.User.LocationID), MainTableName).ToString();
+			string shcids = da.GetSerialNumber(ClientSys.User.HostName, Convert.ToInt32(ClientSys.User.LocationID), MainTableName);
 			string[] shcid = shcids.Split(',');
 			return shcid;
 		}
