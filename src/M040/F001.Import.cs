@@ -123,7 +123,7 @@ namespace P040.M040
                     // The serial number comes back as one comma-separated string. Part 0 becomes
                     // SheetID and part 1 becomes SheetCode, so the string must contain at least
                     // one comma.
-                    string[] strBillCode = da.GetSerialNumber(User.HostName, Convert.ToInt32(User.LocationID), Tables[0]).ToString().Split(',');
+                    string[] strBillCode = da.GetSerialNumber(User.HostName, Convert.ToInt32(User.LocationID), Tables[0]).Split(',');
 
                     drNew["SheetID"] = strBillCode[0];
                     drNew["SheetCode"] = strBillCode[1];
@@ -449,6 +449,7 @@ namespace P040.M040
                 //rset控件
                 gc_Detail.DataSource = bsDetail;
 
+                bsMain.PositionChanged -= new EventHandler(bsMain_PositionChanged);
                 bsMain.PositionChanged += new EventHandler(bsMain_PositionChanged);
             }
         }
@@ -505,14 +506,14 @@ namespace P040.M040
                                 if (drsN.Length > 0)
                                 {
                                     // Lines without a result keep their UseQuantity.
+                                    bool wasUnchanged = dr1.RowState == DataRowState.Unchanged;
                                     dr1["UseQuantity"] = drsN[0]["BalQuantity"];
+                                    // Accepting the change on a line without edits keeps a later
+                                    // save from treating the refreshed value as an edit.
+                                    if (wasUnchanged)
+                                        dr1.AcceptChanges();
                                 }
                             }
-
-                            // Accepting the changes marks the refreshed values as unchanged, so a
-                            // later save does not treat them as edits.
-                            ds.Tables[DetailTableName].AcceptChanges();
-                            ds.Tables[MainTableName].AcceptChanges();
                         }
                     }
                 }
@@ -666,6 +667,7 @@ namespace P040.M040
                 //rset控件
                 gc_Detail.DataSource = bsDetail;
 
+                bsMain.PositionChanged -= new EventHandler(bsMain_PositionChanged);
                 bsMain.PositionChanged += new EventHandler(bsMain_PositionChanged);
             }
         }

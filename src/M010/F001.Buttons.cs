@@ -320,15 +320,15 @@ namespace P040.M010
             finally
             {
                 gc_Detail.DataSource = bsDetail;
+                bsMain.PositionChanged -= bsMain_PositionChanged;
                 bsMain.PositionChanged += bsMain_PositionChanged;
             }
         }
 
         private void RollBack(int rows)
         {
-            // This rejects every pending change in the detail table, not only the rows this import
-            // touched.
-            ds.Tables[DetailTableName].RejectChanges();
+            // Only the staged import rows are reverted here.
+            dsImport.Tables[ImportDetailTableName].RejectChanges();
 
             MessageBox.Show("系统导入第" + rows + "行的时候,导入失败！");
         }
@@ -538,7 +538,7 @@ namespace P040.M010
 
         /// <summary>
         /// Applies the size view's quantities and saves at once. Any exception from either step
-        /// ends here with no message.
+        /// ends here and is shown to the user.
         /// </summary>
         private void SaveDateDetail(DataTable dt)
         {
@@ -548,8 +548,12 @@ namespace P040.M010
 
                 Save(false);
             }
-            catch
+            catch (Exception ex)
             {
+                ds.Tables[DetailTableName].ColumnChanged -= new DataColumnChangeEventHandler(F001_ColumnChanged);
+                ds.Tables[DetailTableName].ColumnChanged += new DataColumnChangeEventHandler(F001_ColumnChanged);
+                gc_Detail.DataSource = bsDetail;
+                MessageBox.Show(ex.Message);
             }
         }
 

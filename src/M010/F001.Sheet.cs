@@ -593,51 +593,58 @@ namespace P040.M010
 					int dtTempRowCount = dtTemp.Rows.Count;
 					int dtRowCountRowCount = dtRowCount.Rows.Count;
 					string order = "";
-					string gCodeID_1 = "";
+					string gCodeIDList = "";
 					if (dtTempRowCount - dtRowCountRowCount != 0)
 					{
 						for (int i = 0; i < dtTempRowCount; i++)
 						{
-							// Once the merge has started, this count is by GCodeID alone. A goods
-							// line that appears more than once is listed whatever its warehouse.
-							string count = dtTemp.Compute("count(GCodeID)", "GCodeID=" + dtTemp.Rows[i]["GCodeID"]).ToString();
+							// A line is listed when its goods appears more than once in the same
+							// warehouse.
+							string count = dtTemp.Compute("count(GCodeID)", "GCodeID=" + dtTemp.Rows[i]["GCodeID"] + " and StoID=" + dtTemp.Rows[i]["StoID"]).ToString();
 							if (count != "1")
 							{
 								order += dtTemp.Rows[i]["ShowOrder"] + "、";
 								// Both sides are wrapped in commas so whole IDs are matched. With
 								// "112," already collected, ",12," does not match, so 12 is still
 								// added once.
-								if (!("," + gCodeID_1).Contains("," + dtTemp.Rows[i]["GCodeID"] + ","))
+								if (!("," + gCodeIDList).Contains("," + dtTemp.Rows[i]["GCodeID"] + ","))
 								{
-									gCodeID_1 += dtTemp.Rows[i]["GCodeID"] + ",";
+									gCodeIDList += dtTemp.Rows[i]["GCodeID"] + ",";
 								}
 							}
 						}
 						System.Windows.Forms.MessageBox.Show("序号为" + order + "的商品重复,系统将自动合并！");
-						string[] sddd = gCodeID_1.Trim(',').Split(',');
-						for (int m = 0; m < sddd.Length; m++)
+						string[] gCodeIDs = gCodeIDList.Trim(',').Split(',');
+						for (int m = 0; m < gCodeIDs.Length; m++)
 						{
-							// The quantity total is taken over all rows of that goods. For
-							// example, rows with 2 and 3 give 5. The first row keeps 5 and the
-							// other rows are deleted.
-							object dd = dtTemp.Compute("sum(quantity)", "GCodeID=" + sddd[m]);
-							System.Data.DataRow[] dr = dtTemp.Select("GCodeID=" + sddd[m]);
-							for (int p = 0; p < dr.Length; p++)
+							// The quantity total is taken over all rows of that goods in the same
+							// warehouse. For example, rows with 2 and 3 give 5. The first row
+							// keeps 5 and the other rows are deleted.
+							foreach (System.Data.DataRow pair in dtRowCount.Select("GCodeID=" + gCodeIDs[m]))
 							{
-								if (p == 0)
+								string filter = "GCodeID=" + gCodeIDs[m] + " and StoID=" + pair["StoID"];
+								object quantitySum = dtTemp.Compute("sum(quantity)", filter);
+								System.Data.DataRow[] dr = dtTemp.Select(filter);
+								for (int p = 0; p < dr.Length; p++)
 								{
-									dr[p]["Quantity"] = dd;
-								}
-								else
-								{
-									dr[p]["Quantity"] = dd;
-									dr[p].Delete();
+									if (p == 0)
+									{
+										dr[p]["Quantity"] = quantitySum;
+									}
+									else
+									{
+										dr[p]["Quantity"] = quantitySum;
+										dr[p].Delete();
+									}
 								}
 							}
 						}
-						// The detail table is emptied and refilled from the merged copy, so
-						// deleted rows from the copy come back as deletions in ds.
-						ds.Tables[DetailTableName].Clear();
+						// The current sheet's detail rows are removed and refilled from the
+						// merged copy, so deleted rows from the copy come back as deletions in ds.
+						foreach (System.Data.DataRow oldRow in ds.Tables[DetailTableName].Select("SheetID=" + drSheet["SheetID"]))
+						{
+							ds.Tables[DetailTableName].Rows.Remove(oldRow);
+						}
 						ds.Merge(dataSetTemp);
 					}
 				}
@@ -653,7 +660,7 @@ namespace P040.M010
 		{
 			// The serial service returns one comma-separated string. Element 0 becomes SheetID and
 			// element 1 becomes SheetCode.
-			return ((object)da.GetSerialNumber(ClientSys.User.HostName, System.Convert.ToInt32(ClientSys.User.LocationID), MainTableName)).ToString().Split(',');
+			return da.GetSerialNumber(ClientSys.User.HostName, System.Convert.ToInt32(ClientSys.User.LocationID), MainTableName).Split(',');
 		}
 
 		public override void Refresh()

@@ -50,7 +50,7 @@ namespace P040.M020
         private string[] CreateSheetCode()
         {
 
-            string s = da.GetSerialNumber(ClientSys.User.HostName, Convert.ToInt32(ClientSys.User.LocationID), MainTableName).ToString();
+            string s = da.GetSerialNumber(ClientSys.User.HostName, Convert.ToInt32(ClientSys.User.LocationID), MainTableName);
             string Code = s;
             // The serial comes back as "id,code": element 0 becomes SheetID and element 1 becomes
             // SheetCode.
@@ -554,12 +554,13 @@ namespace P040.M020
             finally
             {
                 this.gc_Detail.DataSource = this.bsDetail;
+                bsMain.PositionChanged -= new EventHandler(bsMain_PositionChanged);
                 bsMain.PositionChanged += new EventHandler(bsMain_PositionChanged);
             }
         }
         private void RollBack(int rows)
         {
-            ds.Tables[this.DetailTableName].RejectChanges();
+            dsImport.Tables[this.ImportDetailTableName].RejectChanges();
             MessageBox.Show("系统导入第" + rows + "行的时候,导入失败！");
         }
         /// <summary>
@@ -787,12 +788,16 @@ namespace P040.M020
         {
             try
             {
-                // The table is applied before saving. Errors from either step are ignored.
+                // The table is applied before saving. Errors from either step are shown.
                 SetTable(dt);
                 this.Save(false);
             }
-            catch
+            catch (Exception ex)
             {
+                ds.Tables[DetailTableName].ColumnChanged -= F001_ColumnChanged;
+                ds.Tables[DetailTableName].ColumnChanged += F001_ColumnChanged;
+                gc_Detail.DataSource = bsDetail;
+                MessageBox.Show(ex.Message);
             }
         }
     }

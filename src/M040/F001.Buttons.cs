@@ -517,6 +517,7 @@ namespace P040.M040
             finally
             {
                 gc_Detail.DataSource = bsDetail;
+                bsMain.PositionChanged -= new EventHandler(bsMain_PositionChanged);
                 bsMain.PositionChanged += new EventHandler(bsMain_PositionChanged);
             }
         }
@@ -524,8 +525,8 @@ namespace P040.M040
 
         private void RollBack(int rows)
         {
-            // Only the detail table is reverted here.
-            ds.Tables[DetailTableName].RejectChanges();
+            // Only the staged import rows are reverted here.
+            dsImport.Tables[ImportDetailTableName].RejectChanges();
             MessageBox.Show("系统导入第" + rows + "行的时候,导入失败！");
         }
 
@@ -783,12 +784,17 @@ namespace P040.M040
         {
             try
             {
-                // Size view changes are applied and saved in one step. Any exception is ignored.
+                // Size view changes are applied and saved in one step. Any exception is shown.
                 SetTable(dt);
                 Save(false);
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                ds.Tables[DetailTableName].ColumnChanged -= F001_ColumnChanged;
+                ds.Tables[DetailTableName].ColumnChanged += F001_ColumnChanged;
+                gc_Detail.DataSource = bsDetail;
+                MessageBox.Show(ex.Message);
+            }
         }
 
         private Hashtable GetHeader()

@@ -298,7 +298,7 @@ namespace P040.M030
             try
             {
                 // A sheet with no rows or no columns does nothing. The handler is not detached in
-                // that case, but the finally block still re-adds it.
+                // that case, so the finally block detaches it before adding it once.
                 if (dt.Rows.Count > 0 && dt.Columns.Count > 0)
                 {
                     // Position change handling is suspended while the data set is rebuilt. The
@@ -405,15 +405,16 @@ namespace P040.M030
             finally
             {
                 gc_Detail.DataSource = bsDetail;
+                bsMain.PositionChanged -= new EventHandler(bsMain_PositionChanged);
                 bsMain.PositionChanged += new EventHandler(bsMain_PositionChanged);
             }
         }
         /// <summary>
-        /// Only detail table changes are undone. Staged import rows are not touched here.
+        /// Only the staged import rows are undone; the sheets' own changes are kept.
         /// </summary>
         private void RollBack(int rows)
         {
-            ds.Tables[DetailTableName].RejectChanges();
+            dsImport.Tables[ImportDetailTableName].RejectChanges();
             MessageBox.Show("系统导入第" + rows + "行的时候,导入失败！");
         }
         //重排序号
@@ -657,8 +658,12 @@ namespace P040.M030
                 SetTable(dt);
                 Save(false);
             }
-            catch
+            catch (Exception ex)
             {
+                ds.Tables[DetailTableName].ColumnChanged -= new DataColumnChangeEventHandler(this.F001_ColumnChanged);
+                ds.Tables[DetailTableName].ColumnChanged += new DataColumnChangeEventHandler(this.F001_ColumnChanged);
+                gc_Detail.DataSource = bsDetail;
+                MessageBox.Show(ex.Message);
             }
 		}
 
