@@ -151,6 +151,19 @@ namespace Tests
             Assert.Equal("现货", Get<Control>(g, "txt_SaleTypeName").Text);
             Assert.Equal(2, Detail(g).Count);
             Shut(g);
+
+            // 表身读取失败时显示讯息
+            X("alter function Search_40010(integer) rename to Search_40010_off");
+            try
+            {
+                Modal(() => g = Reopen(id));
+            }
+            finally
+            {
+                X("alter function Search_40010_off(integer) rename to Search_40010");
+            }
+            Assert.Single(Messages);
+            Shut(g);
         }
 
         [Fact]

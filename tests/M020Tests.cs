@@ -594,6 +594,9 @@ namespace Tests
             decimal qty = Convert.ToDecimal(Head(f)["Quantity"]);
             Click(f, "btn_PrintBarCode");
             Assert.Equal((int)qty, Get<DataSet>(f, "ds").Tables["R5080"].Rows.Count);
+            Click(f, "btn_PreviewBarCode");
+            Assert.Equal((int)qty, Get<DataSet>(f, "ds").Tables["R5080"].Rows.Count);
+            Application.OpenForms.OfType<ReportStub.ReportViewForm>().Last().Close();
             Shut(f);
         }
 

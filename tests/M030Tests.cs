@@ -131,6 +131,19 @@ namespace Tests
             Assert.Equal("广州华服制衣厂", Get<Control>(g, "txt_RelName").Text);
             Assert.Equal(2, Detail(g).Count);
             Shut(g);
+
+            // 表身读取失败时显示讯息
+            X("alter function Search_40030(integer) rename to Search_40030_off");
+            try
+            {
+                Modal(() => g = Reopen(id));
+            }
+            finally
+            {
+                X("alter function Search_40030_off(integer) rename to Search_40030");
+            }
+            Assert.Single(Messages);
+            Shut(g);
         }
 
         [Fact]

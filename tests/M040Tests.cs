@@ -185,6 +185,19 @@ namespace Tests
             Tool(g, "Save");
             Assert.Equal(new[] { "1:5", "2:4" }, Q("select StoID, Quantity from SYSAFEN_BuyReturnDetail where SheetID=" + id + " order by ShowOrder").Rows.Cast<DataRow>().Select(r => r["StoID"] + ":" + Convert.ToDecimal(r["Quantity"]).ToString("0")));
             g.Close();
+
+            // 表身读取失败时显示讯息
+            X("alter function Search_40040(integer) rename to Search_40040_off");
+            try
+            {
+                Modal(() => g = (Form)ClientUtility.SheetManage.Open("40040", new object[] { id.ToString() }, fx.Main));
+            }
+            finally
+            {
+                X("alter function Search_40040_off(integer) rename to Search_40040");
+            }
+            Assert.Single(Messages);
+            g.Close();
         }
 
 

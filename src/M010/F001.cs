@@ -243,16 +243,19 @@ namespace P040.M010
                 paralist1.Add(SheetID);
                 // The grid is detached while the stored procedure fills the dataset, and
                 // reattached in finally, so it is bound again even when the load fails. A failed
-                // load shows no message here and leaves whatever rows were already loaded.
+                // load shows its message and leaves whatever rows were already loaded.
                 gc_Detail.DataSource = null;
                 ClientUtility.DataManage.DataExport(ds, "[Search_40010]", paralist, paralist1);
-                // Accepting changes marks the loaded rows as Unchanged, so they are not taken as
-                // new rows to insert when the sheet is saved.
-                ds.Tables[DetailTableName].AcceptChanges();
-                ds.Tables[MainTableName].AcceptChanges();
+                // Accepting changes marks this sheet's loaded rows as Unchanged, so they are not
+                // taken as new rows to insert when the sheet is saved; other sheets' edits stay.
+                foreach (DataRow row in ds.Tables[DetailTableName].Select("SheetID='" + SheetID + "'"))
+                    row.AcceptChanges();
+                foreach (DataRow row in ds.Tables[MainTableName].Select("SheetID='" + SheetID + "'"))
+                    row.AcceptChanges();
             }
-            catch
+            catch (Exception ex)
             {
+                error.ShowErrorMessage(ex.Message, this.ToString(), " private void ReadDetail(string SheetID)");
             }
             finally
             {

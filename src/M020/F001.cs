@@ -264,8 +264,10 @@ namespace P040.M020
                     InputParam,
                     InputValue);
 
-                ds.Tables[DetailTableName].AcceptChanges();
-                ds.Tables[MainTableName].AcceptChanges();
+                foreach (DataRow dr in ds.Tables[DetailTableName].Select("SheetID='" + SheetID + "'"))
+                    dr.AcceptChanges();
+                foreach (DataRow dr in ds.Tables[MainTableName].Select("SheetID='" + SheetID + "'"))
+                    dr.AcceptChanges();
             }
             catch (Exception ex)
             {

@@ -240,21 +240,23 @@ namespace P040.M030
                     alParamterValue.Add(SheetID);
                     // The grid is detached while the stored procedure fills the dataset and
                     // reattached in finally. That way it is bound again even when the load throws,
-                    // and the error itself is swallowed.
+                    // and the error itself is shown.
                     this.gc_Detail.DataSource = null;
 
                     ClientUtility.DataManage.DataExport(ds, "[Search_40030]", alParamterName, alParamterValue);
 
-                    // Accepting changes marks the loaded rows as unchanged, so data just read from
-                    // the server is not treated as pending edits. The main table is included
-                    // because the fill can touch it too.
-                    ds.Tables[DetailTableName].AcceptChanges();
-                    ds.Tables[MainTableName].AcceptChanges();
+                    // Accepting changes marks this sheet's loaded rows as unchanged, so data just
+                    // read from the server is not treated as pending edits, while other sheets'
+                    // edits stay pending. Its header is included because the fill can touch it too.
+                    foreach (DataRow drLoaded in ds.Tables[DetailTableName].Select("SheetID='" + SheetID + "'"))
+                        drLoaded.AcceptChanges();
+                    foreach (DataRow drLoaded in ds.Tables[MainTableName].Select("SheetID='" + SheetID + "'"))
+                        drLoaded.AcceptChanges();
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
             finally
             {

@@ -243,10 +243,12 @@ namespace P040.M040
                 gc_Detail.DataSource = null;
 
                 DataManage.DataExport(ds, "[Search_40040]", alParamName, alParamValue);
-                ds.Tables[DetailTableName].AcceptChanges();
-                ds.Tables[MainTableName].AcceptChanges();
+                foreach (DataRow dr in ds.Tables[DetailTableName].Select("SheetID='" + SheetID + "'"))
+                    dr.AcceptChanges();
+                foreach (DataRow dr in ds.Tables[MainTableName].Select("SheetID='" + SheetID + "'"))
+                    dr.AcceptChanges();
             }
-            catch { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
             finally
             {
                 gc_Detail.DataSource = bsDetail;
